@@ -1,0 +1,32 @@
+using LayeredSkin;
+using PCMaster;
+using PCMaster_DLL;
+using System.Windows.Forms;
+
+namespace PCMaster
+{
+    public partial class FrmParallel : Form
+    {
+		/// <summary>
+		/// Static, so every form instance shares one slot per board, indexed by board number.
+		/// </summary>
+		public static int[] parallelConnTimeOut = new int[(int)UpgradeProtrol.BoardMaxNumber];
+
+		public static bool[] parallel_ONline_state = new bool[(int)UpgradeProtrol.BoardMaxNumber];
+
+		/// <summary>
+		/// Fixed at 32 entries, not sized by BoardMaxNumber like the other per-board arrays.
+		/// </summary>
+		public static int[] parallelOnlineState = new int[32];
+
+		public static int ParalleConnectedCount = 0;
+
+		public static int LastIndex = 32;
+
+		public static int ParalleOnlineMaxCount = 0;
+
+		public static int ParalleSendSearchCount = 0;
+
+		public static int[] parallelCanConnTimeOut = new int[(int)UpgradeProtrol.BoardMaxNumber];
+    }
+}
