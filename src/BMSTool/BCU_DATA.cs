@@ -1,4 +1,3 @@
-using BMSTool.Models.DataStructure;
 namespace BMSTool
 {
     /// <summary>
@@ -23,7 +22,7 @@ namespace BMSTool
 
 
         //summary
-        public SummaryPara[] summaryPara;
+        public Parameter[] summaryPara;
         public passiveBalanceSwitch[] passiveBalncSwitchStatus;
         public passiveBalanceHitch[] passiveBalncHitchStatus;
         public Parameter[] warn;

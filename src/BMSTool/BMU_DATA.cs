@@ -127,9 +127,9 @@ namespace BMSTool
 		/// There are 60 slots, the same as the default SLAVE_BOARD_MAX_NUMBER. Every element is
 		/// created in the constructor, so they are never null.
 		/// </summary>
-		public SlaveBalanceSwitch[] slavePassiveBalanceSwitch = new SlaveBalanceSwitch[60];
+		public passiveBalanceSwitch[] slavePassiveBalanceSwitch = new passiveBalanceSwitch[60];
 
-		public SlaveBalanceStatus[] slavePassiveBalanceState = new SlaveBalanceStatus[60];
+		public passiveBalanceHitch[] slavePassiveBalanceState = new passiveBalanceHitch[60];
 
 		public Variable<string>[] PassiveBalanceTemp;
 
@@ -174,14 +174,14 @@ namespace BMSTool
 			// All passive balance switches start at 0, which means off.
 			for(uint j=0;j<slavePassiveBalanceSwitch.Length;j++)
 			{
-				slavePassiveBalanceSwitch[j] = new SlaveBalanceSwitch();
+				slavePassiveBalanceSwitch[j] = new passiveBalanceSwitch();
 				slavePassiveBalanceSwitch[j].Data = 0 ;
 			}
 
 			// Each balance status starts at 0x01 and not at 0.
 			for(uint j=0;j<slavePassiveBalanceState.Length;j++)
 			{
-				slavePassiveBalanceState[j] = new SlaveBalanceStatus();
+				slavePassiveBalanceState[j] = new passiveBalanceHitch();
 				slavePassiveBalanceState[j].Data = 0x01 ;
 			}
 

@@ -39,7 +39,7 @@ namespace BMSTool
 		/// <summary>
 		/// receiveRespDevsId is not created here, so it must be allocated before use.
 		/// </summary>
-		public List<byte> receiveRespDevsId;
+		public List<byte> receiveRespDevsId = new List<byte>();
 		public byte broadcastNum;
 
 	}

@@ -807,7 +807,7 @@ namespace BMSTool
 			}
 			catch
 			{
-				MessageBox.Show(s_arrMsg[G.LANG_ID,0]);
+				ShowMsg(s_arrMsg[G.LANG_ID,0]);
 				return false;
 			}
 			statFolderPath = statFilesFolderPath;
@@ -1151,8 +1151,7 @@ namespace BMSTool
 					// existing file, and later existing files are overwritten.
 					if (!bMsgFileIsOpeningShow && File.Exists(writePath))
 					{
-						bIsAppending = MessageBox.Show(arrMsg[G.LANG_ID,0], arrMsg[G.LANG_ID, 1],
-												MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No;
+						bIsAppending = Declined(arrMsg[G.LANG_ID,0], arrMsg[G.LANG_ID, 1], false);
 						bMsgFileIsOpeningShow = true;
 					}
 					StreamWriter sw = null;
@@ -1163,10 +1162,9 @@ namespace BMSTool
 						sw = new StreamWriter(writePath, bIsAppending, Encoding.GetEncoding("gb2312"));
 					}catch
 					{
-						MessageBoxResult msgRst = MessageBox.Show(writePath + arrMsg[G.LANG_ID,2],
-							arrMsg[G.LANG_ID, 1], MessageBoxButton.OKCancel, MessageBoxImage.Question);
+						bool msgCancel = Declined(writePath + arrMsg[G.LANG_ID,2], arrMsg[G.LANG_ID, 1], true);
 						// 如果点击的是取消按钮，则结束此次解析，退出函数，返回到解析前的界面
-						if (msgRst == MessageBoxResult.Cancel)
+						if (msgCancel)
 						{
 							return false;
 						}
@@ -1216,6 +1214,20 @@ namespace BMSTool
 
 
 		#endregion
+
+		// The message boxes of the CSV path live in these helpers, so the parser methods name no
+		// WPF type and run where WPF is missing (Mono).
+		private static void ShowMsg(string text)
+		{
+			MessageBox.Show(text);
+		}
+
+		/// <summary>Yes/No (or OK/Cancel when okCancel) question; true when No (Cancel) was chosen.</summary>
+		private static bool Declined(string text, string caption, bool okCancel)
+		{
+			MessageBoxResult r = MessageBox.Show(text, caption, okCancel ? MessageBoxButton.OKCancel : MessageBoxButton.YesNo, MessageBoxImage.Question);
+			return r == MessageBoxResult.No || r == MessageBoxResult.Cancel;
+		}
 
 		#region segment index
 		// 解析规则各字段的序号

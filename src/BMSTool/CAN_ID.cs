@@ -43,6 +43,9 @@ namespace BMSTool
         public const UInt32 TX_SLAVE_LOW_SIDE_SWITCH_CTRL = 0x144;
         public const UInt32 TEMP_PLATE_RESPON = 0x7F4;
         public const UInt32 TEMP_PLATE_HEART = 0x7EA;
+        public const UInt32 TEMPPLATE_REPLY_RX_ID = TEMP_PLATE_RESPON;
+        public const UInt32 TEMPPLATE_CONFIG_TX_ID = TP_CONFIG_ID;
+        public const UInt32 DIAGNOSISSTANDARDTXID = 0x7FD;
 
         //通用UDS
         public static UInt32 UDS_TX_FUNCTIONAL = 0X7DF;

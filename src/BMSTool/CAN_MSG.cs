@@ -1,4 +1,3 @@
-using BMSTool.Models.DataStructure;
 using System;
 
 namespace BMSTool

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using Microsoft.Office.Interop.Excel;
 
 namespace BMSTool
 {

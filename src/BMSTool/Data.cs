@@ -138,7 +138,7 @@ namespace BMSTool
 
                     // Arrays are allocated here rather than by the caller, so anything assigned to
                     // these fields before the call is replaced.
-                    bcu_data.summaryPara = new SummaryPara[bcu_data.SummaryParaNum];
+                    bcu_data.summaryPara = new Parameter[bcu_data.SummaryParaNum];
                     bcu_data.Cell_Vol = new Variable<ushort>[bcu_data.CellNum];
                     bcu_data.Cell_Temp = new Variable<string>[bcu_data.TempNum];
                     bcu_data.PassiveBalanceTemp = new Variable<string>[bcu_data.BalanTemNum];
@@ -148,7 +148,7 @@ namespace BMSTool
 
                     for (uint i = 0; i < bcu_data.summaryPara.Length; i++)
                     {
-                        bcu_data.summaryPara[i] = new SummaryPara();
+                        bcu_data.summaryPara[i] = new Parameter();
                     }
                     for (uint i = 0; i < bcu_data.Cell_Vol.Length; i++)
                     {

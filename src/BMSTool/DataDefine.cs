@@ -10,6 +10,7 @@ namespace BMSTool
     {
         NOT_EXPORT = 0x00,
         EXPOTRING = 0x01,
+        STOP = NOT_EXPORT,
     }       
 
     /// <summary>

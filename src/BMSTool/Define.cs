@@ -73,6 +73,8 @@ namespace BMSTool
         STATE_WARNING = 0x02,
         STATE_ALARM = 0x03,
         STATE_ERROR = 0x04,
+        STATE_ALART = STATE_ALARM,
+        STATE_WORKING = STATE_NORMAL,
     }
 
     public struct DEVICE_INFO

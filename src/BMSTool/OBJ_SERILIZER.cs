@@ -12,7 +12,9 @@ namespace BMSTool
         LOG_ANALYZE = 0x04,
         TEST_FORM = 0x05,
         TEST_SUCCESS = 0x06,
-        TEST_FAIL = 0x07
+        TEST_FAIL = 0x07,
+        BOOT_SUCCESS = -1,
+        BOOT_FAULS = -2
     }
 
     public enum CONNECTION_STATUS
@@ -27,6 +29,8 @@ namespace BMSTool
     {
         CAN_TYPE = 0x00,
         UART_TYPE = 0x01,
+        OVER_CAN_PORT = CAN_TYPE,
+        OVER_SERIAL_PORT = UART_TYPE,
     }
 
     // 10.0.17.C-12

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Media;
-using BMSTool.Models.DataStructure;
 
 namespace BMSTool
 {

@@ -28,6 +28,8 @@ namespace BMSTool
             WORK_CALIBRATION_WAITTING = 8,
             WORK_CALIBRATION_COMPARING = 9,
             FAULT = 10,
+            WORK_GPIO_LV = 11,
+            WORK_TXT = 12,
         }
 
         public struct WORKING_FLOW_RET

@@ -1,4 +1,3 @@
-using EmuCAN;
 using System;
 
 namespace PCMaster

@@ -178,7 +178,7 @@ namespace PCMaster
             Load += (s, e) => normalBounds = this.Bounds; // 保存初始窗体位置
             // The icon is read from a path relative to the working directory. A missing file
             // throws here, inside the constructor.
-            this.toolStripMenuItem4.Image = Image.FromFile("ReplaceICO\\FormPng.png");
+            this.toolStripMenuItem4.Image = Image.FromFile("ReplaceICO/FormPng.png");
         }
         /// <summary>
         /// Called for every open form on language change and page switch. When the user is not
@@ -2153,10 +2153,24 @@ namespace PCMaster
             if (e.Button == MouseButtons.Left)
             {
                 // 添加移动窗口的逻辑：
-                ReleaseCapture();
-                SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                if (Type.GetType("Mono.Runtime") == null)
+                {
+                    ReleaseCapture();
+                    SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                }
+                else
+                {
+                    // Mono has no user32: move the window by the mouse travel since the last move.
+                    Point now = Control.MousePosition;
+                    if (dragFrom != Point.Empty)
+                        this.Location = new Point(this.Left + now.X - dragFrom.X, this.Top + now.Y - dragFrom.Y);
+                    dragFrom = now;
+                }
             }
+            else
+                dragFrom = Point.Empty;
         }
+        private Point dragFrom = Point.Empty;
         #endregion
         #region toolbar  多语言切换，初始化memu，更新进度条等状态信息的逻辑
         [System.Runtime.InteropServices.DllImport("User32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
@@ -2831,7 +2845,7 @@ namespace PCMaster
                             var strHour = DateTime.Now.Hour.ToString();
                             var strMinute = DateTime.Now.Minute.ToString();
                             var strSecond = DateTime.Now.Second.ToString();
-                            var fileName = ("SaveData\\" + strDate + "-" + strHour + "_" + strMinute + "_" + strSecond + "(" + SerialUpgrade.m_strSwVer + ")" + ".csv");
+                            var fileName = ("SaveData/" + strDate + "-" + strHour + "_" + strMinute + "_" + strSecond + "(" + SerialUpgrade.m_strSwVer + ")" + ".csv");
                             //防止中文故障事件写入历史事件导致数据保存失败
                             fileName = fileName.Replace("\0", "");
                             // importExcelPath is also what "Log Save As" copies, so it must point

@@ -2,13 +2,8 @@ using System;
 using System.IO.Ports;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using LayeredSkin.Module;
 using System.Security.Cryptography.X509Certificates;
-using System.Net.Http;
-using Windows.Graphics.Display;
-using Windows.UI.Popups;
 using System.Security.Policy;
-using Windows.UI.StartScreen;
 
 namespace PCMaster
 {
@@ -820,6 +815,23 @@ namespace PCMaster
             {
                 MaxNum = 20;
             }
+            // A pack whose counter reaches MaxNum without a reply (Show0x402/406/409Data reset it) goes offline.
+            for (int i = 0; i < 32; i++)
+            {
+                if (++parallelConnTimeOut[i] >= MaxNum)
+                {
+                    parallelConnTimeOut[i] = 0;
+                    SetParallelState(i + 1, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Parallel summary (0x412): online pack count, shown on the summary tab.
+        /// </summary>
+        public void Show0x412Data()
+        {
+            label1.Text = UpgradeProtrol.m_s412Data.OnlineNum.ToString();
         }
     }
 }

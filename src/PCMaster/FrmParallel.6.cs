@@ -1,17 +1,10 @@
-using LayeredSkin;
 using PCMaster;
-using PCMaster_DLL;
 using System.Windows.Forms;
 
 namespace PCMaster
 {
     public partial class FrmParallel : Form
     {
-		/// <summary>
-		/// Static, so every form instance shares one slot per board, indexed by board number.
-		/// </summary>
-		public static int[] parallelConnTimeOut = new int[(int)UpgradeProtrol.BoardMaxNumber];
-
 		public static bool[] parallel_ONline_state = new bool[(int)UpgradeProtrol.BoardMaxNumber];
 
 		/// <summary>

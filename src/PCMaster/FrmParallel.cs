@@ -14,26 +14,10 @@ namespace PCMaster
         /// </summary>
         private int lastRowIndex = -1;
         /// <summary>
-        /// Each entry is 1 for online and 0 for offline, indexed by board number minus one. Both
-        /// shared arrays must hold at least UpgradeProtrol.BoardMaxNumber entries before the timer
-        /// first ticks.
-        /// </summary>
-        public static int[] parallelOnlineState;
-        /// <summary>
-        /// This counter is read and reset here but never incremented in this form. The refresh
-        /// interval therefore depends on whoever advances it.
-        /// </summary>
-        public static int ParalleSendSearchCount;
-        /// <summary>
         /// This is the background captured from label_Bms01 at load. It is used to un-highlight the
         /// previously selected row.
         /// </summary>
         Color labelOriginalColor;
-        /// <summary>
-        /// These are per-board tick counters, used only when CommStus is 2. They are reset whenever
-        /// a CAN frame from that board is seen.
-        /// </summary>
-        public static int[] parallelCanConnTimeOut;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel panel3;

@@ -1,4 +1,3 @@
-using LayeredSkin.Controls;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

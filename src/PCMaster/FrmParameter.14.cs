@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Net.Http;
 using System.Drawing.Drawing2D;
-using static PCMaster.FrmHartCommSet;
 
 namespace PCMaster
 {

@@ -1,4 +1,3 @@
-using CommLib;
 using System;
 using System.Collections.Concurrent;
 using System.Drawing;
@@ -7,7 +6,6 @@ using System.Net.NetworkInformation;
 using System.Timers;
 using System.Windows.Forms;
 using System.Resources;
-using LayeredSkin.Controls;
 using static System.Collections.Specialized.BitVector32;
 
 namespace PCMaster

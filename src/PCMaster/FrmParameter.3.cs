@@ -22,7 +22,7 @@ namespace PCMaster
         {
             // Split is called on this value directly, so if strPackFile is null this line throws a
             // NullReferenceException. An empty string yields no lines, and no box is changed.
-            string strFileText = FileDialog.strPackFile;
+            string strFileText = Common.FileDialog.strPackFile;
             // Splitting on both '\r' and '\n' with RemoveEmptyEntries lets files with CRLF, LF or
             // CR line endings all parse the same way. Blank lines are removed here, before the
             // loop sees them.
@@ -768,7 +768,7 @@ namespace PCMaster
         /// </summary>
         private void Btn_LoadFileDialog_Click(object sender, EventArgs e)
         {
-            FileDialog.LoadFileDialog();
+            Common.FileDialog.LoadFileDialog();
             FrmMain.loadFileFlag = true;
             CFG_File_event(); // 触发事件 
         }
@@ -793,18 +793,15 @@ namespace PCMaster
             ClearParameterSetData();
             RefreshLblValue();
 
-            // When the link state is Online_alltime, the read and the copy into the boxes run
-            // synchronously on the UI thread, in that order.
+            // When the link state is Online_alltime (CAN), the queries are sent on the UI thread first.
             if (FrmMain.CommStus == (int)commState.Online_alltime)
             {
                 ReadAllParameterData();
-                CopyParameter2Textbox();
             }
-            else
+            // The CAN replies arrive after the queries, so both links copy after the wait.
             {
-                // In any other link state, the copy runs on a worker task after a fixed 2200 ms
-                // wait, and no read is started from this method. Whatever parameter data is
-                // present after that wait is copied, whether or not any fresh data has arrived.
+                // The copy runs on a worker task after a fixed 2200 ms wait. Whatever parameter
+                // data is present after that wait is copied, whether or not any fresh data has arrived.
                 Task readdataTask = new Task(() =>
                 {
                     Thread.Sleep(2200);

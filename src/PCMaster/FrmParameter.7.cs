@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LayeredSkin.Controls;
 using System.Security.Cryptography;
 using PCMaster.Properties;
 namespace PCMaster

@@ -1,8 +1,5 @@
-using LayeredSkin.Forms;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Net.Http;
-using LVal = PCMaster.LValText;
 namespace PCMaster
 {
     public partial class FrmParameter : Form

@@ -1,4 +1,3 @@
-using PCMaster.attribute;
 using System;
 using System.Windows.Forms;
 
@@ -318,27 +317,7 @@ namespace PCMaster
         // 开启均衡压差
         public void Show0x18EFData()
         {
-            if (m_FatherFrm.IsUpgradeStepNull())
-            {
-                uint u32Val = 0;
-                lbl_BalanceStartDiffV.Text = "";
-                if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
-                {
-                    if (FrmMain.CommStus == 2)
-                    {
-                        SendCanData_ProcSignal(0x18EF0080u, 4, u32Val);
-                    }
-                }
-                else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
-                {
-                    if (FrmMain.CommStus == 2)
-                    {
-                        u32Val = 0xFF0211u;
-                        SendCanData_ProcSignal(0x16C00080u, 3, u32Val);
-                    }
-                }
-
-            }
+            lbl_BalanceStartDiffV.Text = SerialUpgrade.m_strBalOpenDiffV;
         }
 
         //开启均衡压差

@@ -1,6 +1,4 @@
-using LayeredSkin;
 using PCMaster;
-using PCMaster.Common.ToolTipHelper;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,18 +1,9 @@
-using LayeredSkin.EffectForm;
-using LayeredSkin.Node;
-using LayeredSkin.Protocol;
-using LayeredSkin.VirDataBaseInfo;
-using PCMaster.Controller;
-using PCMaster.Controller.ConfigReader;
-using PCMaster.Controller.DataHandle;
 using System;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using System.Windows.Media;
-using static LayeredSkin.Node.GlobalVar;
 using static PCMaster.FrmMain;
 using Color = System.Drawing.Color;
 using Control = System.Windows.Forms.Control;
@@ -354,6 +345,7 @@ namespace PCMaster
                                     break;
                                 }
                             case "超越保护":
+                            case "超越保护方案":
                             case "Overrun Protect":
                                 {
                                     for (int i = 0; i < cB_OverrunProtect.Items.Count; i++)
@@ -364,6 +356,7 @@ namespace PCMaster
                                     break;
                                 }
                             case "OCV-SOC校准":
+                            case "OCV-SOC校准配置":
                             case "OCV-SOC Calibrate":
                                 {
                                     for (int i = 0; i < cB_SocCalibrate.Items.Count; i++)
@@ -634,7 +627,7 @@ namespace PCMaster
         {
             if (SerialUpgrade.m_strBuzzerSwitch < cB_BuzzerSwitch.Items.Count)
                 lbl_BuzzerSwitch.Text = cB_BuzzerSwitch.Items[SerialUpgrade.m_strBuzzerSwitch].ToString();
-            CopyPortLabel2Textbox();
+            CopyBuzzerSwitchLabel2Textbox();
         }
 
         public void Show0x384Data()

@@ -1,4 +1,3 @@
-using PCMaster.NetworkBMS;
 using System;
 using System.Windows.Forms;
 
@@ -6,12 +5,8 @@ using System.IO.Ports;
 
 using System.Security.Permissions;
 using System.Net.Sockets;
-using Layered.Skin;
 
 
-using System.Net.Http;
-using Layered.Skin.Controls;
-using PCMaster.NetworkBMS.Maps;
 
 namespace PCMaster
 {

@@ -1,6 +1,5 @@
 using PCMaster.Common;
 using System;
-using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Communal;
 using static PCMaster.CConstValue;
 
 namespace PCMaster

@@ -2,14 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PCMaster.Entity;
 using System.Net.NetworkInformation;
-using System.Net.Http;
 using System.Security.AccessControl;
-using McuProtocol;
-using PublicFunction;
-using Skin2;
-using System.Windows;
 using System.Drawing;
 using MessageBox = System.Windows.Forms.MessageBox;
 #endregion

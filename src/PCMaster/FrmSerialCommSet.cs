@@ -211,8 +211,10 @@ namespace PCMaster
                 m_SerialPort.OpenPort(cbSerialNo.Text.ToString(), Convert.ToInt32(cbSerialBaudRate.Text.ToString()), StopBits.One, ParityIndex[cbParity.SelectedIndex]);
                 m_SerialPort.GetBaudRate = Convert.ToInt32(cbSerialBaudRate.Text.ToString());
 
-                // The handler is attached after the port opens.
+                // The handler is attached after the port opens, once: a reopen would otherwise parse each frame twice.
+                m_SerialPort.m_serialPort.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(mySerialPort_DataReceived);
                 m_SerialPort.m_serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(mySerialPort_DataReceived);
+                StartMonoRecvThread();
                 if (m_FatherFrm != null)
                 {
                     m_FatherFrm.SetCommStatus(E_COMM_TYPE.COMM_SERIAL);//COMM_SERIAL
@@ -1039,6 +1041,32 @@ namespace PCMaster
         /// Stops frame parsing on the receive thread before the port is closed. The 5 ms pause
         /// gives a handler that is already running time to pass the _closing check.
         /// </summary>
+        // Mono never raises SerialPort.DataReceived: there a receive thread polls the open port
+        // and calls the same handler. Each open starts a new generation; older threads end.
+        private int recvGeneration;
+        private void StartMonoRecvThread()
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return;
+            SerialPort sp = m_SerialPort.m_serialPort;
+            int gen = ++recvGeneration;
+            new Thread(() =>
+            {
+                while (!_closing && gen == recvGeneration)
+                {
+                    try
+                    {
+                        if (sp.IsOpen && sp.BytesToRead > 0)
+                            mySerialPort_DataReceived(sp, null);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    Thread.Sleep(5);
+                }
+            }) { IsBackground = true, Name = "SerialRecv" }.Start();
+        }
+
         public void ExitSerialRecvThread()
         {
             _closing = true;  //设置标志，让接收线程不再处理串口数据

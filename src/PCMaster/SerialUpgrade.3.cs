@@ -1,4 +1,3 @@
-using LayeredSkin.Data;
 using System;
 using System.IO.Ports;
 using System.Net.Http;
@@ -771,7 +770,7 @@ namespace PCMaster
 
                     // The upgrade buffer is grown to hold a device-sized frame plus 14 bytes of
                     // header and trailer. It is never shrunk.
-                    if (UpgradeProtrol.ModbusUpgradeBaseAry.Length < frameLen)
+                    if (UpgradeProtrol.ModbusUpgradeBaseAry.Length < frameLen + 14)
                     {
                         UpgradeProtrol.ModbusUpgradeBaseAry = new byte[frameLen + 14];
                     }

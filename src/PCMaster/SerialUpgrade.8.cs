@@ -325,7 +325,7 @@ namespace PCMaster
             // update, so a pending reply can time out even while new data queries are held back.
             // Moving this return above the first switch would stop that counting while an update
             // is running.
-            if (m_UpgradeStep != E_UPGRADE_STEP.IDLE)
+            if (m_UpgradeStep != E_UPGRADE_STEP.UPGRADE_STEP_NULL)
             {
                 // While an update is running, no query is sent in this cycle. This keeps query
                 // frames off the serial link so they are not mixed with update traffic. Querying

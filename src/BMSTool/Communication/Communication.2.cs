@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Threading;
 using BMSTool.UI;
-using GalleNo.Serial;
 using SharpConfig;
 using BMSTool.UI.Balance_V1_5;
 using System.Windows.Controls;
@@ -213,7 +212,7 @@ namespace BMSTool.Communication
             // directly, so they must cover every ID a module can send.
             BalanceV15_Info_Show.MODULE_RECV_SWITCH_FLAG[moduleId] = true;
             BalanceV15_Info_Show.MODULE_RECV_TEMP_FLAG[moduleId] = true;
-            UI.Balance_V1_5.BalanceInfoMap.balance_modules[moduleId].BoxData = (ushort)msg.ByteData[2];
+            UI.Balance_V1_5.BalanceInfoMap.balance_modules[moduleId].BoxData = msg.ByteData[2];
 
             if (moduleId == UI.Balance_V1_5.BalanceV15_Info_Show.SELECTED_MODULE_ID)
             {
@@ -974,7 +973,7 @@ namespace BMSTool.Communication
             else
             {
                 hwId = Debug_GetHwId(cluster_id, slave_id, broadcast_flag);
-                str = "0x" + hwId.ToString() + " command *#";
+                str = "0x" + hwId.ToString("X8") + " command *#";
             }
 
             byte[] s_buf = DT.HexArray_To_AscArray(msg_shell1);

@@ -807,8 +807,8 @@ namespace BMSTool.Communication
         {
             uint indexShift;
 
-            // The index is taken from body bytes 1..3, with byte 3 also used for the top byte.
-            indexShift = ((uint)receiveMsg.msgBuffer[3] << 24) | ((uint)receiveMsg.msgBuffer[3] << 16 | (uint)receiveMsg.msgBuffer[2] << 8 | (uint)receiveMsg.msgBuffer[1]);
+            // The index is taken from body bytes 1..4, little-endian.
+            indexShift = ((uint)receiveMsg.msgBuffer[4] << 24) | ((uint)receiveMsg.msgBuffer[3] << 16 | (uint)receiveMsg.msgBuffer[2] << 8 | (uint)receiveMsg.msgBuffer[1]);
 
 
             // Only a reply whose index, taken modulo 28656, equals the requested readIndex is
@@ -838,7 +838,7 @@ namespace BMSTool.Communication
             else if (indexShift == 0xffffffff)
             {
                 FlashDataClass.Data.indexOverSave = true;
-                MessageBox.Show("读取索引超过flash当前存储的最大索引");
+                ShowMessage("读取索引超过flash当前存储的最大索引");
             }
         }
 
@@ -878,7 +878,7 @@ namespace BMSTool.Communication
             debug_data[3] = 0;
 
             //CRC包头校验的是整个收到的报文，crc域填0；body校验是body域中校验
-            ushort crcNumber2 = (ushort)(receiveMsg.msgBuffer[receiveMsg.msgBuffer.Length - 1] << 8 &
+            ushort crcNumber2 = (ushort)(receiveMsg.msgBuffer[receiveMsg.msgBuffer.Length - 1] << 8 |
                 receiveMsg.msgBuffer[receiveMsg.msgBuffer.Length - 2]);
 
             // The reply is dropped only when both the header check and the body check fail.

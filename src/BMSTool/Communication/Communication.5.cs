@@ -250,7 +250,7 @@ namespace BMSTool.Communication
             ushort dat = 0;
             try
             {
-                uint volNum = (str_tmp.frameNumber - 1) * 3;
+                uint volNum = (uint)((str_tmp.frameNumber - 1) * 3);
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
                 // The limit of 300 keeps writes inside the cell array.
                 if (volNum < 300 && (dat & (0x8000)) > 0)
@@ -304,7 +304,7 @@ namespace BMSTool.Communication
             int index = (int)rx_msg.ID & 0xFF;
             ushort dat = 0;
             DataApi.Create_Bmu_Data(index);
-            uint TempNum = (str_tmp.frameNumber - 102) * 3;
+            uint TempNum = (uint)((str_tmp.frameNumber - 102) * 3);
             try
             {
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
@@ -397,7 +397,7 @@ namespace BMSTool.Communication
             {
                 // Frames are numbered from 0xCE, three temperatures each. Frame 0xCE fills 0..2
                 // and 0xCF fills 3..5. Writes stop at slot 24.
-                uint BalanceTempNum = (str_tmp.frameNumber - 0xCE) * 3;
+                uint BalanceTempNum = (uint)((str_tmp.frameNumber - 0xCE) * 3);
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
                 if (BalanceTempNum < 25 && (dat & (0x8000)) > 0)
                 {

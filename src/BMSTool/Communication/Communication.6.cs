@@ -761,7 +761,7 @@ namespace BMSTool.Communication
         {
             if (DataApiClass.DataApi.Dict_Bmu_Data.ContainsKey(0))
             {
-                DataApiClass.DataApi.Dict_Bmu_Data[0].CellNum = (msg.ByteData[2] >> (4 + msg.ByteData[2])) & 0x0F;  
+                DataApiClass.DataApi.Dict_Bmu_Data[0].CellNum = (msg.ByteData[2] >> 4) & 0x0F;  
               
                 if (((msg.ByteData[4] >> 7) & 0x01) == 1)
                     DataApiClass.DataApi.Dict_Bmu_Data[0].DisConnect = false;

@@ -99,7 +99,7 @@ namespace BMSTool.Communication
                         // A flow control frame of 0x30 means continue to send. Block size 0xFF and
                         // separation time 0x32 set the pace of the consecutive frames. Unused
                         // bytes are padded with 0x55.
-                        CAN_MSG FC_msg = new CAN_MSG(BMSTool.Communication.CAN_ID.UDS_TX_PHYSICAL, 0, 0, (byte)FC_msg_data.Length, FC_msg_data);
+                        CAN_MSG FC_msg = new CAN_MSG(BMSTool.CAN_ID.UDS_TX_PHYSICAL, 0, 0, (byte)FC_msg_data.Length, FC_msg_data);
                         AddMsg_To_CanTxCfgFifo(FC_msg);
 
                         break;
@@ -734,6 +734,7 @@ namespace BMSTool.Communication
             string bin_file_name = G.SOFTWARE_DIR + config_file;
             string[] lines = File.ReadAllLines(bin_file_name);
             dict_id.Clear();
+            dict_num.Clear();
             for (int i = 0,index = 0; res && i < lines.Length; i++)
             {
                 // 去除行首，行尾的空格，分割

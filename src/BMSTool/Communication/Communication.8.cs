@@ -419,7 +419,7 @@ namespace BMSTool.Communication
         private void create_multi_block_data(ref int block_num, ref byte[][] temp, ref byte[] temp_left, byte[] data_bytes)
         {
             block_num = data_bytes.Length / 512;
-            if (block_num > 0 && data_bytes.Length / 512 == 0)
+            if (block_num > 0 && data_bytes.Length % 512 == 0)
             {
                 //buffer  temp
                 temp = new byte[block_num][];

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Runtime.InteropServices;
 using BMSTool.Driver;
-using BMSTool.Handle;
 using System.Windows.Forms;
 using SharpConfig;
 using System.Diagnostics;
@@ -13,7 +12,6 @@ using System.Numerics;
 using System.Collections.Generic;
 using System.Collections;
 using BMSTool.UI;
-using static BMSTool.UI.ErrorCode;
 
 namespace BMSTool.Communication
 {
@@ -170,6 +168,7 @@ namespace BMSTool.Communication
             ErrorCodeFifo = new Queue<CAN_MSG>();
             
             DataApi = DataApiClass.GetInstance;
+            EnableTunnel(G.CAN_TUNNEL == 1, G.CAN_FRAME_FORMAT.ToLower() == "std" ? CAN_INFO.IS_STD : CAN_INFO.IS_EXT);
         }
         /// <summary>
         /// 打开CAN
@@ -515,7 +514,7 @@ namespace BMSTool.Communication
                     {
                         have_tx_msg = true;
                         bool ok;
-                        if (!SuperAdmin.RESCUE_COMMAND_FLAG)
+                        if (!RESCUE_COMMAND_FLAG)
                             ok = CanApi.CanTransmit(msg);
                         else
                             ok = CanApi.CanTransmit_Rescue_Command(msg);
@@ -564,7 +563,7 @@ namespace BMSTool.Communication
                 }
                 else
                 {
-                    if (!SuperAdmin.RESCUE_COMMAND_FLAG)
+                    if (!RESCUE_COMMAND_FLAG)
                         Thread.Sleep((int)orderInterval);
                     else
                         Thread.Sleep(1);
@@ -655,10 +654,10 @@ namespace BMSTool.Communication
                             Check_Response_Portal(msg_bak, msg);
                             // Only while a rescue command is pending, a reply whose whole 64-bit
                             // payload equals this constant ends rescue mode and records success.
-                            if (SuperAdmin.RESCUE_COMMAND_FLAG && msg.Data == 5003064215110483968UL)
+                            if (RESCUE_COMMAND_FLAG && msg.Data == 5003064215110483968UL)
                             {
-                                SuperAdmin.RESCUE_COMMAND_FLAG = false;
-                                SuperAdmin.RESCUE_RESULT = true;
+                                RESCUE_COMMAND_FLAG = false;
+                                RESCUE_RESULT = true;
                             }
                             Process_CanRxMsg_Portal(msg);
                             if (msg != null && CanMonitor)

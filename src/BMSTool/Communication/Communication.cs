@@ -407,10 +407,10 @@ namespace BMSTool.Communication
                             if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
                             DataArr[j] = (ushort)((uartRxMsg[j * 2]) << 8 | uartRxMsg[j * 2 + 1]);
                         }
-                        SummaryPara[] SummaryParaArr = DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara;
+                        Parameter[] SummaryParaArr = DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara;
                         for (int j = 0; j < SummaryParaArr.Length; j++)
                         {
-                            SummaryPara item = SummaryParaArr[j];
+                            Parameter item = SummaryParaArr[j];
                             uint index = item.Addr - startAddr;
                             if (index >= DataArr.Length) { continue; }
                             // The charge/discharge indicator is a lookup into chargeOrDischarge;
@@ -495,8 +495,8 @@ namespace BMSTool.Communication
             {
                 UInt16 groupSendTimes = (UInt16)(registerAmount / (G.MAX_OPERATE_REGISTER_NUM));
                 UInt16 msgRemainLength = (UInt16)(registerAmount - G.MAX_OPERATE_REGISTER_NUM * groupSendTimes);
-                //剩余观测点大于1个可以正常发送
-                UInt16 remainPartHaveOneMsg = (UInt16)(msgRemainLength > 1 ? 1 : 0);
+                //剩余观测点至少1个时多发一帧
+                UInt16 remainPartHaveOneMsg = (UInt16)(msgRemainLength > 0 ? 1 : 0);
                 sendMsgInfo = new UART_TX_MSG_INFO[groupSendTimes + remainPartHaveOneMsg];
                 for (byte i = 0; i < sendMsgInfo.Length; i++)
                 {

@@ -89,8 +89,7 @@ namespace BMSTool.Driver
             /// Data is always marshalled as 8 bytes whatever DataLen is, so a managed Data array
             /// must hold at least 8 bytes before the struct is passed to VCI_Transmit.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.I1,
-            SizeParamIndex = 7)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.I1)]
             public byte[] Data;
 
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3,
@@ -275,7 +274,7 @@ namespace BMSTool.Driver
         /// One file per DEBUG_CAN_PORT value, so every process simulating the same port shares one
         /// bus file.
         /// </summary>
-        private string path = "d:\\can" + G.DEBUG_CAN_PORT.ToString() + ".bin";
+        private string path = G.DEBUG_CAN_DIR + "can" + G.DEBUG_CAN_PORT.ToString() + ".bin";
         public bool CanOpenFlag = false;
         private int g_ReadCount = 0;
 
@@ -295,8 +294,14 @@ namespace BMSTool.Driver
             }
             catch
             {               
-                MessageBoxMultiThread.Show("文件正在使用！", "错误", MessageBoxButton.OK, MessageBoxImage.Error);
+                ShowFileInUse();
             }
+        }
+
+        // Kept apart so that the constructor itself names no WPF type (Mono has no WPF).
+        private static void ShowFileInUse()
+        {
+            MessageBoxMultiThread.Show("文件正在使用！", "错误", MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
         /// <summary>
@@ -364,10 +369,9 @@ namespace BMSTool.Driver
             {
                 for (Int32 i = 0; i < Len; i++)
                 {
-                    // Each element sits sizeOfVCICANOBJ bytes after the previous one. The address
-                    // is built with ToInt32, so it assumes a 32-bit process.
+                    // Each element sits sizeOfVCICANOBJ bytes after the previous one.
                     VCI_CAN_OBJ m = (VCI_CAN_OBJ)Marshal.PtrToStructure(
-                        new IntPtr(pt_rx_batch.ToInt32() + sizeOfVCICANOBJ * i),
+                        new IntPtr(pt_rx_batch.ToInt64() + sizeOfVCICANOBJ * i),
                         typeof(VCI_CAN_OBJ));
 
                     CAN_MSG msgRet = new CAN_MSG();
@@ -679,9 +683,7 @@ namespace BMSTool.Driver
 
             if (res)
             {
-                // LOCAL_DEV_ID_FOR_DEBUG (0) is passed as the reserved argument. It is also used
-                // as the channel index for InitCAN, StartCAN and ClearBuffer, while send and
-                // receive use m_cannum.
+                // LOCAL_DEV_ID_FOR_DEBUG (0) is passed as the reserved argument.
                 res = (VCI_OpenDevice(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, LOCAL_DEV_ID_FOR_DEBUG) == STATUS_OK);
             }
             if (res)
@@ -701,11 +703,11 @@ namespace BMSTool.Driver
                             res = false;
                         }
                     }
-                    if (res && VCI_InitCAN(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, LOCAL_DEV_ID_FOR_DEBUG, ref initConfig) == STATUS_ERR)
+                    if (res && VCI_InitCAN(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, m_WinUsbCan.m_cannum, ref initConfig) == STATUS_ERR)
                     {
                         res = false;
                     }
-                    if (res && VCI_StartCAN(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, LOCAL_DEV_ID_FOR_DEBUG) == STATUS_ERR)
+                    if (res && VCI_StartCAN(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, m_WinUsbCan.m_cannum) == STATUS_ERR)
                     {
                         res = false;
                     }
@@ -713,7 +715,7 @@ namespace BMSTool.Driver
                     {
                         // Discards frames left over from before the start so that the first
                         // receive sees only new traffic.
-                        VCI_ClearBuffer(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, LOCAL_DEV_ID_FOR_DEBUG);
+                        VCI_ClearBuffer(m_WinUsbCan.m_devtype, m_WinUsbCan.m_devind, m_WinUsbCan.m_cannum);
                     }
                 }
                 catch{                    

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Timers;
 using System.Threading;
-using BMSTool.DeviceModule;
 using BMSTool.Communication;
 
 namespace BMSTool.Driver

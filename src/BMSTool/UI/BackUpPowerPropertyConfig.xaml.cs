@@ -5,11 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BMSTool.Communication;
 using BMSTool.Driver;
-using UControls.Util;
-using UControls.Controls;
-using UControls.Dialogs;
 
-using BMSTool.Facilities;
 
 namespace BMSTool.UI
 {

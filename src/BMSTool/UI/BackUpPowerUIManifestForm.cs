@@ -307,7 +307,7 @@ namespace BMSTool.UI
 
         public void ClearAllParam()
         {
-            foreach (SummaryPara sp in DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara)
+            foreach (Parameter sp in DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara)
             {
                 // When a summary value is still null, the method returns at once, so cells,
                 // temperatures, warnings and balance data are not cleared either.

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using BMSTool.Facilities;
 using BMSTool.Communication;
 
 namespace BMSTool.UI

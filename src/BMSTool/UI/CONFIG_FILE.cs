@@ -152,10 +152,8 @@ namespace BMSTool.UI
                     if (cfg[para_name]["Addr"].Value != "")
                         temp_param.Addr = Convert.ToUInt32(cfg[para_name]["Addr"].Value, 16);
 
-                    // The key read here is spelled "HexFLag", so files must use that exact
-                    // spelling.
-                    if (cfg[para_name]["HexFLag"].Value != "")
-                        temp_param.HexFlag = cfg[para_name]["HexFLag"].GetValue<bool>();
+                    if (cfg[para_name][isHex].Value != "")
+                        temp_param.HexFlag = cfg[para_name][isHex].GetValue<bool>();
                     #endregion
                     param_list.Add(temp_param);
                 }
@@ -1034,7 +1032,7 @@ namespace BMSTool.UI
                                         // The module covers test cases up to the one counted last.
                                         // For example, a module opened at count 2 and closed at
                                         // count 5 spans indexes 2..4.
-                                        moduleStruct[moduleStruct.Length - 1].endIndex = (uint)(testCaseAmount - 1);
+                                        moduleStruct[moduleStruct.Length - 1].endIndex = (int)(testCaseAmount - 1);
                                     }
                                 }
                                 else if (splitStr[0].Contains("func")) //"#func(Y):"

@@ -7,7 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using BMSTool.Communication;
-using DataApiClass;
+using static BMSTool.DataApiClass;
 
 namespace BMSTool.UI
 {

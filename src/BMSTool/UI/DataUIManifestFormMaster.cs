@@ -1,5 +1,5 @@
 using System;
-using BMSTool.DataApiClass;
+using static BMSTool.DataApiClass;
 using System.Collections.Generic;
 
 namespace BMSTool.UI

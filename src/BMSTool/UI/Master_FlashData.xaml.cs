@@ -475,8 +475,8 @@ namespace BMSTool.UI
                 {
                     // Wrap-around range: the end index is below the start, so reading runs to
                     // FLASH_MAX_INDEX_NUM and restarts at 0. Example: start 28650, end 4 gives
-                    // 28655-28650+4+1 = 10 records.
-                    flashData.flashMainInfo.canReadAmount = (ushort)(FLASH_MAX_INDEX_NUM - startIndex + endIndex + 1);
+                    // (28655-28650+1)+(4+1) = 11 records.
+                    flashData.flashMainInfo.canReadAmount = (ushort)(FLASH_MAX_INDEX_NUM - startIndex + 1 + endIndex + 1);
                 }
                 flashData.readFlashStage = READ_FLASH_DATA_STAGE.INREAD_STAGE;
                 surplusReadAmount = flashData.flashMainInfo.canReadAmount;

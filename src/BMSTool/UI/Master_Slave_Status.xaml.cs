@@ -7,12 +7,9 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using BMSTool.Communication;
 using System.IO;
-using CAN;
 using System.Diagnostics;
-using BMSTool.DataApiClass;
-using DataApiClass;
+using static BMSTool.DataApiClass;
 using System.Windows.Shapes;
-using BMSTool.ViewModel;
 
 namespace BMSTool.UI
 {
@@ -750,7 +747,7 @@ namespace BMSTool.UI
         {
             // Starting or stopping is refused while any of the first Bcu_vitalDataNormalNum BCU
             // values has not been received yet.
-            for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+            for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
             {
                 if (DataApi.Bcu_vitalData[i].Data.Value == null)
                 {
@@ -793,7 +790,7 @@ namespace BMSTool.UI
             }
             if (G.SOFTWARE == "MASTER_V35")
             {
-                for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+                for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
                 {
                     headerList.Add("BCU" + DataApi.Bcu_vitalData[i].Title + '(' + DataApi.Bcu_vitalData[i].Unit + ')');
                 }
@@ -801,7 +798,7 @@ namespace BMSTool.UI
 
             if (G.SOFTWARE == "MASTER_V36")
             {
-                for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+                for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
                 {
                     headerList.Add("BCU" + DataApi.Bcu_vitalData[i].Title + '(' + DataApi.Bcu_vitalData[i].Unit + ')');
                 }
@@ -809,7 +806,7 @@ namespace BMSTool.UI
 
             if (G.SOFTWARE == "IBU_V15")
             {
-                for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+                for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
                 {
                     headerList.Add("BCU" + DataApi.Bcu_vitalData[i].Title + '(' + DataApi.Bcu_vitalData[i].Unit + ')');
                 }
@@ -817,7 +814,7 @@ namespace BMSTool.UI
 
             if (G.SOFTWARE == "SE_MAIN")
             {
-                for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+                for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
                 {
                     headerList.Add("BCU" + DataApi.Bcu_vitalData[i].Title + '(' + DataApi.Bcu_vitalData[i].Unit + ')');
                 }
@@ -888,7 +885,7 @@ namespace BMSTool.UI
         private List<string> Get_Bcu_VitalData()
         {
             List<string> dataList = new List<string>();
-            for (int i = 0; i < DataApi.Bcu_vitalDataNormalNum; i++)
+            for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
             {
                 dataList.Add(DataApi.Bcu_vitalData[i].Data.Value);
             }

@@ -1,15 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using BMSTool.Uart;
 using System.Windows.Threading;
-using BMSTool.Global;
-using BMSTool.Can;
-using static BMSTool.Uart.UartReceivePacketClass;
 
-using static BMSTool.Global.DeviceManger;
-using static BMSTool.Global.SystemConfig;
 using Microsoft.Win32;
-using BMSTool.Serial;
 using Microsoft.VisualBasic;
 
 namespace BMSTool.UI

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 using BMSTool.Communication;
 using System.Windows.Input;
-using BMSTool.PARAMETER;
 
 namespace BMSTool.UI
 {

@@ -154,13 +154,13 @@ namespace BMSTool.UI
         {
             // The same order is sent to seven output channels; the off path uses the same list, so
             // a channel added here is switched both on and off.
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 1, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 2, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 3, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x0d, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x28, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x29, databyte1: order));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x2A, databyte1: order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 1, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 2, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 3, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x0d, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x28, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x29, order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x2A, order));
         }
         /// <summary>
         /// 发送MOS管继电器状态

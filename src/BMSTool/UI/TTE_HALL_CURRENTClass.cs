@@ -279,7 +279,7 @@ namespace BMSTool.UI
         private void TTE_HALL_MODE_SETTING()
         {
             // Puts the hall channel in TTE mode (databyte1 = 2) before any current is sent.
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: TTE_HallCluster, databyte0: TTE_HallAddr, databyte1: 2));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, TTE_HallCluster, TTE_HallAddr, 2));
         }
         /// <summary>
         /// 电流校准
@@ -287,8 +287,8 @@ namespace BMSTool.UI
         public void TTE_HALL_CALIBRATION()
         {
             // The calibrate command goes to both 0x0800 and 0x1000.
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 0x30, databyte1: 1));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x30, databyte1: 1));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 0x30, 1));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x30, 1));
         }
         #endregion
 

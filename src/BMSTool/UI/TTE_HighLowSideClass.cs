@@ -95,12 +95,12 @@ namespace BMSTool.UI
         }
         public void TTE_HighLowSideSettingCommand()
         {
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 2, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 3, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 4, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 5, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 6, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x0800, databyte0: 7, databyte1: DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 2, DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 3, DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 4, DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 5, DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 6, DataApiClass.DataApi.HighLowSideSwitch));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x0800, 7, DataApiClass.DataApi.HighLowSideSwitch));
             // Limits are chosen here from the current switch state, so the compare step uses
             // whatever state the last setting step set.
             if (DataApiClass.DataApi.HighLowSideSwitch == TTE_SWITCH_ON)

@@ -163,7 +163,7 @@ namespace BMSTool.UI
         }
         private void TTE_HIGH_VOL_SETTING(short order)
         {
-            comm.Send_Msg(comm.CANRBUS_Create_Msg(nodeId: 2, PF: 1, extAddr: 0x1000, databyte0: 0x2F, databyte1: order));
+            comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x1000, 0x2F, order));
         }
         #endregion
 

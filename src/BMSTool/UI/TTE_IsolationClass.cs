@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using BMSTool.Communication;
-using DataApiClass;
+using static BMSTool.DataApiClass;
 
 namespace BMSTool.UI
 {

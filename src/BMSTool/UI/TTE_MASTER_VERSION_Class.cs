@@ -1,6 +1,6 @@
 using System;
 using BMSTool.Communication;
-using DataApiClass;
+using static BMSTool.DataApiClass;
 
 namespace BMSTool.UI
 {

@@ -1,4 +1,3 @@
-using BMSTool.Files;
 using System;
 using System.Collections.Generic;
 using System.Linq;

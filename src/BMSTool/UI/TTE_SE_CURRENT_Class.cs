@@ -1,4 +1,4 @@
-using BMSTool.DataApiClass;
+using static BMSTool.DataApiClass;
 using System;
 using System.Collections.Generic;
 namespace BMSTool.UI

@@ -1,4 +1,4 @@
-using BMSTool.DataApiClass;
+using static BMSTool.DataApiClass;
 namespace BMSTool.UI
 {
     public class TTE_SwitchAnalogClass: TTE_FlowSessionClass

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using BMSTool.Communication;
-using BMSTool.Log;
 
 namespace BMSTool.UI
 {

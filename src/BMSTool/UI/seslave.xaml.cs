@@ -12,8 +12,7 @@ using System.Windows.Threading;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.IO.Ports;
-using DataApiClass;
-using GlobalVariables;
+using static BMSTool.DataApiClass;
 using BMSTool.Communication;
 using System.Diagnostics;
 using System.Xaml;
@@ -1066,18 +1065,18 @@ namespace BMSTool.UI
             // variable per channel, registered with different argument pairs.
             BalanceBuck = new UiUlongTwoParameter[23];
             BalanceBoost = new UiUlongTwoParameter[23];
-            DataApiClass.DataApi.ActiveBalaState = new Variable<ushort>[23];
-            for (uint i = 0; i <DataApiClass.DataApi.ActiveBalaState.Length; i++)
-                DataApiClass.DataApi.ActiveBalaState[i] = new Variable<ushort>();
+            DataApiClass.ActiveBalaState = new Variable<ushort>[23];
+            for (uint i = 0; i <DataApiClass.ActiveBalaState.Length; i++)
+                DataApiClass.ActiveBalaState[i] = new Variable<ushort>();
             for (uint i = 0; i < BalanceBuck.Length; i++)
             {
                 string balance = "BMU_Buck" + (i + 1).ToString("00");
-                REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(balance, ref BalanceBuck[i], 1, 3, ref DataApiClass.DataApi.ActiveBalaState[i]);
+                REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(balance, ref BalanceBuck[i], 1, 3, ref DataApiClass.ActiveBalaState[i]);
             }
             for (uint i = 0; i < BalanceBuck.Length; i++)
             {
                 string balance = "BMU_Boost" + (i + 1).ToString("00");
-                REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(balance, ref BalanceBoost[i], 0, 2, ref DataApiClass.DataApi.ActiveBalaState[i]);
+                REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(balance, ref BalanceBoost[i], 0, 2, ref DataApiClass.ActiveBalaState[i]);
             }
         }
         #endregion

@@ -23,7 +23,7 @@ namespace BMSTool.UI
         private Communication.Communication comm = Communication.Communication.GetInstance;         // 通信单例
 
         #region 救援相关变量&结构体
-        public static volatile bool RESCUE_COMMAND_FLAG = false;
+        public static bool RESCUE_COMMAND_FLAG { get { return Communication.Communication.RESCUE_COMMAND_FLAG; } set { Communication.Communication.RESCUE_COMMAND_FLAG = value; } }
         /// <summary>
         /// canId comes first, so when the struct is filled from bytes, frame bytes 0–3 become the
         /// ID.
@@ -34,7 +34,7 @@ namespace BMSTool.UI
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U2)]
             public byte[] data;
         }
-        public static volatile bool RESCUE_RESULT = false;
+        public static bool RESCUE_RESULT { get { return Communication.Communication.RESCUE_RESULT; } set { Communication.Communication.RESCUE_RESULT = value; } }
         public static bool IS_SUPER_ADMIN_PAGE = false;
         #endregion
 

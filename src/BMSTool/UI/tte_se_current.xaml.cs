@@ -1,5 +1,4 @@
 using BMSTool.Communication;
-using BMSTool.UI.TTE.ACI;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -218,11 +217,8 @@ namespace BMSTool.UI
 
         private void Post_Changed(object sender, RoutedEventArgs e)
         {
-            // The Checked event of the default-checked radio button fires inside
-            // InitializeComponent, before Test_Current is assigned. This null check keeps that
-            // first event from throwing.
-            if (Test_Current != null)
-                Test_Current.TTE_CurrentSample = rdbtn_Worker_Adjust.IsChecked.Value ? CURENT_WAY.CURENT_FLODER : CURENT_WAY.CURENT_FLODER_RECOVERY;
+            // 校准/检验 (adjust/inspect) picks the log folder (_JZ/_JC) of the runs.
+            tte_worker_style = rdbtn_Worker_Adjust.IsChecked.Value ? WORKER.ADJUST : WORKER.INSPECT;
         }
 
         private void TTE_SE_CURRENT_Portal()

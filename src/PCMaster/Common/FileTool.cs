@@ -1,9 +1,7 @@
-using LayeredSkin.Forms;
 using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows;
 using System.Windows.Forms;
 
 using MessageBox = System.Windows.Forms.MessageBox;
@@ -41,8 +39,7 @@ namespace PCMaster.Common
             // 检查原文件是否存在
             if (!File.Exists(sourceFilePath))
             {
-                // Uses the WPF MessageBox here while the rest of the method uses the WinForms one.
-                System.Windows.MessageBox.Show(notFoundError, errorTitle, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+                System.Windows.Forms.MessageBox.Show(notFoundError, errorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 

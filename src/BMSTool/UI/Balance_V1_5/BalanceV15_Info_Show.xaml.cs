@@ -6,8 +6,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Runtime.InteropServices;
 using BMSTool.Communication;
-using DataApiClass;
-using BMSTool.Base_Class;
+using static BMSTool.DataApiClass;
 using System.Collections.Generic;
 
 using Microsoft.VisualBasic.FileIO;
@@ -734,7 +733,7 @@ namespace BMSTool.UI.Balance_V1_5
         }
         public struct SETTING_VOLTAGE_ARRAY
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.I1)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U2)]
             public UInt16[] Voltage;
         }
         /// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Resources;
 using System.Windows.Forms;
 
-using BMSTool.Properties;
 namespace BMSTool.UI.Balance_V1_5
 {
     public class DataFormChange

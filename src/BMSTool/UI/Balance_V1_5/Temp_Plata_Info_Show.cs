@@ -1,5 +1,5 @@
 using BMSTool.Communication;
-using DataApiClass;
+using static BMSTool.DataApiClass;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

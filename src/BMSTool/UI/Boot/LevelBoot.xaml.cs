@@ -13,7 +13,6 @@ using BMSTool.Driver;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Controls.Primitives;
-using BMSTool.Stash;
 using System.ComponentModel;
 
 namespace BMSTool.UI.Boot
@@ -481,7 +480,7 @@ namespace BMSTool.UI.Boot
             comm.Set_IdInfo(level1Id, level2Id, level3Id, deviceLevel, broadcastLevel);
             string cmd_send = comm.CreatDebugCmd(cmd);
             tb_BootTxInfo.Text += cmd_send + "\r\n";
-            m_Port = MainWindow.uart_flag ? COMM_PORT_TYPE.CAN_TYPE : COMM_PORT_TYPE.UART_TYPE;
+            m_Port = MainWindow.uart_flag ? COMM_PORT_TYPE.UART_TYPE : COMM_PORT_TYPE.CAN_TYPE;
             string message = comm.Send_DebugCmd(cmd_send, m_Port, true);
             // A null reply adds nothing to the receive log.
             if (message != null)
@@ -696,8 +695,8 @@ namespace BMSTool.UI.Boot
             else
             {
 
-                // In broadcast mode the broadcast variant of the command is sent.
-                if (broadcastLevel != 7)
+                // In broadcast mode the broadcast variant of the command is sent (7 = one board).
+                if (broadcastLevel == 7)
                 {
                     Send_DebugCmd("SetDebugCanId " + tb_Update_Can_Id.Text.Trim());
                 }

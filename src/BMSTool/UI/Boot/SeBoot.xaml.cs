@@ -1,4 +1,3 @@
-using BMSTool.GlobalClass;
 using Microsoft.Win32;
 using SharpConfig;
 using System;
@@ -309,7 +308,7 @@ namespace BMSTool.UI.Boot
                             { "取消升级！"},
                             { "Upgrade is canceled!"}
                           };
-            comm.boot_info.boot_state = BMSTool.Communication.BOOT_STATE.NOT_BOOT;
+            comm.boot_info.boot_state = BOOT_STATE.NOT_BOOT;
             // The refresh tick rewrites this label whenever resp_offset holds a valid progress
             // count, so this text stays only while it does not. Cancelling changes nothing here
             // but the shared boot state.
@@ -763,7 +762,7 @@ namespace BMSTool.UI.Boot
                 return false;
             }
 
-            if (comm.boot_info.boot_state == BMSTool.Communication.BOOT_STATE.BOOTING)
+            if (comm.boot_info.boot_state == BOOT_STATE.BOOTING)
             {
                 MessageBox.Show(str[G.LANG_ID, 3]);
                 return false;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using BMSTool.Communication;
-using BMSTool.DataBase;
 
 namespace BMSTool.UI.Master
 {

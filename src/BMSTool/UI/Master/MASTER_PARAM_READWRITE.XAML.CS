@@ -1,5 +1,4 @@
 using BMSTool.Communication;
-using BMSTool.DataBase;
 using System;
 using System.Text;
 using System.Windows;

@@ -1,0 +1,322 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using BMSTool;
+using BMSTool.Communication;
+using Xunit;
+using Comm = BMSTool.Communication.Communication;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BMSTool.Tests
+{
+    /// <summary>
+    /// The device side of the file-simulated CAN bus (G.RUN_MODE = DEBUG_FILE_TYPE): reads the
+    /// tool's 16-byte records, reassembles debug requests (cmd 6) and answers them (cmd 7).
+    /// </summary>
+    class FileBusPeer
+    {
+        public readonly string Path = (string)typeof(BMSTool.Driver.CanApiClass).GetField("path", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(BMSTool.Driver.CanApiClass.GetInstance);
+        public readonly List<uint> SeenIds = new List<uint>();
+        public Func<byte[], byte[]> Answer;
+        readonly List<byte> req = new List<byte>();
+        int read, expect;
+        volatile bool stop;
+
+        public void Start()
+        {
+            if (File.Exists(Path)) read = (int)(new FileInfo(Path).Length / 16 * 16);
+            new Thread(Run) { IsBackground = true }.Start();
+        }
+        public void Stop() { stop = true; }
+
+        void Run()
+        {
+            while (!stop)
+            {
+                Thread.Sleep(2);
+                byte[] all;
+                try
+                {
+                    using (var fs = new FileStream(Path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+                    { all = new byte[fs.Length]; fs.Read(all, 0, all.Length); }
+                }
+                catch { continue; }
+                for (; read + 16 <= all.Length; read += 16)
+                {
+                    if (all[read] != 0) continue;
+                    uint id = (uint)(all[read + 4] << 24 | all[read + 5] << 16 | all[read + 6] << 8 | all[read + 7]);
+                    lock (SeenIds) SeenIds.Add(id);
+                    if (((id >> 16) & 7) != 6) continue;
+                    byte[] d = new byte[all[read + 3]];
+                    Array.Copy(all, read + 8, d, 0, d.Length);
+                    if ((id & 0xF000) == 0x1000) { req.Clear(); expect = d[0]; }
+                    else req.AddRange(d);
+                    if (req.Count == expect && expect > 0 && Answer != null)
+                    {
+                        expect = 0;
+                        Reply(id >> 19, Answer(req.ToArray()));
+                    }
+                }
+            }
+        }
+
+        void Reply(uint dev, byte[] payload)
+        {
+            ushort crc = CRC.CRC_U16(payload, (uint)payload.Length);
+            Write((dev << 19) | (7u << 16) | 0x1000, new byte[] { (byte)payload.Length, 0, (byte)(crc >> 8), (byte)crc });
+            for (int i = 0, n = 1; i < payload.Length; i += 8, n++)
+            {
+                byte[] c = new byte[Math.Min(8, payload.Length - i)];
+                Array.Copy(payload, i, c, 0, c.Length);
+                Write((dev << 19) | (7u << 16) | 0x2000 | (uint)n, c);
+            }
+        }
+
+        public void Write(uint id, byte[] d)
+        {
+            byte[] r = new byte[16];
+            r[0] = 1; r[2] = 1; r[3] = (byte)d.Length;
+            r[4] = (byte)(id >> 24); r[5] = (byte)(id >> 16); r[6] = (byte)(id >> 8); r[7] = (byte)id;
+            Array.Copy(d, 0, r, 8, d.Length);
+            for (int t = 0; t < 50; t++)
+            {
+                try
+                {
+                    using (var fs = new FileStream(Path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite)) fs.Write(r, 0, 16);
+                    return;
+                }
+                catch { Thread.Sleep(1); }
+            }
+        }
+    }
+
+    public class CoreTests
+    {
+        static readonly object busLock = new object();
+
+        static Comm OpenBus(FileBusPeer peer)
+        {
+            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+            Comm comm = Comm.GetInstance;
+            comm.EnableTunnel(false, 1);
+            comm.Set_IdInfo(0, 0, 2, false);
+            peer.Start();
+            Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+            return comm;
+        }
+
+        static bool WaitFor(Func<bool> cond, int ms = 8000)
+        {
+            for (int i = 0; i < ms / 10 && !cond(); i++) Thread.Sleep(10);
+            return cond();
+        }
+
+        [Fact]
+        public void Can_OpenClose_CyclicQuery_OnFileBus()
+        {
+            lock (busLock)
+            {
+                var peer = new FileBusPeer();
+                Comm comm = OpenBus(peer);
+                comm.Init_CanTxQryList(new List<CAN_MSG> { new CAN_MSG(0x1F0, 0, 0, 8, 0x0102030405060708UL) });
+                Assert.Equal(G.CONNECTION_STATUS.CAN_OPEN, (G.CONNECTION_STATUS)(comm.ConnectionStatus.Value & 1));
+                Assert.True(WaitFor(() => { lock (peer.SeenIds) return peer.SeenIds.FindAll(x => x == 0x1F0).Count >= 2; }));
+                comm.Init_CanTxQryList(new List<CAN_MSG>());
+                Assert.True(comm.CloseCan());
+                peer.Stop();
+            }
+        }
+
+        [Fact]
+        public void CanRbus_ReadAndWriteReplies_UpdateParamDict()
+        {
+            Comm comm = Comm.GetInstance;
+            var p = new Parameter { Cluster = G.CLUSTER_LENGTH, Addr = G.GetDbValue("PrechargeStage"), Data = new Variable<string>() };
+            DataApiClass.DataApi.Bcu_vitalData = new Parameter[0];
+            comm.param_dict["Test"] = new List<Parameter> { p };
+            comm.ListName = "Test";
+            // SE_MAIN: the cluster field is twice the configured cluster
+            CAN_MSG rq = comm.CANRBUS_Create_Msg(2, 3, p.Cluster * 2, p.Addr, 1);
+            comm.CANRBUS_RxMsgProcess(new CAN_MSG(rq.ID & ~0x70000u | 0x40000, 0, 1, 2, new byte[] { 0x01, 0x2C, 0, 0, 0, 0, 0, 0 }));
+            Assert.Equal("300", p.Value);
+            Assert.True(p.Success == true);
+            Assert.Equal(300, DataApiClass.DataApi.prepareStatus.Value);
+
+            p.Cluster = G.CLUSTER_LENGTH; p.Success = false;
+            comm.CANRBUS_RxMsgProcess(new CAN_MSG(comm.CanRBus_Can_ID(2, 2, p.Cluster * 2 + p.Addr), 0, 1, 2, new byte[8]));
+            Assert.True(p.Success == true);
+            comm.ListName = "";
+        }
+
+        [Fact]
+        public void Can_ControlCANStandIn_RegisterRead()
+        {
+            lock (busLock)
+            {
+                // the adapter stand-in (libControlCAN.so) sends 13-byte UDP frames to BMS_CAN_PORT
+                var dev = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+                dev.Client.ReceiveTimeout = 5000;
+                Environment.SetEnvironmentVariable("BMS_CAN_PORT", ((System.Net.IPEndPoint)dev.Client.LocalEndPoint).Port.ToString());
+                G.RUN_MODE = RUN_MODE_TYPE.NORMAL_TYPE;
+                Comm comm = Comm.GetInstance;
+                comm.EnableTunnel(false, 1);
+                var p = new Parameter { Cluster = G.CLUSTER_LENGTH, Addr = G.GetDbValue("ChargeRequireStage"), Data = new Variable<string>() };
+                DataApiClass.DataApi.Bcu_vitalData = new Parameter[0];
+                comm.param_dict["Normal"] = new List<Parameter> { p };
+                comm.ListName = "Normal";
+                try
+                {
+                    Assert.True(comm.OpenCan(4, 0, 1, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                    comm.AddMsg_To_CanTxCfgFifo(comm.CANRBUS_Create_Msg(2, 3, p.Cluster * 2, p.Addr, 1));
+                    var from = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0);
+                    byte[] f = dev.Receive(ref from);
+                    uint id = BitConverter.ToUInt32(f, 0);
+                    Assert.Equal(3u, comm.Get_CmdMode_From_CanId(id));
+                    byte[] r = new byte[13];
+                    BitConverter.GetBytes(id & ~0x70000u | 0x40000).CopyTo(r, 0);
+                    r[4] = 2; r[5] = 0x00; r[6] = 0x07;
+                    dev.Send(r, r.Length, from);
+                    Assert.True(WaitFor(() => p.Value == "7"));
+                    Assert.Equal(7, DataApiClass.DataApi.chargeRequire.Value);
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    comm.ListName = "";
+                    G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+                    dev.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void DebugChannel_TextCommand_BootPackets_FlashLog()
+        {
+            lock (busLock)
+            {
+                var peer = new FileBusPeer();
+                var image = new byte[300];
+                for (int i = 0; i < image.Length; i++) image[i] = (byte)i;
+                int got = 0;
+                peer.Answer = req =>
+                {
+                    if (req.Length > 12 && req[0] == 0xFF && req[1] == 0xFF && req[4] == 1)
+                    {   // boot packet: Shell2 header(12) + Shell1 [stage, len, crc16, offset LE, data]
+                        if (req[12] == 1) return BitConverter.GetBytes(-1);
+                        int off = BitConverter.ToInt32(req, 16);
+                        if (off == got) got += req[13] - 4;
+                        return BitConverter.GetBytes(off);
+                    }
+                    if (req.Length > 12 && req[0] == 0xFF && req[1] == 0xFF)
+                    {   // flash read by index: header + [logo 1, index LE(4), data 16]
+                        byte[] r = new byte[12 + 21];
+                        r[0] = r[1] = 0xFF; r[4] = 2; r[6] = (byte)r.Length;
+                        r[12] = 1;
+                        for (int i = 17; i < r.Length; i++) r[i] = 0xA5;
+                        ushort c = CRC.CRC_XOR_U16(r, (uint)r.Length);
+                        r[2] = (byte)(c >> 8); r[3] = (byte)c;
+                        return r;
+                    }
+                    return Encoding.ASCII.GetBytes("OK " + Encoding.ASCII.GetString(req).TrimEnd('\0') + "\0");
+                };
+                Comm comm = OpenBus(peer);
+                try
+                {
+                    string cmd = comm.CreatDebugCmd("ShowVersion");
+                    Assert.Equal("OK ShowVersion", comm.Send_DebugCmd(cmd, COMM_PORT_TYPE.CAN_TYPE, true));
+
+                    string fw = System.IO.Path.GetTempFileName();
+                    File.WriteAllBytes(fw, image);
+                    comm.Boot_Start(fw, 2, 0, 0, 1, false, false, true);
+                    Assert.True(WaitFor(() => comm.boot_info.boot_state == BOOT_STATE.NOT_BOOT, 20000));
+                    Assert.True(comm.boot_info.resp_offset == -1, comm.boot_info.BootRxInfo + " got=" + got);
+                    Assert.Equal(image.Length, got);
+
+                    FlashDataClass.Data = new FlashDataClass { comPortType = COMM_PORT_TYPE.CAN_TYPE, dev_id = 2,
+                        flashReadState = FLASH_STATE.READ_BY_INDEX, readIndex = 0, receiveOneFlashDataFlag = new bool[4] };
+                    comm.FlashReadCommandSend(0);
+                    Assert.True(WaitFor(() => FlashDataClass.Data.receiveOneFlashDataFlag[0]));
+                    Assert.Equal(256, FlashDataClass.Data.flashData.Length);
+                    Assert.Equal(0xA5, FlashDataClass.Data.flashData[4]);
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    peer.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void Uart_ModbusFrame_HasModbusCrc()
+        {
+            Comm comm = Comm.GetInstance;
+            MethodInfo create = typeof(Comm).GetMethod("CreateModbusSendMsg", BindingFlags.NonPublic | BindingFlags.Instance,
+                null, new[] { typeof(byte), typeof(ushort), typeof(ushort), typeof(ushort), typeof(byte) }, null);
+            byte[] frame = (byte[])create.Invoke(comm, new object[] { (byte)1, (ushort)0, (ushort)0, (ushort)10, (byte)3 });
+            ushort crc = CRC.CRC_U16(frame, (uint)frame.Length - 2);
+            Assert.Equal((byte)crc, frame[frame.Length - 2]);
+            Assert.Equal((byte)(crc >> 8), frame[frame.Length - 1]);
+            Assert.Equal((ushort)0xCDC5, CRC.CRC_U16(new byte[] { 1, 3, 0, 0, 0, 10 }, 6));
+        }
+
+        [Fact]
+        public void BinAnalyze_BinAndRules_ToCsv()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bmscore_bin_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string rulesPath = System.IO.Path.Combine(dir, "segment.cfg");
+            File.WriteAllLines(rulesPath, new[] { "4", "1#Volt#ushort#0#1#0.1#V#0##ALL", "2#Temp#ushort#2#1#1#C#40##ALL" });
+            string bin = System.IO.Path.Combine(dir, "log.bin");
+            File.WriteAllBytes(bin, new byte[] { 0x64, 0x00, 0x41, 0x00, 0xC8, 0x00, 0x3C, 0x00 });
+            var analyze = new BinAnalyze();
+            string[] rules;
+            Assert.Null(analyze.rulesFileLegalCheck(rulesPath, out rules));
+            Assert.True(analyze.BinFileTransferToXlsOrCsvFile(bin, rules, dir, System.IO.Path.Combine(dir, "out"), XLS_CSV_FILE.CSV_FILE, false));
+            // the program joins "\\ALL.csv" to the folder (a plain file name on Linux)
+            string csv = File.ReadAllText(Directory.GetFiles(dir, "*ALL.csv", SearchOption.AllDirectories)[0]);
+            string[] lines = csv.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("Volt", lines[0]);
+            Assert.StartsWith("10", lines[1]);
+            Assert.Contains(",25", lines[1]);
+            Assert.StartsWith("20", lines[2]);
+            Assert.Contains(",20", lines[2]);
+        }
+
+        [Fact]
+        public void SaveLoad_RoundTrip()
+        {
+            string f = System.IO.Path.GetTempFileName();
+            SAVE_LOAD.save_string("tb_Name", "abc#def", f);
+            SAVE_LOAD.save_string("cbx_Baud", "2", f);
+            Assert.Equal("abc#def", SAVE_LOAD.load_string("tb_Name", f));
+            Assert.Equal("2", SAVE_LOAD.load_string("cbx_Baud", f));
+            Assert.Equal("", SAVE_LOAD.load_string("missing", f));
+        }
+
+        [Fact]
+        public void Uds_SeedKey_And_IsoTpReassembly()
+        {
+            Comm comm = Comm.GetInstance;
+            MethodInfo rx = typeof(Comm).GetMethod("UDS_Process_Msg", BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<byte[]> feed = d => rx.Invoke(comm, new object[] { new CAN_MSG(CAN_ID.UDS_RX, 0, 0, 8, d) });
+            feed(new byte[] { 0x10, 0x0A, 0x62, 0xF1, 0x90, 0x41, 0x42, 0x43 });
+            feed(new byte[] { 0x21, 0x44, 0x45, 0x46, 0x47, 0x48, 0x49, 0x4A });
+            byte[] data = (byte[])typeof(Comm).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(comm);
+            Assert.Equal(new byte[] { 0x62, 0xF1, 0x90, 0x41, 0x42, 0x43, 0x44, 0x45, 0x46, 0x47 }, new ArraySegment<byte>(data, 0, 10));
+
+            feed(new byte[] { 0x06, 0x67, 0x07, 0x12, 0x34, 0x56, 0x78, 0x55 });
+            uint key = (uint)typeof(Comm).GetMethod("GenerateKeyEx", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(comm, new object[] { 0x12345678u, 0x534D4233u });
+            Assert.Equal(7, comm.SEED_FLAG);
+            Assert.Equal(new byte[] { (byte)(key >> 24), (byte)(key >> 16), (byte)(key >> 8), (byte)key }, comm.uds_demo_key_bytes);
+            Assert.NotEqual((0x12345678u ^ 0x534D4233u) + 0x534D4233u, key);
+        }
+    }
+}

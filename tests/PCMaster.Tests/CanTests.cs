@@ -1,0 +1,184 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PCMaster;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// Starts a private BMS stand-in (stubs/BmsDevice) whose CAN port the adapter stand-ins
+    /// (libControlCAN.so, Peak.Can.Basic) reach through BMS_CAN_PORT.
+    /// </summary>
+    public sealed class CanDevice : IDisposable
+    {
+        public const int CanPort = 47410;
+        public static readonly string Image = Path.Combine(Path.GetTempPath(), "can-image.bin");
+        private readonly Process m_process;
+
+        public CanDevice()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
+                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string dir = Path.Combine(root, "stubs", "BmsDevice");
+            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
+            if (!File.Exists(dll))
+                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+
+            // 16 cells of 3.300 V, sum 52.8 V, software version "CAN-SW-V1.0.01" (0x178..0x17E).
+            string regs = Path.Combine(Path.GetTempPath(), "can-registers.txt");
+            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n";
+            for (int i = 0; i < 16; i++)
+                text += "0x" + i.ToString("X4") + "=3300\n";
+            string sw = "CAN-SW-V1.0.01";
+            for (int i = 0; i < 7; i++)
+                text += "0x" + (0x178 + i).ToString("X4") + "=" + ((sw[2 * i] << 8) | sw[2 * i + 1]) + "\n";
+            File.WriteAllText(regs, text);
+            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["BMS_REGS"] = regs;
+            start.EnvironmentVariables["BMS_CAN_PORT"] = CanPort.ToString();
+            start.EnvironmentVariables["BMS_UDP_PORT"] = "47420";
+            start.EnvironmentVariables["BMS_BLE_PORT"] = "47430";
+            start.EnvironmentVariables["BMS_BOOT_OUT"] = Image;
+            start.EnvironmentVariables["BMS_TTY"] = Path.Combine(Path.GetTempPath(), "can-no-tty");
+            m_process = Process.Start(start);
+            while (!m_process.StandardOutput.ReadLine().Contains("CAN on")) { }
+            Environment.SetEnvironmentVariable("BMS_CAN_PORT", CanPort.ToString());
+        }
+
+        public void Dispose()
+        {
+            m_process.Kill();
+        }
+    }
+
+    [Collection("FrmMain")]
+    public class CanTests : IClassFixture<CanDevice>
+    {
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static bool Pump(Func<bool> done, int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        private static void Quit(FrmMain main)
+        {
+            if (!main.IsDisposed)
+                main.Close();
+            main.Dispose();
+        }
+
+        /// <summary>Comm Setting -> CAN part: box type and rate chosen, then "Open CAN".</summary>
+        private static FrmSerialCommSet OpenCan(FrmMain main, int devType)
+        {
+            main.GetType().GetMethod("BtnCommSetClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+            FrmSerialCommSet cs = main.FrmCommSet;
+            Get<ComboBox>(cs, "cbDevType").SelectedIndex = devType;
+            Get<ComboBox>(cs, "cbCanBoudRate").SelectedIndex = 3;
+            cs.btn_openCan_Click(cs, EventArgs.Empty);
+            Assert.Equal(2, main.GetCommStatus());
+            return cs;
+        }
+
+        [Theory]
+        [InlineData(1)] // USBCAN-II (ControlCAN)
+        [InlineData(4)] // PCAN-USB
+        public void Open_can_shows_the_device_values_and_versions_then_close_stops_it(int devType)
+        {
+            var main = new FrmMain();
+            try
+            {
+                main.Show();
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+                SerialUpgrade.m_strSwVer = null;
+                FrmSerialCommSet cs = OpenCan(main, devType);
+
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f, 5000));
+                Assert.Equal(3.3f, UpgradeProtrol.m_s400Data[0].cell_volt[15]);
+                Assert.Equal(26f, UpgradeProtrol.m_s401Data[0].cell_temp[1]);
+                Assert.True(Pump(() => SerialUpgrade.m_strSwVer == "CAN-SW-V1.0.01", 3000));
+
+                cs.btn_openCan_Click(cs, EventArgs.Empty);
+                Assert.Equal(0, main.GetCommStatus());
+                Assert.False(cs.m_CanCommSetFrm.m_canDev.IsOpen);
+            }
+            finally
+            {
+                Quit(main);
+            }
+        }
+
+        [Fact]
+        public void A_parameter_set_over_can_reads_back_and_closing_stops_the_threads()
+        {
+            var main = new FrmMain();
+            main.Show();
+            string bmsType = FrmMain.m_bmsType;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            try
+            {
+                CanDrvInterface can = OpenCan(main, 4).m_CanCommSetFrm.m_canDev;
+                SerialUpgrade.m_strOverVoltOne = null;
+                // Cell over-voltage level 1 = 3650 mV (0x1860); its ack asks for 0x18B0, which reads it back.
+                can.AddFrameToSendBuff(can.GetCanID(0x18600080u), new byte[] { 0x0E, 0x42 }, 2);
+                Assert.True(Pump(() => SerialUpgrade.m_strOverVoltOne == "3650", 5000));
+
+                main.Close();
+                Assert.True(Pump(() => !can.IsOpen, 2000));
+            }
+            finally
+            {
+                FrmMain.m_bmsType = bmsType;
+                Quit(main);
+            }
+        }
+
+        [Fact]
+        public void Upgrade_over_can_from_the_more_page_leaves_the_image_in_the_device()
+        {
+            var main = new FrmMain();
+            try
+            {
+                main.Show();
+                OpenCan(main, 1);
+                byte[] image = new byte[3000];
+                for (int i = 0; i < image.Length; i++)
+                    image[i] = (byte)(i * 7);
+                System.Text.Encoding.ASCII.GetBytes("APPINTEG").CopyTo(image, 0x110);
+                string bin = Path.Combine(Path.GetTempPath(), "can-upgrade.bin");
+                File.WriteAllBytes(bin, image);
+                File.Delete(CanDevice.Image);
+
+                Call(main, "buttonPage6_Click", null, EventArgs.Empty);
+                object more = Get<object>(main, "frmAndMore");
+                Assert.True((bool)Call(more, "LoadBinFile", bin));
+                Call(more, "Btn_Upgrade_Click", null, EventArgs.Empty);
+                Assert.True(Pump(() => main.IsUpgradeStepNull() && File.Exists(CanDevice.Image), 30000));
+                Assert.Equal(image, File.ReadAllBytes(CanDevice.Image));
+            }
+            finally
+            {
+                Quit(main);
+            }
+        }
+    }
+}

@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PCMaster;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>The page forms (monitor, balance, more, admin, engineering, OCV, set guide) as FrmMain joins them.</summary>
+    [Collection("FrmMain")]
+    public class PagesTests
+    {
+        private static T Get<T>(object o, string field) { return ParameterTests.Get<T>(o, field); }
+
+        private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true)[0]; }
+
+        private static bool Pump(Func<bool> done, int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void Admin_login_needs_the_password_the_bms_reported()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                UpgradeProtrol.AuthResult = false;
+                PCMaster.Properties.Settings.Default.DefaultAutoLogin = 0;
+                string reported = Guid.NewGuid().ToString("N").Substring(0, 6);
+                SerialUpgrade.m_strParameterPassword = reported + "\0";
+                try
+                {
+                    Get<Button>(main, "buttonPage7").PerformClick();
+                    var admin = Get<FrmAdmin>(main, "frmAdmin");
+                    Find<TextBox>(admin, "tB_Password").Text = "x" + reported;
+                    Find<Button>(admin, "Btn_Login").PerformClick();
+                    Assert.False(UpgradeProtrol.AuthResult);
+                    Assert.False(Get<Button>(main, "buttonPage6").Visible);
+
+                    Find<TextBox>(admin, "tB_Password").Text = reported;
+                    Find<Button>(admin, "Btn_Login").PerformClick();
+                    Assert.True(UpgradeProtrol.AuthResult);
+                    Assert.True(Get<Button>(main, "buttonPage6").Visible);
+                }
+                finally
+                {
+                    UpgradeProtrol.AuthResult = false;
+                    SerialUpgrade.m_strParameterPassword = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void Upgrade_page_refuses_a_file_without_the_integrity_marker()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                var more = Get<FrmAndMore>(main, "frmAndMore");
+                MethodInfo load = typeof(FrmAndMore).GetMethod("LoadBinFile", BindingFlags.Instance | BindingFlags.NonPublic);
+                string bad = Path.GetTempFileName(), good = Path.GetTempFileName();
+                byte[] image = new byte[0x400];
+                File.WriteAllBytes(bad, image);
+                new byte[] { 1, 2, 3, 4 }.CopyTo(image, 0x100);
+                System.Text.Encoding.ASCII.GetBytes("APPINTEG").CopyTo(image, 0x110);
+                File.WriteAllBytes(good, image);
+
+                Assert.False((bool)load.Invoke(more, new object[] { bad }));
+                Assert.Empty(UpgradeProtrol.m_binFileStream);
+                Find<Button>(more, "Btn_Upgrade").PerformClick();
+                Assert.True(main.IsUpgradeStepNull());
+
+                Assert.True((bool)load.Invoke(more, new object[] { good }));
+                Assert.Equal(0x400, UpgradeProtrol.m_binFileStream.Length);
+                Assert.Contains("V1.2.3.4", Find<Label>(more, "lbl_FileInfo").Text);
+                File.Delete(bad);
+                File.Delete(good);
+            }
+        }
+
+        [Fact]
+        public void Data_monitor_shows_the_value_after_its_message()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                var monitor = Get<FrmDataMonitor>(main, "frmDataMonitor");
+                FrmMain.Msg_BoardNum = 1;
+                UpgradeProtrol.m_s402Data[0].sum_volt = 51.2f;
+                UpgradeProtrol.m_s402Data[0].soc = 87.5f;
+                Win32API.PostMessage(main.Handle, 0x045B, 0, 1);
+                Assert.True(Pump(() => Find<Label>(monitor, "lbl_SumVolt").Text == "51.2V", 3000));
+                Assert.Equal("87.5%", Find<Label>(monitor, "lbl_SOC").Text);
+            }
+        }
+
+        [Fact]
+        public void Balance_page_queues_its_setting_and_round_trips_its_file_lines()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                var balance = Get<FrmBalance>(main, "frmBalance");
+                int comm = FrmMain.CommStus;
+                FrmMain.CommStus = 1;
+                try
+                {
+                    main.FrmCommSet.Serialport.queueSet0x06.Clear();
+                    Find<TextBox>(balance, "tB_BalStartV").Text = "3.4";
+                    Find<Button>(balance, "Btn_BalStartV").PerformClick();
+                    ParaSet0x06 item = main.FrmCommSet.Serialport.queueSet0x06.Dequeue();
+                    Assert.Equal(0x11A, item.RegAddr);
+                    Assert.Equal(3400, item.u16Val);
+                }
+                finally
+                {
+                    FrmMain.CommStus = comm;
+                }
+                PCMaster.Common.FileDialog.strPackFile = string.Empty;
+                balance.WriteParamToString();
+                balance.ClearParameterSetData();
+                balance.ReadStringToParam();
+                Assert.Equal("3.4", Find<TextBox>(balance, "tB_BalStartV").Text);
+            }
+        }
+
+        [Fact]
+        public void Ocv_page_reads_the_table_and_shows_the_points()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                var ocv = Get<FrmOcvManage>(main, "frmOcvManag");
+                int comm = FrmMain.CommStus;
+                FrmMain.CommStus = 1;
+                try
+                {
+                    main.FrmCommSet.Serialport.queueGet0x03.Clear();
+                    ocv.ReadAll_Click();
+                    ParaGet0x03 get = main.FrmCommSet.Serialport.queueGet0x03.Dequeue();
+                    Assert.Equal(0x22C, get.RegAddr);
+                    Assert.Equal(22, get.len);
+                }
+                finally
+                {
+                    FrmMain.CommStus = comm;
+                }
+                SerialUpgrade.m_strSoc50 = "3310";
+                Win32API.PostMessage(main.Handle, 0x022C, 0, 0);
+                Assert.True(Pump(() => Find<Label>(ocv, "lbl_Soc50").Text == "3310mV", 3000));
+            }
+        }
+
+        [Fact]
+        public void Engineering_sample_resistor_goes_to_register_0x11E()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                var eng = Get<FrmEngineering>(main, "frmEngineering");
+                int comm = FrmMain.CommStus;
+                FrmMain.CommStus = 1;
+                try
+                {
+                    main.FrmCommSet.Serialport.queueSet0x06.Clear();
+                    eng.SetTB_SampleResistor("0.5");
+                    Find<Button>(eng, "Btn_SampleRes").PerformClick();
+                    ParaSet0x06 item = main.FrmCommSet.Serialport.queueSet0x06.Dequeue();
+                    Assert.Equal(0x11E, item.RegAddr);
+                    Assert.Equal(500, item.u16Val);
+                }
+                finally
+                {
+                    FrmMain.CommStus = comm;
+                }
+            }
+        }
+
+        [Fact]
+        public void Set_guide_raises_quick_set_and_hides()
+        {
+            using (var main = ParameterTests.Open())
+            {
+                FrmMain.ShowSetGuideForm();
+                var guide = (FrmSetGuide)typeof(FrmMain).GetField("frmSetGuide", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                Find<TextBox>(guide, "tB_BatNum").Text = "15";
+                Find<ComboBox>(guide, "cB_BatType").SelectedIndex = 1;
+                Find<Button>(guide, "Btn_OK").PerformClick();
+                Assert.Equal(15, Main_Product_PublicValue.M_P_Value_batNum);
+                Assert.Equal(1, Main_Product_PublicValue.M_P_Value_batType);
+                Assert.False(guide.Visible);
+                guide.Close();
+                Assert.False(guide.IsDisposed);
+            }
+        }
+    }
+}

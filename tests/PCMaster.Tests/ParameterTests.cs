@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PCMaster;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>The parameter page (FrmParameter) as FrmMain creates and joins it.</summary>
+    [Collection("FrmMain")]
+    public class ParameterTests
+    {
+        internal static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>FrmMain shown (its Load joins the pages) with its serial comm form created.</summary>
+        internal static FrmMain Open()
+        {
+            var main = new FrmMain();
+            main.Show();
+            if (main.FrmCommSet == null)
+            {
+                typeof(FrmMain).GetMethod("BtnCommSetClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+                main.FrmCommSet.Hide();
+            }
+            return main;
+        }
+
+        internal static void Click(object form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+
+        internal static IEnumerable<TextBox> Boxes(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is TextBox tb) yield return tb;
+                foreach (TextBox inner in Boxes(c)) yield return inner;
+            }
+        }
+
+        [Fact]
+        public void Export_then_import_restores_every_box()
+        {
+            using (var main = Open())
+            {
+                var page = Get<FrmParameter>(main, "frmParameter");
+                var boxes = Boxes(page).ToList();
+                for (int i = 0; i < boxes.Count; i++) boxes[i].Text = (100 + i).ToString();
+                PCMaster.Common.FileDialog.strPackFile = string.Empty;
+                page.WriteParamToString();
+                string file = PCMaster.Common.FileDialog.strPackFile;
+                Assert.Contains("TOCV总压过充一级值:", file);
+                page.ClearParameterSetData();
+                Assert.All(boxes, b => Assert.Equal("", b.Text));
+                PCMaster.Common.FileDialog.strPackFile = file;
+                page.ReadStringToParam();
+                for (int i = 0; i < boxes.Count; i++) Assert.Equal((100 + i).ToString(), boxes[i].Text);
+            }
+        }
+
+        [Fact]
+        public void Set_refuses_a_value_over_range_and_queues_one_in_range()
+        {
+            using (var main = Open())
+            {
+                var page = Get<FrmParameter>(main, "frmParameter");
+                var serial = main.FrmCommSet.Serialport;
+                string type = FrmMain.m_bmsType;
+                int comm = FrmMain.CommStus;
+                FrmMain.m_bmsType = FrmMain.BMS_TYPE_02;
+                FrmMain.CommStus = 1;
+                try
+                {
+                    serial.queueSet0x06.Clear();
+                    Get<TextBox>(page, "tB_MosTempHighThree").Text = "200";
+                    Click(page, "Btn_Set_MosTHigh3");
+                    Assert.Equal(System.Drawing.Color.Red, Get<Button>(page, "Btn_Set_MosTHigh3").BackColor);
+                    Assert.Empty(serial.queueSet0x06);
+                    Get<TextBox>(page, "tB_MosTempHighThree").Text = "85";
+                    Click(page, "Btn_Set_MosTHigh3");
+                    var item = serial.queueSet0x06.Dequeue();
+                    Assert.Equal(0x1E4, item.RegAddr);
+                    Assert.Equal(125, item.u16Val);
+                    // Set all while writes are pending cancels them.
+                    serial.queueSet0x06.Enqueue(item);
+                    Click(page, "Btn_SetAll");
+                    Assert.Empty(serial.queueSet0x06);
+                }
+                finally
+                {
+                    FrmMain.m_bmsType = type;
+                    FrmMain.CommStus = comm;
+                    serial.queueSet0x06.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void Level3_rows_hide_for_energy_storage_and_auto_sync_is_saved()
+        {
+            using (var main = Open())
+            {
+                var page = Get<FrmParameter>(main, "frmParameter");
+                page.Level3AlarmHide(true);
+                Assert.False(Get<TableLayoutPanel>(page, "tableLayoutPanel_TotalOV3").Visible);
+                Assert.False(Get<TableLayoutPanel>(page, "tableLayoutPanel_AmbientHR3").Visible);
+                page.Show();
+                page.Level3AlarmHide(false);
+                Assert.True(Get<TableLayoutPanel>(page, "tableLayoutPanel_TotalOVT3").Visible);
+
+                var autoSync = Get<CheckBox>(page, "ckB_AutoSync");
+                autoSync.Checked = !autoSync.Checked;
+                Assert.Equal(autoSync.Checked ? 1 : 0, PCMaster.Properties.Settings.Default.DefaultAutoSyncTime);
+                autoSync.Checked = !autoSync.Checked;
+            }
+        }
+
+        [Fact]
+        public void Quick_setup_fills_the_boxes()
+        {
+            using (var main = Open())
+            {
+                var page = Get<FrmParameter>(main, "frmParameter");
+                page.ClearParameterSetData();
+                page.QuickSet("TK", 0, 2, 0, 16, 100);
+                Assert.NotEqual("", Get<TextBox>(page, "tB_SumOV_OneValue").Text);
+                Assert.NotEqual("", Get<TextBox>(page, "tB_CellOV_OneValue").Text);
+            }
+        }
+    }
+}

@@ -1,0 +1,198 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PCMaster;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// A socat pty pair (program side /dev/ttyS57) with a private BMS stand-in on its device side.
+    /// Opening the pty under Mono needs stubs/PtyModemLines preloaded into the test host (LD_PRELOAD).
+    /// </summary>
+    public sealed class SerialDevice : IDisposable
+    {
+        public const string Port = "/dev/ttyS57";
+        public static readonly string Image = Path.Combine(Path.GetTempPath(), "serial-image.bin");
+        private readonly Process m_socat, m_device;
+
+        public SerialDevice()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
+                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string dir = Path.Combine(root, "stubs", "BmsDevice");
+            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
+            if (!File.Exists(dll))
+                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+            string tty = Path.Combine(Path.GetTempPath(), "serial-test-tty");
+            m_socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + tty) { UseShellExecute = false });
+            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["BMS_REGS"] = Path.Combine(dir, "registers.txt");
+            start.EnvironmentVariables["BMS_TTY"] = tty;
+            start.EnvironmentVariables["BMS_BOOT_OUT"] = Image;
+            start.EnvironmentVariables["BMS_CAN_PORT"] = "49410";
+            start.EnvironmentVariables["BMS_UDP_PORT"] = "49420";
+            start.EnvironmentVariables["BMS_BLE_PORT"] = "49430";
+            m_device = Process.Start(start);
+            while (!m_device.StandardOutput.ReadLine().Contains("serial on")) { }
+        }
+
+        public void Dispose()
+        {
+            m_device.Kill();
+            m_socat.Kill();
+        }
+    }
+
+    [Collection("FrmMain")]
+    public class SerialTests : IClassFixture<SerialDevice>
+    {
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static bool Pump(Func<bool> done, int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        /// <summary>FrmMain shown without auto-connect.</summary>
+        private static FrmMain NewMain()
+        {
+            PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
+            var main = new FrmMain();
+            main.Show();
+            return main;
+        }
+
+        /// <summary>Comm Setting -> refresh -> the stand-in's port at 9600 -> "Open port".</summary>
+        private static FrmSerialCommSet OpenSerial(FrmMain main)
+        {
+            Call(main, "BtnCommSetClick", null, EventArgs.Empty);
+            FrmSerialCommSet cs = main.FrmCommSet;
+            Call(cs, "btnRefreshUart_Click", null, EventArgs.Empty);
+            ComboBox ports = Get<ComboBox>(cs, "cbSerialNo");
+            ports.SelectedIndex = ports.Items.IndexOf(SerialDevice.Port);
+            Get<ComboBox>(cs, "cbSerialBaudRate").SelectedIndex = 0;
+            Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+            Assert.Equal(1, main.GetCommStatus());
+            return cs;
+        }
+
+        private static int DataReceivedHandlers(SerialPort port)
+        {
+            FieldInfo key = typeof(SerialPort).GetFields(BindingFlags.Static | BindingFlags.NonPublic)
+                .First(f => f.FieldType == typeof(object) && f.Name.ToLowerInvariant().Replace("_", "").Contains("datareceived"));
+            var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
+            Delegate d = events[key.GetValue(null)];
+            return d == null ? 0 : d.GetInvocationList().Length;
+        }
+
+        [Fact]
+        public void Open_port_shows_the_device_values_a_reopen_keeps_one_receiver_and_the_next_start_reconnects()
+        {
+            using (var main = NewMain())
+            {
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+                FrmSerialCommSet cs = OpenSerial(main);
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f, 5000));
+                Assert.Equal(3.301f, UpgradeProtrol.m_s400Data[0].cell_volt[0]);
+                Assert.Equal(25f, UpgradeProtrol.m_s401Data[0].cell_temp[0]);
+                Assert.Equal(85.6f, UpgradeProtrol.m_s402Data[0].soc);
+                Assert.Equal(5.2f, UpgradeProtrol.m_s402Data[0].sys_curr);
+
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+                Assert.Equal(0, main.GetCommStatus());
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+                Assert.Equal(1, main.GetCommStatus());
+                Assert.Equal(1, DataReceivedHandlers(cs.Serialport.m_serialPort));
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f, 5000));
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+            }
+            // The open was saved to CommSet.INI: the next start connects by itself.
+            Assert.Equal("1", PCMaster.Common.IniFile.ReadValue(".\\CommSet.INI", "CommConnect", "ConnectType"));
+            using (var main = new FrmMain())
+            {
+                main.Show();
+                Assert.Equal(1, main.GetCommStatus());
+                Call(main.FrmCommSet, "btnOpenSerial_Click", null, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void A_queued_register_write_reads_back_from_the_device_and_the_csv_log_grows()
+        {
+            using (var main = NewMain())
+            {
+                FrmSerialCommSet cs = OpenSerial(main);
+                SerialUpgrade.m_strOverVoltOne = null;
+                // Cell over-voltage level 1 (0x130) = 3655 mV; block 0x100 brings it back.
+                cs.Serialport.queueSet0x06.Enqueue(new ParaSet0x06 { RegAddr = 0x130, u16Val = 3655, step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x130_ACK });
+                Assert.True(Pump(() => SerialUpgrade.m_strOverVoltOne == "3655", 8000));
+
+                Func<int> rows = () => FrmMain.importExcelPath != null && File.Exists(FrmMain.importExcelPath) ? File.ReadAllLines(FrmMain.importExcelPath).Length : 0;
+                Assert.True(Pump(() => rows() >= 2, 5000));
+                int before = rows();
+                Assert.True(Pump(() => rows() >= before + 2, 5000));
+                Assert.Equal("SaveData", Path.GetFileName(Path.GetDirectoryName(Path.GetFullPath(FrmMain.importExcelPath))));
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+            }
+        }
+
+        [Theory]
+        [InlineData(1)] // streamed frames, one ack for the file
+        [InlineData(2)] // settings inquiry, one ack per frame
+        public void Upgrade_over_serial_from_the_more_page_leaves_the_image_in_the_device(int version)
+        {
+            int saved = FrmMain.UpgradeVersion;
+            FrmMain.UpgradeVersion = version;
+            try
+            {
+                using (var main = NewMain())
+                {
+                    FrmSerialCommSet cs = OpenSerial(main);
+                    byte[] image = new byte[5000];
+                    for (int i = 0; i < image.Length; i++)
+                        image[i] = (byte)(i * 13 + version);
+                    System.Text.Encoding.ASCII.GetBytes("APPINTEG").CopyTo(image, 0x110);
+                    string bin = Path.Combine(Path.GetTempPath(), "serial-upgrade.bin");
+                    File.WriteAllBytes(bin, image);
+                    File.Delete(SerialDevice.Image);
+
+                    Call(main, "buttonPage6_Click", null, EventArgs.Empty);
+                    object more = Get<object>(main, "frmAndMore");
+                    Assert.True((bool)Call(more, "LoadBinFile", bin));
+                    Call(more, "Btn_Upgrade_Click", null, EventArgs.Empty);
+                    Assert.True(Pump(() => main.IsUpgradeStepNull() && File.Exists(SerialDevice.Image), 30000));
+                    Assert.Equal(image, File.ReadAllBytes(SerialDevice.Image));
+                    Assert.Equal(100, Get<ProgressBar>(more, "progressBar1").Value);
+                    Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                FrmMain.UpgradeVersion = saved;
+            }
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PCMaster;
+using Xunit;
+
+namespace PCMaster.Tests
+{
+    /// <summary>
+    /// Starts a private BMS stand-in (stubs/BmsDevice) on its own ports for the UDP and Bluetooth tests.
+    /// </summary>
+    public sealed class UdpBtDevice : IDisposable
+    {
+        public const int UdpPort = 29420, BlePort = 29430;
+        private readonly Process m_process;
+
+        public UdpBtDevice()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
+                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            string dir = Path.Combine(root, "stubs", "BmsDevice");
+            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
+            if (!File.Exists(dll))
+                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+
+            string regs = Path.Combine(Path.GetTempPath(), "udpbt-registers.txt");
+            File.WriteAllText(regs, "0x0000=3301\n0x0038=133\n0x003A=875\n0x003C=1\n0x003D=1\n0x0030=65\n");
+            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["BMS_REGS"] = regs;
+            start.EnvironmentVariables["BMS_UDP_PORT"] = UdpPort.ToString();
+            start.EnvironmentVariables["BMS_BLE_PORT"] = BlePort.ToString();
+            start.EnvironmentVariables["BMS_CAN_PORT"] = "29410";
+            start.EnvironmentVariables["BMS_TTY"] = Path.Combine(Path.GetTempPath(), "udpbt-no-tty");
+            m_process = Process.Start(start);
+            while (!m_process.StandardOutput.ReadLine().Contains("BLE on")) { }
+            // The Bluetooth LE stand-in in this process looks for the device on this port.
+            Environment.SetEnvironmentVariable("BMS_BLE_PORT", BlePort.ToString());
+        }
+
+        public void Dispose()
+        {
+            m_process.Kill();
+        }
+    }
+
+    [Collection("FrmMain")]
+    public class UdpBtTests : IClassFixture<UdpBtDevice>
+    {
+        private static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static bool Pump(Func<bool> done, int ms)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void Udp_connect_shows_the_device_values_and_disconnect_stops_them()
+        {
+            using (var main = new FrmMain())
+            {
+                main.Show();
+                Call(main, "menu_udp_Click", null, EventArgs.Empty);
+                FrmUDPCommSet udp = main.FrmUdpCommSet;
+                ComboBox localIp = Get<ComboBox>(udp, "cb_LocalIP");
+                localIp.SelectedIndex = localIp.Items.IndexOf(localIp.Items.Cast<object>().First(ip => ip.ToString() == "127.0.0.1"));
+                Get<Control>(udp, "tb_LocalPort").Text = "29421";
+                Get<Control>(udp, "tb_RemoteIP").Text = "127.0.0.1";
+                Get<Control>(udp, "tb_RemotePort").Text = UdpBtDevice.UdpPort.ToString();
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+
+                Call(udp, "btnUDPConnect_Click", null, EventArgs.Empty);
+                Assert.Equal(1, main.GetCommUdpStatus());
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 13.3f, 5000));
+
+                Call(udp, "btnUdpDisConn_Click", null, EventArgs.Empty);
+                Assert.Equal(0, main.GetCommUdpStatus());
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+                Assert.False(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt != 0, 1500));
+            }
+        }
+
+        [Fact]
+        public void Bluetooth_search_lists_the_device_filter_connect_and_rename()
+        {
+            using (var main = new FrmMain())
+            {
+                main.Show();
+                Call(main, "bluetoothToolStripMenuItem_Click", null, EventArgs.Empty);
+                FrmBluetoothCommSet bt = main.FrmBtCommSet;
+                ListBox list = Get<ListBox>(bt, "BoothChoose");
+                ListBox filter = Get<ListBox>(bt, "lbox_AdditionalBT");
+
+                filter.Items.Clear();
+                filter.Items.Add("OTHER-*");
+                Call(bt, "btnBtScan_Click", null, EventArgs.Empty);
+                Assert.False(Pump(() => list.Items.Count > 0, 2500));
+                Call(bt, "btnBtCancel_Click", null, EventArgs.Empty);
+
+                filter.Items[0] = "BMS-*";
+                Call(bt, "btnBtScan_Click", null, EventArgs.Empty);
+                Assert.True(Pump(() => list.Items.Count > 0, 5000));
+                Call(bt, "btnBtCancel_Click", null, EventArgs.Empty);
+                // -62 dBm gives 10^((62-50)/33) m.
+                Assert.StartsWith("BMS-StandIn (C0:FF:EE:19:43:00)(2.31m)", list.Items[0].ToString());
+
+                list.SelectedIndex = 0;
+                UpgradeProtrol.m_s402Data[0].sum_volt = 0;
+                Call(bt, "btnBtConnect_Click", null, EventArgs.Empty);
+                Assert.True(Pump(() => main.GetCommBtStatus() == 1, 5000));
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 13.3f, 5000));
+
+                Assert.True(bt.m_BleTools.ModifyBtPara("AT+NAME=", "BMS-Renamed").Result);
+                bt.btnBtDisConn_Click(null, null);
+                Assert.True(Pump(() => main.GetCommBtStatus() == 0, 3000));
+                Call(bt, "btnBtScan_Click", null, EventArgs.Empty);
+                Assert.True(Pump(() => list.Items.Count > 0, 5000));
+                Call(bt, "btnBtCancel_Click", null, EventArgs.Empty);
+                Assert.StartsWith("BMS-Renamed (", list.Items[0].ToString());
+            }
+        }
+    }
+}
