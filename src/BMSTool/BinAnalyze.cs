@@ -1038,7 +1038,8 @@ namespace BMSTool
                         iOldRow.Value2 = arrObj;
                         iStart = iStart + iCount;
                     }
-                    if (iOldRow != null)
+                    // The Excel stand-in hands out plain objects, which ReleaseComObject refuses.
+                    if (iOldRow != null && Marshal.IsComObject(iOldRow))
                     {
                         Marshal.ReleaseComObject(iOldRow);
                         iOldRow = null;

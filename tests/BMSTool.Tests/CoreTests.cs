@@ -59,7 +59,8 @@ namespace BMSTool.Tests
                     if (req.Count == expect && expect > 0 && Answer != null)
                     {
                         expect = 0;
-                        Reply(id >> 19, Answer(req.ToArray()));
+                        byte[] a = Answer(req.ToArray());
+                        if (a != null) Reply(id >> 19, a);
                     }
                 }
             }
@@ -108,6 +109,13 @@ namespace BMSTool.Tests
             peer.Start();
             Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
             return comm;
+        }
+
+        static string NewTempDir()
+        {
+            string d = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bmstool_test_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(d);
+            return d;
         }
 
         static bool WaitFor(Func<bool> cond, int ms = 8000)
@@ -212,6 +220,13 @@ namespace BMSTool.Tests
                         if (off == got) got += req[13] - 4;
                         return BitConverter.GetBytes(off);
                     }
+                    if (req.Length == 12 && req[1] == 0xFF)
+                    {   // EXPORT_LOG_MSG for index (BE at 8): two 4-byte records, then silence
+                        if (req[9] >= 2) return null;
+                        byte[] r = new byte[16];
+                        r[0] = r[1] = 0xFF; r[12] = (byte)(100 + req[9]);
+                        return r;
+                    }
                     if (req.Length > 12 && req[0] == 0xFF && req[1] == 0xFF)
                     {   // flash read by index: header + [logo 1, index LE(4), data 16]
                         byte[] r = new byte[12 + 21];
@@ -225,12 +240,13 @@ namespace BMSTool.Tests
                     return Encoding.ASCII.GetBytes("OK " + Encoding.ASCII.GetString(req).TrimEnd('\0') + "\0");
                 };
                 Comm comm = OpenBus(peer);
+                string tmp = NewTempDir();
                 try
                 {
                     string cmd = comm.CreatDebugCmd("ShowVersion");
                     Assert.Equal("OK ShowVersion", comm.Send_DebugCmd(cmd, COMM_PORT_TYPE.CAN_TYPE, true));
 
-                    string fw = System.IO.Path.GetTempFileName();
+                    string fw = System.IO.Path.Combine(tmp, "fw.bin");
                     File.WriteAllBytes(fw, image);
                     comm.Boot_Start(fw, 2, 0, 0, 1, false, false, true);
                     Assert.True(WaitFor(() => comm.boot_info.boot_state == BOOT_STATE.NOT_BOOT, 20000));
@@ -243,11 +259,23 @@ namespace BMSTool.Tests
                     Assert.True(WaitFor(() => FlashDataClass.Data.receiveOneFlashDataFlag[0]));
                     Assert.Equal(256, FlashDataClass.Data.flashData.Length);
                     Assert.Equal(0xA5, FlashDataClass.Data.flashData[4]);
+
+                    // log export: records over the debug channel, saved as .bin, turned into CSV
+                    string dir = System.IO.Path.Combine(tmp, "log");
+                    comm.Init_Rules_And_FilePath(new[] { "4", "1#Volt#ushort#0#1#1#V#0##ALL" }, dir, dir);
+                    comm.Export_Log_Start(COMM_PORT_TYPE.CAN_TYPE, 0);
+                    Assert.True(WaitFor(() => comm.boot_info.boot_state == BOOT_STATE.NOT_BOOT));
+                    Assert.Equal(8, File.ReadAllBytes(System.IO.Path.Combine(dir, "log0.bin")).Length);
+                    // the program joins "\\ALL.csv" to the folder (a plain file name on Linux)
+                    string csv = File.ReadAllText(Directory.GetFiles(tmp, "*ALL.csv", SearchOption.AllDirectories)[0]);
+                    Assert.Contains("100", csv);
+                    Assert.Contains("101", csv);
                 }
                 finally
                 {
                     comm.CloseCan();
                     peer.Stop();
+                    Directory.Delete(tmp, true);
                 }
             }
         }
@@ -263,13 +291,22 @@ namespace BMSTool.Tests
             Assert.Equal((byte)crc, frame[frame.Length - 2]);
             Assert.Equal((byte)(crc >> 8), frame[frame.Length - 1]);
             Assert.Equal((ushort)0xCDC5, CRC.CRC_U16(new byte[] { 1, 3, 0, 0, 0, 10 }, 6));
+
+            // a device's read reply (2 registers) passes the check; a broken CRC does not
+            MethodInfo check = typeof(Comm).GetMethod("RecvMsg_Check", BindingFlags.NonPublic | BindingFlags.Instance);
+            byte id = (byte)(DataApiClass.DataApi.Bcu_Id + 1);
+            byte[] reply = { id, 3, 4, 0x01, 0x2C, 0x00, 0x07, 0, 0 };
+            ushort rc = CRC.CRC_U16(reply, 7);
+            reply[7] = (byte)rc; reply[8] = (byte)(rc >> 8);
+            Assert.True((bool)check.Invoke(comm, new object[] { reply, id, (byte)3, (ushort)2 }));
+            reply[8] ^= 1;
+            Assert.False((bool)check.Invoke(comm, new object[] { reply, id, (byte)3, (ushort)2 }));
         }
 
         [Fact]
         public void BinAnalyze_BinAndRules_ToCsv()
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bmscore_bin_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            string dir = NewTempDir();
             string rulesPath = System.IO.Path.Combine(dir, "segment.cfg");
             File.WriteAllLines(rulesPath, new[] { "4", "1#Volt#ushort#0#1#0.1#V#0##ALL", "2#Temp#ushort#2#1#1#C#40##ALL" });
             string bin = System.IO.Path.Combine(dir, "log.bin");
@@ -287,6 +324,7 @@ namespace BMSTool.Tests
             Assert.Contains(",25", lines[1]);
             Assert.StartsWith("20", lines[2]);
             Assert.Contains(",20", lines[2]);
+            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -295,9 +333,11 @@ namespace BMSTool.Tests
             string f = System.IO.Path.GetTempFileName();
             SAVE_LOAD.save_string("tb_Name", "abc#def", f);
             SAVE_LOAD.save_string("cbx_Baud", "2", f);
-            Assert.Equal("abc#def", SAVE_LOAD.load_string("tb_Name", f));
+            SAVE_LOAD.save_string("tb_Name", "ghi", f);
+            Assert.Equal("ghi", SAVE_LOAD.load_string("tb_Name", f));
             Assert.Equal("2", SAVE_LOAD.load_string("cbx_Baud", f));
             Assert.Equal("", SAVE_LOAD.load_string("missing", f));
+            File.Delete(f);
         }
 
         [Fact]

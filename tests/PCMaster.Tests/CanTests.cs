@@ -80,11 +80,13 @@ namespace PCMaster.Tests
             return done();
         }
 
+        /// <summary>Closes the program and forgets the CAN auto-connect that "Open CAN" saved.</summary>
         private static void Quit(FrmMain main)
         {
             if (!main.IsDisposed)
                 main.Close();
             main.Dispose();
+            PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
         }
 
         /// <summary>Comm Setting -> CAN part: box type and rate chosen, then "Open CAN".</summary>
@@ -93,6 +95,8 @@ namespace PCMaster.Tests
             main.GetType().GetMethod("BtnCommSetClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
             FrmSerialCommSet cs = main.FrmCommSet;
             Get<ComboBox>(cs, "cbDevType").SelectedIndex = devType;
+            Get<ComboBox>(cs, "cb_DevIndex").SelectedIndex = 0;
+            Get<ComboBox>(cs, "cb_CANChannel").SelectedIndex = 0;
             Get<ComboBox>(cs, "cbCanBoudRate").SelectedIndex = 3;
             cs.btn_openCan_Click(cs, EventArgs.Empty);
             Assert.Equal(2, main.GetCommStatus());

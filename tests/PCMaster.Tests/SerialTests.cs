@@ -100,10 +100,10 @@ namespace PCMaster.Tests
 
         private static int DataReceivedHandlers(SerialPort port)
         {
-            FieldInfo key = typeof(SerialPort).GetFields(BindingFlags.Static | BindingFlags.NonPublic)
+            FieldInfo key = typeof(SerialPort).GetFields(BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic)
                 .First(f => f.FieldType == typeof(object) && f.Name.ToLowerInvariant().Replace("_", "").Contains("datareceived"));
             var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(port);
-            Delegate d = events[key.GetValue(null)];
+            Delegate d = events[key.GetValue(key.IsStatic ? null : port)];
             return d == null ? 0 : d.GetInvocationList().Length;
         }
 

@@ -1111,14 +1111,14 @@ namespace BMSTool.Communication
             var sendmsg = new MODBUS_MSG_READ_MSG_STRU();
             sendmsg.addr = addr;
             sendmsg.cmdCode = 0x03;
-            sendmsg.startAddr = startAddr;
+            sendmsg.startAddr = Reverse.Reverse16(startAddr);   // Modbus fields are big-endian
 
             // The reply does not carry the register address, so the address read last is stored
             // here. The response handler files the value under it, which means only one read can
             // be outstanding at a time.
             this.TTE_HvModbusAddr = startAddr;
 
-            sendmsg.regNum = 1;
+            sendmsg.regNum = Reverse.Reverse16(1);
 
             byte[] arr = StructAndByteHandle.StructToBytes(sendmsg);
             // The CRC goes on the wire low byte first. This relies on StructToBytes writing the
@@ -1133,8 +1133,8 @@ namespace BMSTool.Communication
             var msg = new MODBUS_MSG_SINGlE_WRITE_MSG_STRU();
             msg.addr = addr;
             msg.cmdCode = 0x06;     // 写单个寄存器功能码
-            msg.regAddr = regAddr;
-            msg.regValue = regValue; // 要写入的值
+            msg.regAddr = Reverse.Reverse16(regAddr);
+            msg.regValue = Reverse.Reverse16(regValue); // 要写入的值
 
             byte[] arr = StructAndByteHandle.StructToBytes(msg);
             byte[] crc16 = StructAndByteHandle.StructToBytes(this.BmsMsg_Crc16(arr));

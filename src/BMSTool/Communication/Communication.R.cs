@@ -186,7 +186,7 @@ namespace BMSTool.Communication
             return r;
         }
 
-        /// <summary>Same blocks as the slave part of CANRBUS_ReadRegResp_SeMain.</summary>
+        /// <summary>Master registers: the same blocks as the master part of CANRBUS_ReadRegResp_SeMain.</summary>
         private void ReadResp_AutoMain(uint cluster, uint addr, CAN_MSG msg)
         {
             ushort[] wv = U8ArrayToU16Array(msg.ByteData);

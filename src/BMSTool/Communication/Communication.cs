@@ -562,7 +562,10 @@ namespace BMSTool.Communication
                 }
                 else if (cmd_Code == MODBUS_MULTI_WRITE_CMD_CODE)
                 {
-                    tempByteArr = CreateModbusSendMsg(masterDeviceAddr, cmd_Code, CANRBUS_DEBUG_DATA_FLAG, startAddr, registerAmount, (byte)(registerAmount * 2), writeValue);
+                    // Each chunk carries its own slice of the values.
+                    UInt16[] chunkValue = new UInt16[registerAmount];
+                    Array.Copy(writeValue, i * G.MAX_OPERATE_REGISTER_NUM, chunkValue, 0, registerAmount);
+                    tempByteArr = CreateModbusSendMsg(masterDeviceAddr, cmd_Code, CANRBUS_DEBUG_DATA_FLAG, startAddr, registerAmount, (byte)(registerAmount * 2), chunkValue);
                     int closeOutTime = (int)(comm.sendOneByteWaitTime * tempByteArr.Length);
                     byte[] closeOutTime_temp = comm.TxRx(tempByteArr, closeOutTime);
                     if (closeOutTime_temp == null || closeOutTime_temp.Length <= 0 || !RecvMsg_Check(closeOutTime_temp, masterDeviceAddr, cmd_Code, startAddr))

@@ -418,7 +418,7 @@ namespace BMSTool.Driver
             FileStream fs = null;
             try
             {
-                fs = new FileStream(path, FileMode.OpenOrCreate);
+                fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
             }
             catch{}
             
@@ -570,7 +570,7 @@ namespace BMSTool.Driver
 
             try
             {
-                fs = new FileStream(path, FileMode.OpenOrCreate);
+                fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
             }
             catch{}
             if (fs != null)
