@@ -253,7 +253,7 @@ namespace PCMaster
 
         /// <summary>
         /// One runtime-log block arrived: wParam data bytes in UpgradeProtrol.runtimeLogData
-        /// (followed by the 2 CRC bytes). An empty or erased (all 0xFF) block ends the log, which
+        /// (followed by the 2 CRC bytes). An empty, erased (all 0xFF) or blank (all 0) block ends the log, which
         /// is then decoded with the newest "logstr" dictionary next to it.
         /// </summary>
         public void Show0xF000Data(ushort wParam, ushort lParam)
@@ -261,7 +261,7 @@ namespace PCMaster
             if (logRawPath == null)
                 return;
             byte[] data = UpgradeProtrol.runtimeLogData;
-            bool end = wParam == 0 || data.Take(wParam).All(b => b == 0xFF);
+            bool end = wParam == 0 || data.Take(wParam).All(b => b == 0xFF) || data.Take(wParam).All(b => b == 0);
             if (!end)
             {
                 FileTool.AppendBinaryLog(logRawPath, string.Empty, data.Take(wParam + 2).ToArray(), 0);

@@ -13,7 +13,7 @@ namespace PCMaster
 {
     public partial class FrmMain : Form
     {
-        public static string m_lang;
+        public static string m_lang = Settings.Default.DefaultLanguage; // pages built at Load (product combos) read it before FrmMain_Load sets it
         public static string m_bmsType;
         public static ZMessageBox ZMessageBox;
 
@@ -2112,6 +2112,7 @@ namespace PCMaster
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
+            this.Close(); // Mono's Application.Exit raises no FormClosed: close first so the logger and comm threads stop
             Application.Exit();
         }
         /// <summary>

@@ -16,7 +16,11 @@ public static class Program
             if (t == typeof(Serial)) continue;
             var m = t.GetMethod("Listen", BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes);
             if (m != null)
-                new Thread(() => m.Invoke(null, null)) { IsBackground = true, Name = t.Name }.Start();
+                new Thread(() =>
+                {
+                    try { m.Invoke(null, null); }
+                    catch (TargetInvocationException ex) { Console.WriteLine("BmsDevice: " + t.Name + " link off: " + ex.InnerException?.Message); }
+                }) { IsBackground = true, Name = t.Name }.Start();
         }
         new Thread(Clock) { IsBackground = true }.Start();
         Serial.Listen();

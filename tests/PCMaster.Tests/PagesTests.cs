@@ -18,6 +18,12 @@ namespace PCMaster.Tests
 
         private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true)[0]; }
 
+        /// <summary>A page button's click handler, run whether or not the login has shown the button.</summary>
+        private static void Page(FrmMain main, int n)
+        {
+            typeof(FrmMain).GetMethod("buttonPage" + n + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+        }
+
         private static bool Pump(Func<bool> done, int ms)
         {
             var watch = Stopwatch.StartNew();
@@ -65,6 +71,7 @@ namespace PCMaster.Tests
         {
             using (var main = ParameterTests.Open())
             {
+                Page(main, 6);
                 var more = Get<FrmAndMore>(main, "frmAndMore");
                 MethodInfo load = typeof(FrmAndMore).GetMethod("LoadBinFile", BindingFlags.Instance | BindingFlags.NonPublic);
                 string bad = Path.GetTempFileName(), good = Path.GetTempFileName();
@@ -142,7 +149,7 @@ namespace PCMaster.Tests
                 try
                 {
                     main.FrmCommSet.Serialport.queueGet0x03.Clear();
-                    ocv.ReadAll_Click();
+                    Page(main, 9);
                     ParaGet0x03 get = main.FrmCommSet.Serialport.queueGet0x03.Dequeue();
                     Assert.Equal(0x22C, get.RegAddr);
                     Assert.Equal(22, get.len);
@@ -184,10 +191,12 @@ namespace PCMaster.Tests
         [Fact]
         public void Set_guide_raises_quick_set_and_hides()
         {
+            // The guide is one static instance: drop the handlers of FrmMain instances of earlier tests.
+            var guide = (FrmSetGuide)typeof(FrmMain).GetField("frmSetGuide", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            typeof(FrmSetGuide).GetField("QuickSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(guide, null);
             using (var main = ParameterTests.Open())
             {
                 FrmMain.ShowSetGuideForm();
-                var guide = (FrmSetGuide)typeof(FrmMain).GetField("frmSetGuide", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
                 Find<TextBox>(guide, "tB_BatNum").Text = "15";
                 Find<ComboBox>(guide, "cB_BatType").SelectedIndex = 1;
                 Find<Button>(guide, "Btn_OK").PerformClick();

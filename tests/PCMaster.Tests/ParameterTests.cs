@@ -21,6 +21,8 @@ namespace PCMaster.Tests
         internal static FrmMain Open()
         {
             var main = new FrmMain();
+            // The comm form is a separate window with its own timer (a GC every tick): close it with the main form.
+            main.Disposed += (s, e) => main.FrmCommSet?.Dispose();
             main.Show();
             if (main.FrmCommSet == null)
             {
@@ -30,9 +32,10 @@ namespace PCMaster.Tests
             return main;
         }
 
+        /// <summary>Raises the button's Click (PerformClick skips buttons of a page that is not on screen).</summary>
         internal static void Click(object form, string button)
         {
-            Get<Button>(form, button).PerformClick();
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
         }
 
         internal static IEnumerable<TextBox> Boxes(Control root)

@@ -13,13 +13,15 @@ using Xunit;
 namespace PCMaster.Tests
 {
     /// <summary>
-    /// A socat pty pair (program side /dev/ttyS57) with a private BMS stand-in on its device side.
-    /// Opening the pty under Mono needs stubs/PtyModemLines preloaded into the test host (LD_PRELOAD).
+    /// A socat pty pair (program side /dev/ttyS1xxx, named after this process) with a private BMS
+    /// stand-in on its device side. Opening the pty under Mono needs stubs/PtyModemLines preloaded
+    /// into the test host (LD_PRELOAD, see the project file).
     /// </summary>
     public sealed class SerialDevice : IDisposable
     {
-        public const string Port = "/dev/ttyS57";
-        public static readonly string Image = Path.Combine(Path.GetTempPath(), "serial-image.bin");
+        private static readonly int Id = Process.GetCurrentProcess().Id;
+        public static readonly string Port = "/dev/ttyS" + (1000 + Id % 9000);
+        public static readonly string Image = Path.Combine(Path.GetTempPath(), "serial-image-" + Id + ".bin");
         private readonly Process m_socat, m_device;
 
         public SerialDevice()
@@ -31,15 +33,15 @@ namespace PCMaster.Tests
             string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
             if (!File.Exists(dll))
                 Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
-            string tty = Path.Combine(Path.GetTempPath(), "serial-test-tty");
+            string tty = Path.Combine(Path.GetTempPath(), "serial-test-tty-" + Id);
             m_socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + tty) { UseShellExecute = false });
             var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables["BMS_REGS"] = Path.Combine(dir, "registers.txt");
             start.EnvironmentVariables["BMS_TTY"] = tty;
             start.EnvironmentVariables["BMS_BOOT_OUT"] = Image;
-            start.EnvironmentVariables["BMS_CAN_PORT"] = "49410";
-            start.EnvironmentVariables["BMS_UDP_PORT"] = "49420";
-            start.EnvironmentVariables["BMS_BLE_PORT"] = "49430";
+            start.EnvironmentVariables["BMS_CAN_PORT"] = "0";
+            start.EnvironmentVariables["BMS_UDP_PORT"] = "0";
+            start.EnvironmentVariables["BMS_BLE_PORT"] = "0";
             m_device = Process.Start(start);
             while (!m_device.StandardOutput.ReadLine().Contains("serial on")) { }
         }
@@ -52,8 +54,14 @@ namespace PCMaster.Tests
     }
 
     [Collection("FrmMain")]
-    public class SerialTests : IClassFixture<SerialDevice>
+    public class SerialTests : IClassFixture<SerialDevice>, IDisposable
     {
+        // Every successful open saves ConnectType=1, which would make later FrmMain instances connect by themselves.
+        public void Dispose()
+        {
+            PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
+        }
+
         private static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
@@ -81,6 +89,10 @@ namespace PCMaster.Tests
             PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
             var main = new FrmMain();
             main.Show();
+            // Link states are static: a link another test left open would block the serial open with a message box.
+            main.SetCommStatus(0);
+            main.SetCommBtStatus(0);
+            main.SetCommUdpStatus(0);
             return main;
         }
 

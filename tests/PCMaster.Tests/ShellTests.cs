@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PCMaster;
@@ -10,8 +11,82 @@ using Xunit;
 
 namespace PCMaster.Tests
 {
+    [Collection("FrmMain")]
     public class ShellTests
     {
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Click(FrmMain main, string handler)
+        {
+            typeof(FrmMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(main, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void LoginGateHoldsOnEveryPageSwitch()
+        {
+            UpgradeProtrol.AuthResult = false;
+            Settings.Default.DefaultAutoLogin = 0;
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                foreach (string page in new[] { "buttonPage2_Click", "buttonPage7_Click", "buttonPage1_Click" })
+                {
+                    Click(main, page);
+                    foreach (int n in new[] { 3, 4, 5, 6, 8, 9 })
+                        Assert.False(Get<Button>(main, "buttonPage" + n).Visible);
+                    Assert.True(Get<Button>(main, "buttonPage7").Visible);
+                }
+            }
+        }
+
+        [Fact]
+        public void EnglishParameterCaptionsExportAndLoadBack()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                try
+                {
+                    Click(main, "englishToolStripMenuItem_Click");
+                    Click(main, "buttonPage4_Click");
+                    FrmParameter page = Get<FrmParameter>(main, "frmParameter");
+                    Assert.Equal("Cell Over Voltage", Get<Label>(page, "label_ParamTip01").Text);
+                    Get<TextBox>(page, "tB_CellOV_OneValue").Text = "3611";
+                    PCMaster.Common.FileDialog.strPackFile = string.Empty;
+                    page.WriteParamToString();
+                    Assert.Contains("OCVAlarm level 1:3611", PCMaster.Common.FileDialog.strPackFile);
+                    page.ClearParameterSetData();
+                    page.ReadStringToParam();
+                    Assert.Equal("3611", Get<TextBox>(page, "tB_CellOV_OneValue").Text);
+                }
+                finally
+                {
+                    Click(main, "chineseToolStripMenuItem_Click");
+                }
+                Assert.Equal("单体电压过高", Get<Label>(Get<FrmParameter>(main, "frmParameter"), "label_ParamTip01").Text);
+            }
+        }
+
+        [Fact]
+        public void ProductMenuIsSavedAndShowsItsMonitorRows()
+        {
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                Control moduleSn = Get<FrmDataMonitor>(main, "frmDataMonitor").Controls.Find("label_ModuleSn", true)[0];
+                Click(main, "toolStripMenu_QDB_Click");
+                Assert.True(moduleSn.Visible);
+                Settings.Default.Reload();
+                Assert.Equal("QDB", Settings.Default.DefaultProduct);
+                Click(main, "toolStripMenu_DL_Click");
+                Assert.False(moduleSn.Visible);
+                Assert.Equal("DL", Settings.Default.DefaultProduct);
+            }
+        }
+
         [Fact]
         public void LanguageSwitchRelocalisesAndIsSaved()
         {

@@ -62,7 +62,6 @@ namespace BMSTool.UI
             { UI_PAGES.BACK_UP_POWER_2_READWRITE, () => new BackUpPower_Param_ReadWrite() },
             { UI_PAGES.BACK_UP_POWER_2_THRESHOLD, () => new BackUpPowerThresholdSetting() },
             { UI_PAGES.BACK_UP_POWER_2_EXPORT_LOG, () => new Master_FlashData() },
-            { "CYRIRA_CAR_OQC", () => new Cyrira_Car_OQC() },
         };
 
         private static readonly Dictionary<string, string[]> Titles = new Dictionary<string, string[]>
@@ -100,7 +99,6 @@ namespace BMSTool.UI
             { UI_PAGES.BACK_UP_POWER_2_READWRITE, new[] { "参数读写", "Params" } },
             { UI_PAGES.BACK_UP_POWER_2_THRESHOLD, new[] { "阈值设置", "Thresholds" } },
             { UI_PAGES.BACK_UP_POWER_2_EXPORT_LOG, new[] { "导出记录", "Export Log" } },
-            { "CYRIRA_CAR_OQC", new[] { "整车OQC", "Vehicle OQC" } },
         };
 
         private static readonly string[,] words = {

@@ -63,6 +63,8 @@ namespace PCMaster
             { "label_SerialBaudRate", new[] { "波特率", "Baud Rate" } },
             { "lbParity", new[] { "校验位", "Parity" } },
             { "label_SerialNo", new[] { "串口号", "Port" } },
+            { "btnOpenSerial", new[] { "打开串口", "Open port" } },
+            { "btn_openCan", new[] { "打开CAN", "Open CAN" } },
             // FrmUDPCommSet
             { "lb_UDPFrmName", new[] { "UDP设置", "UDP Setting" } },
             { "btnUDPDisConn", new[] { "断开", "Disconnect" } },
@@ -96,6 +98,9 @@ namespace PCMaster
         {
             string[] pair;
             if (texts.TryGetValue(control.Name, out pair))
+                control.Text = pair[Index];
+            else if ((pageTexts.TryGetValue(control.Name, out pair) || (control is Button && pageTexts.TryGetValue(control.Text, out pair)))
+                && Array.IndexOf(pair, control.Text) >= 0)
                 control.Text = pair[Index];
             ToolStrip strip = control as ToolStrip;
             if (strip != null)
