@@ -16,7 +16,9 @@ namespace BMSTool
 
         public static string APP_DIR = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
         public static string CFG_DIR = APP_DIR + FILE_STRING.CFG_DIR + Path.DirectorySeparatorChar;
-        public static string LOG_DIR = APP_DIR + FILE_STRING.LOG_DIR + Path.DirectorySeparatorChar;
+        private static string logDir = APP_DIR + FILE_STRING.LOG_DIR + Path.DirectorySeparatorChar;
+        /// <summary>Log folder: the one chosen on the CUSTOMER page (TTE_LOG_PATH, Software.ini tb_TTELog_Path) when set, else LogFile beside the program.</summary>
+        public static string LOG_DIR { get { return TTE_LOG_PATH != "" ? TTE_LOG_PATH.TrimEnd('\\', '/') + Path.DirectorySeparatorChar : logDir; } set { logDir = value; } }
         public static string CUSTOMER = "";
         public static string SOFTWARE = "";
         public static string SOFTWARE_DIR = "";

@@ -95,7 +95,9 @@ namespace PCMaster
             this.flowLayoutPanel2.Size = new Size(513, 1950);
             this.flowLayoutPanel2.TabIndex = 1;
             // tableLayoutPanel_TotalOV_Tip / label_ParamTip02
+            // Unanchored like tableLayoutPanel_OV_Tip: its width sets the column's width (FrmParameter_Resize stretches it).
             InitParamRowPanel(this.tableLayoutPanel_TotalOV_Tip, "tableLayoutPanel_TotalOV_Tip", 2, 34, 15F, 8F, 17F);
+            this.tableLayoutPanel_TotalOV_Tip.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             this.tableLayoutPanel_TotalOV_Tip.Controls.Add(this.label_ParamTip02, 0, 0);
             this.label_ParamTip02.AutoSize = true;
             this.tableLayoutPanel_TotalOV_Tip.SetColumnSpan(this.label_ParamTip02, 5);

@@ -19,7 +19,9 @@ public static class Ble
     public static void Listen()
     {
         int port = int.TryParse(Environment.GetEnvironmentVariable("BMS_BLE_PORT"), out int p) ? p : 19430;
-        var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+        UdpClient udp;
+        try { udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port)); }
+        catch (SocketException ex) { Console.WriteLine("BmsDevice: BLE port " + port + ": " + ex.Message); return; }
         Console.WriteLine("BmsDevice: BLE on 127.0.0.1:" + port + " as " + Name);
         while (true)
         {

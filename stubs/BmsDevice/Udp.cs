@@ -11,7 +11,9 @@ public static class Udp
     public static void Listen()
     {
         int port = int.TryParse(Environment.GetEnvironmentVariable("BMS_UDP_PORT"), out int p) ? p : 19420;
-        var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+        UdpClient udp;
+        try { udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port)); }
+        catch (SocketException ex) { Console.WriteLine("BmsDevice: UDP port " + port + ": " + ex.Message); return; }
         Console.WriteLine("BmsDevice: UDP on 127.0.0.1:" + port);
         while (true)
         {

@@ -80,12 +80,14 @@ namespace PCMaster.Tests
             return done();
         }
 
-        /// <summary>Closes the program and forgets the CAN auto-connect that "Open CAN" saved.</summary>
+        /// <summary>Closes the program and forgets the CAN link and auto-connect that "Open CAN" saved.</summary>
         private static void Quit(FrmMain main)
         {
             if (!main.IsDisposed)
                 main.Close();
             main.Dispose();
+            // The link state is static: the next program in this test process starts unconnected.
+            FrmMain.CommStus = 0;
             PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
         }
 

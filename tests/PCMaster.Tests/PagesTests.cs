@@ -12,8 +12,26 @@ namespace PCMaster.Tests
 {
     /// <summary>The page forms (monitor, balance, more, admin, engineering, OCV, set guide) as FrmMain joins them.</summary>
     [Collection("FrmMain")]
-    public class PagesTests
+    public class PagesTests : IClassFixture<PagesTests.MainFixture>
     {
+        /// <summary>One FrmMain (shown, serial comm form created) for all page tests of this class.</summary>
+        public class MainFixture : IDisposable
+        {
+            public readonly FrmMain Main = ParameterTests.Open();
+
+            public void Dispose()
+            {
+                Main.Dispose();
+            }
+        }
+
+        private readonly FrmMain main;
+
+        public PagesTests(MainFixture fixture)
+        {
+            main = fixture.Main;
+        }
+
         private static T Get<T>(object o, string field) { return ParameterTests.Get<T>(o, field); }
 
         private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true)[0]; }
@@ -38,7 +56,6 @@ namespace PCMaster.Tests
         [Fact]
         public void Admin_login_needs_the_password_the_bms_reported()
         {
-            using (var main = ParameterTests.Open())
             {
                 UpgradeProtrol.AuthResult = false;
                 PCMaster.Properties.Settings.Default.DefaultAutoLogin = 0;
@@ -46,7 +63,7 @@ namespace PCMaster.Tests
                 SerialUpgrade.m_strParameterPassword = reported + "\0";
                 try
                 {
-                    Get<Button>(main, "buttonPage7").PerformClick();
+                    Page(main, 7);
                     var admin = Get<FrmAdmin>(main, "frmAdmin");
                     Find<TextBox>(admin, "tB_Password").Text = "x" + reported;
                     Find<Button>(admin, "Btn_Login").PerformClick();
@@ -69,7 +86,6 @@ namespace PCMaster.Tests
         [Fact]
         public void Upgrade_page_refuses_a_file_without_the_integrity_marker()
         {
-            using (var main = ParameterTests.Open())
             {
                 Page(main, 6);
                 var more = Get<FrmAndMore>(main, "frmAndMore");
@@ -97,7 +113,6 @@ namespace PCMaster.Tests
         [Fact]
         public void Data_monitor_shows_the_value_after_its_message()
         {
-            using (var main = ParameterTests.Open())
             {
                 var monitor = Get<FrmDataMonitor>(main, "frmDataMonitor");
                 FrmMain.Msg_BoardNum = 1;
@@ -112,8 +127,8 @@ namespace PCMaster.Tests
         [Fact]
         public void Balance_page_queues_its_setting_and_round_trips_its_file_lines()
         {
-            using (var main = ParameterTests.Open())
             {
+                Page(main, 3);
                 var balance = Get<FrmBalance>(main, "frmBalance");
                 int comm = FrmMain.CommStus;
                 FrmMain.CommStus = 1;
@@ -141,7 +156,6 @@ namespace PCMaster.Tests
         [Fact]
         public void Ocv_page_reads_the_table_and_shows_the_points()
         {
-            using (var main = ParameterTests.Open())
             {
                 var ocv = Get<FrmOcvManage>(main, "frmOcvManag");
                 int comm = FrmMain.CommStus;
@@ -167,8 +181,8 @@ namespace PCMaster.Tests
         [Fact]
         public void Engineering_sample_resistor_goes_to_register_0x11E()
         {
-            using (var main = ParameterTests.Open())
             {
+                Page(main, 8);
                 var eng = Get<FrmEngineering>(main, "frmEngineering");
                 int comm = FrmMain.CommStus;
                 FrmMain.CommStus = 1;
@@ -191,10 +205,11 @@ namespace PCMaster.Tests
         [Fact]
         public void Set_guide_raises_quick_set_and_hides()
         {
-            // The guide is one static instance: drop the handlers of FrmMain instances of earlier tests.
+            // The guide is one static instance: keep only the handlers of this FrmMain's pages.
             var guide = (FrmSetGuide)typeof(FrmMain).GetField("frmSetGuide", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             typeof(FrmSetGuide).GetField("QuickSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(guide, null);
-            using (var main = ParameterTests.Open())
+            guide.QuickSet += Get<FrmParameter>(main, "frmParameter").QuickSet;
+            guide.QuickSet += Get<FrmProduct>(main, "frmProduct").QuickSet;
             {
                 FrmMain.ShowSetGuideForm();
                 Find<TextBox>(guide, "tB_BatNum").Text = "15";

@@ -57,9 +57,19 @@ namespace PCMaster.Tests
     public class SerialTests : IClassFixture<SerialDevice>, IDisposable
     {
         // Every successful open saves ConnectType=1, which would make later FrmMain instances connect by themselves.
+        // A test that failed with the port open leaves it polling: close it.
+        private static FrmMain s_main;
+
         public void Dispose()
         {
             PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
+            if (s_main != null && s_main.FrmCommSet != null && s_main.FrmCommSet.Serialport.m_serialPort.IsOpen)
+            {
+                s_main.FrmCommSet.ExitSerialRecvThread();
+                s_main.FrmCommSet.Serialport.ClosePort();
+                s_main.SetCommStatus(0);
+            }
+            s_main = null;
         }
 
         private static T Get<T>(object o, string field)
@@ -83,12 +93,13 @@ namespace PCMaster.Tests
             return done();
         }
 
-        /// <summary>FrmMain shown without auto-connect.</summary>
+        /// <summary>FrmMain shown without auto-connect, on its data monitoring page.</summary>
         private static FrmMain NewMain()
         {
             PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
             var main = new FrmMain();
             main.Show();
+            Call(main, "buttonPage1_Click", null, EventArgs.Empty);
             // Link states are static: a link another test left open would block the serial open with a message box.
             main.SetCommStatus(0);
             main.SetCommBtStatus(0);
@@ -101,6 +112,7 @@ namespace PCMaster.Tests
         {
             Call(main, "BtnCommSetClick", null, EventArgs.Empty);
             FrmSerialCommSet cs = main.FrmCommSet;
+            s_main = main;
             Call(cs, "btnRefreshUart_Click", null, EventArgs.Empty);
             ComboBox ports = Get<ComboBox>(cs, "cbSerialNo");
             ports.SelectedIndex = ports.Items.IndexOf(SerialDevice.Port);
@@ -157,6 +169,8 @@ namespace PCMaster.Tests
             using (var main = NewMain())
             {
                 FrmSerialCommSet cs = OpenSerial(main);
+                // As on the parameter page: the link shows online before Set is pressed (writes are not sent while OffLine).
+                Assert.True(Pump(() => !FrmMain.OffLine && UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f, 5000));
                 SerialUpgrade.m_strOverVoltOne = null;
                 // Cell over-voltage level 1 (0x130) = 3655 mV; block 0x100 brings it back.
                 cs.Serialport.queueSet0x06.Enqueue(new ParaSet0x06 { RegAddr = 0x130, u16Val = 3655, step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x130_ACK });

@@ -15,8 +15,14 @@ namespace PCMaster.Tests
     /// </summary>
     public sealed class UdpBtDevice : IDisposable
     {
-        public const int UdpPort = 29420, BlePort = 29430;
+        public static readonly int UdpPort = FreePort(), BlePort = FreePort();
         private readonly Process m_process;
+
+        public static int FreePort()
+        {
+            using (var socket = new System.Net.Sockets.UdpClient(0))
+                return ((System.Net.IPEndPoint)socket.Client.LocalEndPoint).Port;
+        }
 
         public UdpBtDevice()
         {
@@ -34,10 +40,11 @@ namespace PCMaster.Tests
             start.EnvironmentVariables["BMS_REGS"] = regs;
             start.EnvironmentVariables["BMS_UDP_PORT"] = UdpPort.ToString();
             start.EnvironmentVariables["BMS_BLE_PORT"] = BlePort.ToString();
-            start.EnvironmentVariables["BMS_CAN_PORT"] = "29410";
+            start.EnvironmentVariables["BMS_CAN_PORT"] = FreePort().ToString();
             start.EnvironmentVariables["BMS_TTY"] = Path.Combine(Path.GetTempPath(), "udpbt-no-tty");
             m_process = Process.Start(start);
-            while (!m_process.StandardOutput.ReadLine().Contains("BLE on")) { }
+            string line;
+            while ((line = m_process.StandardOutput.ReadLine()) != null && !line.Contains("BLE on")) { }
             // The Bluetooth LE stand-in in this process looks for the device on this port.
             Environment.SetEnvironmentVariable("BMS_BLE_PORT", BlePort.ToString());
         }
@@ -82,7 +89,7 @@ namespace PCMaster.Tests
                 FrmUDPCommSet udp = main.FrmUdpCommSet;
                 ComboBox localIp = Get<ComboBox>(udp, "cb_LocalIP");
                 localIp.SelectedIndex = localIp.Items.IndexOf(localIp.Items.Cast<object>().First(ip => ip.ToString() == "127.0.0.1"));
-                Get<Control>(udp, "tb_LocalPort").Text = "29421";
+                Get<Control>(udp, "tb_LocalPort").Text = UdpBtDevice.FreePort().ToString();
                 Get<Control>(udp, "tb_RemoteIP").Text = "127.0.0.1";
                 Get<Control>(udp, "tb_RemotePort").Text = UdpBtDevice.UdpPort.ToString();
                 UpgradeProtrol.m_s402Data[0].sum_volt = 0;

@@ -806,10 +806,10 @@ namespace BMSTool.Communication
 
         private void CurrentDetect(CAN_MSG msg)
         {
-            // Runs first so the raw current and fault flags are stored even when no module data
-            // exists.
+            // Runs first so the raw current and fault flags are stored even when module 0 has no
+            // data.
             TTE_Process_Msg_Current(msg);
-            if (DataApiClass.DataApi.Dict_Bmu_Data.Count == 0)
+            if (!DataApiClass.DataApi.Dict_Bmu_Data.ContainsKey(0))
                 return;
             if (DataApiClass.DataApi.Dict_Bmu_Data[0]==null)
             {

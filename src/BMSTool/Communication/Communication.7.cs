@@ -934,6 +934,7 @@ namespace BMSTool.Communication
             ret = UartApi.DriverOpenCom(port_name, baud_rate, 8, System.IO.Ports.StopBits.One, Parity.None);
 
             UartFlag = ret;
+            if (ret) UartRx_Start();
 
 
 

@@ -170,6 +170,7 @@ namespace BMSTool.Communication
             else
             {
                 debugReply = Encoding.ASCII.GetString(data).TrimEnd('\0');
+                tte_se_info_byte = data;    // raw reply for the SE pages (DS18B20 ids, MCU id)
             }
         }
 
@@ -378,6 +379,28 @@ namespace BMSTool.Communication
             for (int i = 0; i < G.BOOT_TIMEOUT && debugReply == null; i++)
                 Thread.Sleep(1);
             return debugReply;
+        }
+        #endregion
+
+        #region UART text
+        private Thread uartRxThread;
+
+        /// <summary>Text the device sends on its own between request/reply exchanges (DRS board test) is appended to UsartAscII.</summary>
+        private void UartRx_Start()
+        {
+            if (uartRxThread != null && uartRxThread.IsAlive)
+                return;
+            uartRxThread = new Thread(() =>
+            {
+                while (UartFlag && !Exit)
+                {
+                    Thread.Sleep(10);
+                    byte[] rx = UartApi.RxIdle();
+                    if (rx != null && rx.Length > 0)
+                        UsartAscII += Encoding.ASCII.GetString(rx);
+                }
+            }) { IsBackground = true };
+            uartRxThread.Start();
         }
         #endregion
 

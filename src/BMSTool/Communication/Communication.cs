@@ -185,7 +185,7 @@ namespace BMSTool.Communication
         public string All_Bmu_Ids = "";
         public string All_Temp_Plate_Ids = "";
         public byte[] UsartRecieve = new byte[USART_MAX_DATA_NUMBER];
-        public string UsartAscII = "";
+        public string UsartAscII = null;
 
         public volatile Variable<int> ConnectionStatus;
         public volatile UartSwitch uartConnetStatus;

@@ -326,6 +326,26 @@ namespace BMSTool.Driver
             return rxBuf;
         }
 
+        /// <summary>Reads the bytes that arrived outside a request/reply exchange (null when none).</summary>
+        public byte[] RxIdle()
+        {
+            lock (this)
+            {
+                try
+                {
+                    int n = sp.IsOpen ? sp.BytesToRead : 0;
+                    if (n <= 0) return null;
+                    byte[] rx = new byte[n];
+                    n = sp.Read(rx, 0, n);
+                    Array.Resize(ref rx, n);
+                    if (comm.UartMonitor)
+                        LOCK_QUEUE.ENQUEUE(ref comm.UartMonitorFifo, new UART_MONITOR_MSG { time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"), TxIsOK = true, DataLen = n, ByteData = rx });
+                    return rx;
+                }
+                catch { return null; }
+            }
+        }
+
         /// <summary>
         /// Send only: discards pending input and writes, without waiting for or reading a reply.
         /// The monitor entry is logged outside the lock.

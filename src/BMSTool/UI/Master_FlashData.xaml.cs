@@ -539,13 +539,11 @@ namespace BMSTool.UI
         {
             TIME time = new TIME();
             time.second = second;
-            // Uses strict greater-than, so exactly 60 s stays as second=60 with minute=0, and
-            // exactly 60 min stays as minute=60 with hour=0.
-            if (second > 60)
+            if (second >= 60)
             {
                 time.minute = second / 60;
                 time.second = second - time.minute * 60;
-                if (time.minute > 60)
+                if (time.minute >= 60)
                 {
                     time.hour = time.minute / 60;
                     time.minute = time.minute - (time.hour * 60);

@@ -32,6 +32,12 @@ namespace BMSTool
             list_name = listName;
             if (!comm.param_dict.ContainsKey(listName))
                 comm.param_dict[listName] = CONFIG_FILE.ParamFile_To_ParamList(G.SOFTWARE_DIR + listName + ".ini");
+            else if (G.LoadConfigValue)     // ini import: the file's Value keys go into the rows already shown
+            {
+                var file = CONFIG_FILE.ParamFile_To_ParamList(G.SOFTWARE_DIR + listName + ".ini");
+                for (int i = 0; i < file.Count && i < comm.param_dict[listName].Count; i++)
+                    comm.param_dict[listName][i].Value = file[i].Value;
+            }
         }
 
         // Adds the rows still missing from the grid, a few per tick so the page stays responsive.

@@ -35,8 +35,8 @@ namespace BMSTool.UI
             uartMonitorTimer.Interval = TimeSpan.FromMilliseconds(interval);
             uartMonitorTimer.Tick += new EventHandler(uartMonitorRefresh);
             InitializeComponent();
-            // The Monitor checkbox starts from comm.CanMonitor.
-            this.chk_DisplayBoth.IsChecked = comm.CanMonitor;
+            // The Monitor checkbox starts from comm.UartMonitor, the flag it toggles.
+            this.chk_DisplayBoth.IsChecked = comm.UartMonitor;
             uartMonitorTimer.Start();
         }
 

@@ -544,8 +544,8 @@ namespace BMSTool.UI
                     uint cmd_mode = (uint)(cmdMode.SelectedIndex == 1 ? 1 : 3);
                     uint cluster = Convert.ToUInt32(clusterSelect.Text, 16);
                     uint addr = Convert.ToUInt32(address.Text, 16);
-                    // Here the value field is parsed as decimal.
-                    short db_value = Convert.ToInt16(dbValue.Text);
+                    // The value field is hex, as createMsg and calculateAddr use it.
+                    short db_value = Convert.ToInt16(dbValue.Text, 16);
                     can_msg = comm.CANRBUS_Create_Msg(dev_id, cmd_mode, cluster, addr, db_value);
                     comm.Send_Msg(can_msg);
                 }
@@ -646,15 +646,8 @@ namespace BMSTool.UI
                 uint addr = R_Addr(can_msg.ID);
                 address.Text = addr.ToString("X");
 
-                string db_str = null;
-                for (byte i = 0; i < 4; i++)
-                {
-                    db_str += can_msg.ByteData[i].ToString("X");
-                }
-                // Zeros are stripped from both ends of the four concatenated hex bytes. For
-                // example, bytes 00 12 00 00 give "01200" before trimming (each byte is formatted
-                // without padding) and "12" after.
-                dbValue.Text = db_str.TrimStart('0').TrimEnd('0');
+                // The value is the first two payload bytes, big-endian (CANRBUS_Create_Msg), shown in hex.
+                dbValue.Text = ((can_msg.ByteData[0] << 8) | can_msg.ByteData[1]).ToString("X");
             }
             catch
             {

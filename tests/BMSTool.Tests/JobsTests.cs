@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Text;
+using System.Threading;
+using BMSTool;
+using BMSTool.UI;
+using Xunit;
+using Comm = BMSTool.Communication.Communication;
+
+namespace BMSTool.Tests
+{
+    /// <summary>Screen jobs whose logic runs without WPF, through Communication as the program builds it.</summary>
+    public class JobsTests
+    {
+        static string TempDir()
+        {
+            string d = Path.Combine(Path.GetTempPath(), "bmsjobs_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(d);
+            return d;
+        }
+
+        static bool WaitFor(Func<bool> cond, int ms = 8000)
+        {
+            for (int i = 0; i < ms / 10 && !cond(); i++) Thread.Sleep(10);
+            return cond();
+        }
+
+        [Fact]
+        public void BackUpPower_Uart_BatchWrite_And_Drs_Text()
+        {
+            // a pty pair: the program opens one end, the test plays the device on the other
+            string dir = TempDir();
+            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "a pty,raw,echo=0,link=" + dir + "b") { UseShellExecute = false });
+            Assert.True(WaitFor(() => File.Exists(dir + "a") && File.Exists(dir + "b"), 5000));
+            Comm comm = Comm.GetInstance;
+            var dev = new SerialPort(dir + "b", 115200) { ReadTimeout = 3000 };
+            try
+            {
+                dev.Open();
+                Assert.True(comm.OpenCom(dir + "a", 115200));
+
+                // DRS board test: text the board sends on its own reaches UsartAscII
+                comm.UsartAscII = null;
+                dev.Write("BOARD TEST OK\r\n");
+                Assert.True(WaitFor(() => (comm.UsartAscII ?? "").Contains("BOARD TEST OK")));
+
+                // batch write (fc 16) of three consecutive registers, as BackUpPower_Param_ReadWrite.Read_Multi_Params sends it
+                var rows = new List<Parameter>();
+                for (uint a = 0x10; a < 0x13; a++) rows.Add(new Parameter { Addr = a, Data = new Variable<string>() });
+                comm.param_dict["BP"] = rows;
+                byte[] req = null;
+                var peer = new Thread(() =>
+                {
+                    var got = new List<byte>();
+                    while (got.Count < 15) got.Add((byte)dev.ReadByte());
+                    req = got.ToArray();
+                    byte[] r = new byte[8];
+                    Array.Copy(req, r, 6);
+                    ushort c = CRC.CRC_U16(r, 6);
+                    r[6] = (byte)c; r[7] = (byte)(c >> 8);
+                    dev.Write(r, 0, r.Length);
+                });
+                peer.Start();
+                comm.Uart_Write_Multi_Register_Value("BP", new[] { 0, 1, 2 },
+                    new WRITE_MULTI_REGISTER_MSG_INFO { startAddr = 0x10, registerAmount = 3, registerValue = new ushort[] { 1, 0x0203, 0xFFFF } });
+                peer.Join(5000);
+                byte id = (byte)(DataApiClass.DataApi.Bcu_Id + 1);
+                Assert.Equal(new byte[] { id, 0x10, 0x20, 0x10, 0, 3, 6, 0, 1, 2, 3, 0xFF, 0xFF }, new ArraySegment<byte>(req, 0, 13));
+                ushort crc = CRC.CRC_U16(req, 13);
+                Assert.Equal(new byte[] { (byte)crc, (byte)(crc >> 8) }, new ArraySegment<byte>(req, 13, 2));
+                Assert.True(rows.TrueForAll(p => p.Success == true));
+            }
+            finally
+            {
+                socat.Kill();
+                dev.Close();
+                comm.param_dict.Remove("BP");
+                comm.CloseCom();
+            }
+        }
+
+        [Fact]
+        public void SeSlave_Ds18B20_Id_Write_Reads_Back_Over_Debug_Channel()
+        {
+            var peer = new FileBusPeer();
+            byte[] id = { 0x87, 0xF8, 0x00, 0x27, 0xFF, 0x06, 0x47, 0x48 };
+            var asked = new List<string>();
+            peer.Answer = req =>
+            {
+                string t = Encoding.UTF8.GetString(req);
+                lock (asked) asked.Add(t);
+                return t.Contains("ReadOrWriteMsg 0x03") && t.Contains("0x3010") ? id : null;
+            };
+            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+            Comm comm = Comm.GetInstance;
+            comm.EnableTunnel(false, 1);
+            peer.Start();
+            try
+            {
+                Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                var cfg = new Ds18B20IdConfig(2, 1, 3);
+                bool ok = cfg.SendIdCommand("87f80027ff064748", 0x10);
+                lock (asked) Assert.True(ok, string.Join(" | ", asked) + " info=" + (comm.tte_se_info_byte == null ? "null" : BitConverter.ToString(comm.tte_se_info_byte)));
+                lock (asked) Assert.Contains(asked, t => t.Contains("SetTempId 0x3010 0x0004 0x87f80027 0xff064748"));
+            }
+            finally
+            {
+                comm.CloseCan();
+                peer.Stop();
+            }
+        }
+
+        [Fact]
+        public void Tte_Shipped_Script_Passes_The_Runners_Legality_Check()
+        {
+            // Run_testCase checks every file of testFile\ before it starts the script threads
+            string dir = G.CFG_DIR + "ADMIN" + Path.DirectorySeparatorChar + "TTE_AIO" + Path.DirectorySeparatorChar + "testFile" + Path.DirectorySeparatorChar;
+            Assert.Equal("", TTE_LegalityDetect.fileLegalityDetect(dir + "1thread.ini"));
+            string bad = TempDir() + "1thread.ini";
+            File.WriteAllText(bad, "#func(Y)\r\n{\r\n#result\r\ncan_tx=std(7FD\r\n}\r\n");
+            Assert.NotEqual("", TTE_LegalityDetect.fileLegalityDetect(bad));
+        }
+
+        [Fact]
+        public void Tte_Current_Box_Calibrates_And_Passes_A_Diverter_Point()
+        {
+            var peer = new FileBusPeer();
+            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+            Comm comm = Comm.GetInstance;
+            peer.Start();
+            Action<int> current = a =>   // the current box's reading (ext 0xC2401): big-endian count, status bits 0 = healthy
+            {
+                peer.Write(0xC2401, new byte[] { (byte)(a >> 8), (byte)a, 0, 0, 0, 0, 0, 0 });
+                Assert.True(WaitFor(() => DataApiClass.DataApi.TTE_SeCurrent == a && DataApiClass.DataApi.TTE_SeCalibrationHitch));
+            };
+            try
+            {
+                Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                var box = new TTE_SE_CURRENT_Class
+                {
+                    TTE_SeCalibraValue = 0, TTE_SeCalibraRange = 5, TTE_SeComparaRange = 5,
+                    TTE_curentValue = new List<GENERAL_PROPERTY> { new GENERAL_PROPERTY { Name = "0", Value2 = 1 }, new GENERAL_PROPERTY { Name = "10", Value2 = 1 } }
+                };
+                int loop = 0;
+                current(3);
+                Assert.Equal(WORKING_FLOW.WORK_CALIBRATION_WAITTING, box.TTE_SE_CURRENT_CALIBRATION(ref loop).Flag);
+                loop = 101;
+                Assert.Equal(WORKING_FLOW.WORK_CALIBRATION_COMPARING, box.TTE_SE_CURRENT_CALIBRATION_WAITTING(ref loop).Flag);
+                box.TTE_SE_CURRENT_CALIBRATION_COMPARING(ref loop);
+                Assert.Equal(WORKING_FLOW.WORK_START, box.TTE_SE_CURRENT_CALIBRATION_COMPARING(ref loop).Flag);
+                Assert.Equal(WORKING_FLOW.WORK_SETTING, box.TTE_SE_CURRENT_FIRST(ref loop).Flag);
+                Assert.Equal(WORKING_FLOW.WORK_WAITING, box.TTE_SE_CURRENT_SETTING(ref loop).Flag);
+                loop = 101;
+                Assert.Equal(WORKING_FLOW.WORK_COMPARING, box.TTE_SE_CURRENT_WAITTING(ref loop).Flag);
+                current(12);
+                Assert.Equal(WORKING_FLOW.WORK_PASS, box.TTE_SE_CURRENT_COMPARING(ref loop).Flag);
+                // the diverter points (0x7FD) and the calibration command (0x01080000) went out on the bus
+                Assert.True(WaitFor(() => { lock (peer.SeenIds) return peer.SeenIds.Contains(0x7FD) && peer.SeenIds.Contains(0x01080000); }));
+            }
+            finally
+            {
+                comm.CloseCan();
+                peer.Stop();
+            }
+        }
+    }
+}
