@@ -123,7 +123,7 @@ namespace PCMaster
         {
             var d = UpgradeProtrol.m_s403Data[board - 1];
             Set("Power", d.Power + "W");
-            Set("TotalEng", d.TotalEng + "kWh");
+            Set("TotalEng", d.TotalEng.ToString());
             Set("MosTemp", d.MosTemp + "℃");
             Set("BoardTemp", d.BoardTemp + "℃");
             Set("HeatTemp", d.HeatTemp + "℃");
@@ -209,7 +209,7 @@ namespace PCMaster
         {
             var d = UpgradeProtrol.m_s40CData;
             Set("Rtc", string.Format("{0}-{1:D2}-{2:D2} {3:D2}:{4:D2}:{5:D2}", d.Year + 2000, d.Month, d.Day, d.Hour, d.Minute, d.Second));
-            Set("RSoc", d.RSoc + "%");
+            Set("RSoc", (d.RSoc / 10.0).ToString("f1") + "%");
         }
 
         public void Show0x40DData()

@@ -7,7 +7,7 @@ namespace PCMaster
     /// <summary>
     /// Page 9, the OCV table: cell voltage (mV) at SOC 0..100 % in steps of 5 and its on/off
     /// switch. CAN reads frame 0x1661 and writes 0x1660 (Data[0] = 0 switch, 1..7 three points
-    /// each, as Parse0x1661 decodes); Modbus reads and writes the 22 registers from 0x22C.
+    /// each, as Parse0x1661 decodes); Modbus reads and writes the 22 registers from 0x22C (queue lengths are in bytes).
     /// </summary>
     public partial class FrmOcvManage : Form
     {
@@ -82,7 +82,7 @@ namespace PCMaster
             else
             {
                 getItem0x03.RegAddr = 0x22C;
-                getItem0x03.len = 22;
+                getItem0x03.len = 44;
                 getItem0x03.step = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x22C_ACK;
                 m_FatherFrm.FrmCommSet.Serialport.queueGet0x03.Enqueue(getItem0x03);
             }

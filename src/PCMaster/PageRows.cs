@@ -14,7 +14,7 @@ namespace PCMaster
     /// </summary>
     internal static class PageRows
     {
-        public const int RowHeight = 30;
+        public const int RowHeight = 32;
         public static readonly Font RowFont = new Font("微软雅黑", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 134);
 
         public static bool English
@@ -43,7 +43,7 @@ namespace PCMaster
 
         public static Button NewButton(string name, EventHandler click)
         {
-            var b = new Button { Name = name, Dock = DockStyle.Fill, Font = RowFont, BackColor = Color.Gold, UseVisualStyleBackColor = false };
+            var b = new Button { Name = name, Dock = DockStyle.Fill, Font = RowFont, BackColor = Color.Gold, UseVisualStyleBackColor = false, Margin = new Padding(1), Padding = new Padding(0) };
             if (click != null)
                 b.Click += click;
             return b;

@@ -166,7 +166,7 @@ namespace PCMaster.Tests
                     Page(main, 9);
                     ParaGet0x03 get = main.FrmCommSet.Serialport.queueGet0x03.Dequeue();
                     Assert.Equal(0x22C, get.RegAddr);
-                    Assert.Equal(22, get.len);
+                    Assert.Equal(44, get.len);
                 }
                 finally
                 {

@@ -57,17 +57,22 @@ namespace PCMaster.Tests
     public class SerialTests : IClassFixture<SerialDevice>, IDisposable
     {
         // Every successful open saves ConnectType=1, which would make later FrmMain instances connect by themselves.
-        // A test that failed with the port open leaves it polling: close it.
+        // A test that failed with the port open leaves it polling: close it. The comm form is not
+        // owned by FrmMain; left alive, its timer1 runs GC.Collect every 100 ms.
         private static FrmMain s_main;
 
         public void Dispose()
         {
             PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
-            if (s_main != null && s_main.FrmCommSet != null && s_main.FrmCommSet.Serialport.m_serialPort.IsOpen)
+            if (s_main != null && s_main.FrmCommSet != null)
             {
-                s_main.FrmCommSet.ExitSerialRecvThread();
-                s_main.FrmCommSet.Serialport.ClosePort();
-                s_main.SetCommStatus(0);
+                if (s_main.FrmCommSet.Serialport.m_serialPort.IsOpen)
+                {
+                    s_main.FrmCommSet.ExitSerialRecvThread();
+                    s_main.FrmCommSet.Serialport.ClosePort();
+                    s_main.SetCommStatus(0);
+                }
+                s_main.FrmCommSet.Dispose();
             }
             s_main = null;
         }
@@ -158,6 +163,7 @@ namespace PCMaster.Tests
             using (var main = new FrmMain())
             {
                 main.Show();
+                s_main = main;
                 Assert.Equal(1, main.GetCommStatus());
                 Call(main.FrmCommSet, "btnOpenSerial_Click", null, EventArgs.Empty);
             }
