@@ -132,6 +132,9 @@ namespace PCMaster
         public void SetFatherFrm(FrmMain frmMain)
         {
             m_FatherFrm = frmMain;
+            // This form lives as long as its main window; left behind, its timer1 would keep
+            // running GC.Collect every 100 ms.
+            frmMain.Disposed += (s, e) => Dispose();
         }
         #endregion
         #region 串口参数初始化
@@ -1052,7 +1055,7 @@ namespace PCMaster
             int gen = ++recvGeneration;
             new Thread(() =>
             {
-                while (!_closing && gen == recvGeneration)
+                while (!_closing && gen == recvGeneration && !IsDisposed)
                 {
                     try
                     {
