@@ -1040,10 +1040,7 @@ namespace PCMaster
             }
             
         }
-        /// <summary>
-        /// Stops frame parsing on the receive thread before the port is closed. The 5 ms pause
-        /// gives a handler that is already running time to pass the _closing check.
-        /// </summary>
+
         // Mono never raises SerialPort.DataReceived: there a receive thread polls the open port
         // and calls the same handler. Each open starts a new generation; older threads end.
         private int recvGeneration;
@@ -1070,6 +1067,10 @@ namespace PCMaster
             }) { IsBackground = true, Name = "SerialRecv" }.Start();
         }
 
+        /// <summary>
+        /// Stops frame parsing on the receive thread before the port is closed. The 5 ms pause
+        /// gives a handler that is already running time to pass the _closing check.
+        /// </summary>
         public void ExitSerialRecvThread()
         {
             _closing = true;  //设置标志，让接收线程不再处理串口数据
