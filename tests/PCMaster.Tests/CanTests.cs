@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using PCMaster;
 using Xunit;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
@@ -13,24 +14,15 @@ namespace PCMaster.Tests
     /// Starts a private BMS stand-in (stubs/BmsDevice) whose CAN port the adapter stand-ins
     /// (libControlCAN.so, Peak.Can.Basic) reach through BMS_CAN_PORT.
     /// </summary>
-    public sealed class CanDevice : IDisposable
+    public sealed class CanDevice : StandIn
     {
-        public const int CanPort = 47410;
-        public static readonly string Image = Path.Combine(Path.GetTempPath(), "can-image.bin");
-        private readonly Process m_process;
+        public static readonly int CanPort = FreePort();
+        public static readonly string Image = TempFile("can-image") + ".bin";
 
         public CanDevice()
         {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
-                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string dir = Path.Combine(root, "stubs", "BmsDevice");
-            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
-            if (!File.Exists(dll))
-                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
-
             // 16 cells of 3.300 V, sum 52.8 V, software version "CAN-SW-V1.0.01" (0x178..0x17E).
-            string regs = Path.Combine(Path.GetTempPath(), "can-registers.txt");
+            string regs = TempFile("can-registers") + ".txt";
             string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n";
             for (int i = 0; i < 16; i++)
                 text += "0x" + i.ToString("X4") + "=3300\n";
@@ -38,59 +30,15 @@ namespace PCMaster.Tests
             for (int i = 0; i < 7; i++)
                 text += "0x" + (0x178 + i).ToString("X4") + "=" + ((sw[2 * i] << 8) | sw[2 * i + 1]) + "\n";
             File.WriteAllText(regs, text);
-            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["BMS_REGS"] = regs;
-            start.EnvironmentVariables["BMS_CAN_PORT"] = CanPort.ToString();
-            start.EnvironmentVariables["BMS_UDP_PORT"] = "47420";
-            start.EnvironmentVariables["BMS_BLE_PORT"] = "47430";
-            start.EnvironmentVariables["BMS_BOOT_OUT"] = Image;
-            start.EnvironmentVariables["BMS_TTY"] = Path.Combine(Path.GetTempPath(), "can-no-tty");
-            m_process = Process.Start(start);
-            while (!m_process.StandardOutput.ReadLine().Contains("CAN on")) { }
+            StartDevice("CAN on", "BMS_REGS", regs, "BMS_CAN_PORT", CanPort.ToString(), "BMS_UDP_PORT", FreePort().ToString(),
+                "BMS_BLE_PORT", FreePort().ToString(), "BMS_BOOT_OUT", Image, "BMS_TTY", TempFile("can-no-tty"));
             Environment.SetEnvironmentVariable("BMS_CAN_PORT", CanPort.ToString());
-        }
-
-        public void Dispose()
-        {
-            m_process.Kill();
         }
     }
 
     [Collection("FrmMain")]
     public class CanTests : IClassFixture<CanDevice>
     {
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
-        /// <summary>Closes the program and forgets the CAN link and auto-connect that "Open CAN" saved.</summary>
-        private static void Quit(FrmMain main)
-        {
-            if (!main.IsDisposed)
-                main.Close();
-            main.Dispose();
-            // The link state is static: the next program in this test process starts unconnected.
-            FrmMain.CommStus = 0;
-            PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
-        }
-
         /// <summary>Comm Setting -> CAN part: box type and rate chosen, then "Open CAN".</summary>
         private static FrmSerialCommSet OpenCan(FrmMain main, int devType)
         {
@@ -170,7 +118,7 @@ namespace PCMaster.Tests
                 for (int i = 0; i < image.Length; i++)
                     image[i] = (byte)(i * 7);
                 System.Text.Encoding.ASCII.GetBytes("APPINTEG").CopyTo(image, 0x110);
-                string bin = Path.Combine(Path.GetTempPath(), "can-upgrade.bin");
+                string bin = StandIn.TempFile("can-upgrade") + ".bin";
                 File.WriteAllBytes(bin, image);
                 File.Delete(CanDevice.Image);
 

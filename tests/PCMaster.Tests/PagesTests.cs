@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using PCMaster;
 using Xunit;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
@@ -21,7 +22,7 @@ namespace PCMaster.Tests
 
             public void Dispose()
             {
-                Main.Dispose();
+                Quit(Main);
             }
         }
 
@@ -32,25 +33,12 @@ namespace PCMaster.Tests
             main = fixture.Main;
         }
 
-        private static T Get<T>(object o, string field) { return ParameterTests.Get<T>(o, field); }
-
         private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true)[0]; }
 
         /// <summary>A page button's click handler, run whether or not the login has shown the button.</summary>
         private static void Page(FrmMain main, int n)
         {
             typeof(FrmMain).GetMethod("buttonPage" + n + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
-        }
-
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using PCMaster;
 using Xunit;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
@@ -12,17 +13,10 @@ namespace PCMaster.Tests
     [Collection("FrmMain")]
     public class ParameterTests
     {
-        internal static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
         /// <summary>FrmMain shown (its Load joins the pages) with its serial comm form created.</summary>
         internal static FrmMain Open()
         {
             var main = new FrmMain();
-            // The comm form is a separate window with its own timer (a GC every tick): close it with the main form.
-            main.Disposed += (s, e) => main.FrmCommSet?.Dispose();
             main.Show();
             if (main.FrmCommSet == null)
             {
@@ -51,6 +45,7 @@ namespace PCMaster.Tests
         public void Export_then_import_restores_every_box()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmParameter>(main, "frmParameter");
                 var boxes = Boxes(page).ToList();
@@ -71,6 +66,7 @@ namespace PCMaster.Tests
         public void Set_refuses_a_value_over_range_and_queues_one_in_range()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmParameter>(main, "frmParameter");
                 var serial = main.FrmCommSet.Serialport;
@@ -108,6 +104,7 @@ namespace PCMaster.Tests
         public void Level3_rows_hide_for_energy_storage_and_auto_sync_is_saved()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmParameter>(main, "frmParameter");
                 page.Level3AlarmHide(true);
@@ -128,6 +125,7 @@ namespace PCMaster.Tests
         public void Quick_setup_fills_the_boxes()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmParameter>(main, "frmParameter");
                 page.ClearParameterSetData();

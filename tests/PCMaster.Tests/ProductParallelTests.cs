@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using PCMaster;
 using Xunit;
 using static PCMaster.Tests.ParameterTests;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
@@ -14,6 +15,7 @@ namespace PCMaster.Tests
         public void Config_file_round_trip_loads_every_value_back()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmProduct>(main, "frmProduct");
                 var combos = new[] { "cB_OverrunProtect", "cB_SocCalibrate", "cB_CapLearn", "cB_WNTType" }.Select(n => Get<ComboBox>(page, n)).ToList();
@@ -36,6 +38,7 @@ namespace PCMaster.Tests
         public void Lcd_and_4G_sets_queue_their_registers_and_buzzer_reads_back()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmProduct>(main, "frmProduct");
                 var serial = main.FrmCommSet.Serialport;
@@ -78,6 +81,7 @@ namespace PCMaster.Tests
         public void Parallel_page_lists_a_pack_and_marks_it_offline_when_it_stops_answering()
         {
             using (var main = Open())
+            using (Closes(main))
             {
                 var page = Get<FrmParallel>(main, "frmParallel");
                 var grid = Get<TableLayoutPanel>(page, "tableLayoutPanel5");

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using PCMaster;
 using Xunit;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
@@ -17,39 +18,16 @@ namespace PCMaster.Tests
     /// stand-in on its device side. Opening the pty under Mono needs stubs/PtyModemLines preloaded
     /// into the test host (LD_PRELOAD, see the project file).
     /// </summary>
-    public sealed class SerialDevice : IDisposable
+    public sealed class SerialDevice : StandIn
     {
-        private static readonly int Id = Process.GetCurrentProcess().Id;
         public static readonly string Port = "/dev/ttyS" + (1000 + Id % 9000);
-        public static readonly string Image = Path.Combine(Path.GetTempPath(), "serial-image-" + Id + ".bin");
-        private readonly Process m_socat, m_device;
+        public static readonly string Image = TempFile("serial-image") + ".bin";
 
         public SerialDevice()
         {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
-                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string dir = Path.Combine(root, "stubs", "BmsDevice");
-            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
-            if (!File.Exists(dll))
-                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
-            string tty = Path.Combine(Path.GetTempPath(), "serial-test-tty-" + Id);
-            m_socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + tty) { UseShellExecute = false });
-            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["BMS_REGS"] = Path.Combine(dir, "registers.txt");
-            start.EnvironmentVariables["BMS_TTY"] = tty;
-            start.EnvironmentVariables["BMS_BOOT_OUT"] = Image;
-            start.EnvironmentVariables["BMS_CAN_PORT"] = "0";
-            start.EnvironmentVariables["BMS_UDP_PORT"] = "0";
-            start.EnvironmentVariables["BMS_BLE_PORT"] = "0";
-            m_device = Process.Start(start);
-            while (!m_device.StandardOutput.ReadLine().Contains("serial on")) { }
-        }
-
-        public void Dispose()
-        {
-            m_device.Kill();
-            m_socat.Kill();
+            string tty = TempFile("serial-test-tty");
+            Start("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + tty);
+            StartDevice("serial on", "BMS_TTY", tty, "BMS_BOOT_OUT", Image, "BMS_CAN_PORT", "0", "BMS_UDP_PORT", "0", "BMS_BLE_PORT", "0");
         }
     }
 
@@ -75,27 +53,6 @@ namespace PCMaster.Tests
                 s_main.FrmCommSet.Dispose();
             }
             s_main = null;
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
         }
 
         /// <summary>FrmMain shown without auto-connect, on its data monitoring page.</summary>
@@ -140,6 +97,7 @@ namespace PCMaster.Tests
         public void Open_port_shows_the_device_values_a_reopen_keeps_one_receiver_and_the_next_start_reconnects()
         {
             using (var main = NewMain())
+            using (Closes(main, keepAutoConnect: true))
             {
                 UpgradeProtrol.m_s402Data[0].sum_volt = 0;
                 FrmSerialCommSet cs = OpenSerial(main);
@@ -161,6 +119,7 @@ namespace PCMaster.Tests
             // The open was saved to CommSet.INI: the next start connects by itself.
             Assert.Equal("1", PCMaster.Common.IniFile.ReadValue(".\\CommSet.INI", "CommConnect", "ConnectType"));
             using (var main = new FrmMain())
+            using (Closes(main))
             {
                 main.Show();
                 s_main = main;
@@ -173,6 +132,7 @@ namespace PCMaster.Tests
         public void A_queued_register_write_reads_back_from_the_device_and_the_csv_log_grows()
         {
             using (var main = NewMain())
+            using (Closes(main))
             {
                 FrmSerialCommSet cs = OpenSerial(main);
                 // As on the parameter page: the link shows online before Set is pressed (writes are not sent while OffLine).
@@ -201,13 +161,14 @@ namespace PCMaster.Tests
             try
             {
                 using (var main = NewMain())
+                using (Closes(main))
                 {
                     FrmSerialCommSet cs = OpenSerial(main);
                     byte[] image = new byte[5000];
                     for (int i = 0; i < image.Length; i++)
                         image[i] = (byte)(i * 13 + version);
                     System.Text.Encoding.ASCII.GetBytes("APPINTEG").CopyTo(image, 0x110);
-                    string bin = Path.Combine(Path.GetTempPath(), "serial-upgrade.bin");
+                    string bin = StandIn.TempFile("serial-upgrade") + ".bin";
                     File.WriteAllBytes(bin, image);
                     File.Delete(SerialDevice.Image);
 

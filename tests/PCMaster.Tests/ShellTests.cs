@@ -30,6 +30,7 @@ namespace PCMaster.Tests
             UpgradeProtrol.AuthResult = false;
             Settings.Default.DefaultAutoLogin = 0;
             using (FrmMain main = new FrmMain())
+            using (TestApp.Closes(main))
             {
                 main.Show();
                 foreach (string page in new[] { "buttonPage2_Click", "buttonPage7_Click", "buttonPage1_Click" })
@@ -46,6 +47,7 @@ namespace PCMaster.Tests
         public void EnglishParameterCaptionsExportAndLoadBack()
         {
             using (FrmMain main = new FrmMain())
+            using (TestApp.Closes(main))
             {
                 main.Show();
                 try
@@ -74,6 +76,7 @@ namespace PCMaster.Tests
         public void ProductMenuIsSavedAndShowsItsMonitorRows()
         {
             using (FrmMain main = new FrmMain())
+            using (TestApp.Closes(main))
             {
                 main.Show();
                 Control moduleSn = Get<FrmDataMonitor>(main, "frmDataMonitor").Controls.Find("label_ModuleSn", true)[0];

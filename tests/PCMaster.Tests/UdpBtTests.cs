@@ -7,89 +7,43 @@ using System.Threading;
 using System.Windows.Forms;
 using PCMaster;
 using Xunit;
+using static PCMaster.Tests.TestApp;
 
 namespace PCMaster.Tests
 {
     /// <summary>
     /// Starts a private BMS stand-in (stubs/BmsDevice) on its own ports for the UDP and Bluetooth tests.
     /// </summary>
-    public sealed class UdpBtDevice : IDisposable
+    public sealed class UdpBtDevice : StandIn
     {
         public static readonly int UdpPort = FreePort(), BlePort = FreePort();
-        private readonly Process m_process;
-
-        public static int FreePort()
-        {
-            using (var socket = new System.Net.Sockets.UdpClient(0))
-                return ((System.Net.IPEndPoint)socket.Client.LocalEndPoint).Port;
-        }
 
         public UdpBtDevice()
         {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "BmsDevice")))
-                root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
-            string dir = Path.Combine(root, "stubs", "BmsDevice");
-            string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
-            if (!File.Exists(dll))
-                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
-
-            string regs = Path.Combine(Path.GetTempPath(), "udpbt-registers.txt");
+            string regs = TempFile("udpbt-registers") + ".txt";
             File.WriteAllText(regs, "0x0000=3301\n0x0038=133\n0x003A=875\n0x003C=1\n0x003D=1\n0x0030=65\n");
-            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["BMS_REGS"] = regs;
-            start.EnvironmentVariables["BMS_UDP_PORT"] = UdpPort.ToString();
-            start.EnvironmentVariables["BMS_BLE_PORT"] = BlePort.ToString();
-            start.EnvironmentVariables["BMS_CAN_PORT"] = FreePort().ToString();
-            start.EnvironmentVariables["BMS_TTY"] = Path.Combine(Path.GetTempPath(), "udpbt-no-tty");
-            m_process = Process.Start(start);
-            string line;
-            while ((line = m_process.StandardOutput.ReadLine()) != null && !line.Contains("BLE on")) { }
+            StartDevice("BLE on", "BMS_REGS", regs, "BMS_UDP_PORT", UdpPort.ToString(), "BMS_BLE_PORT", BlePort.ToString(),
+                "BMS_CAN_PORT", FreePort().ToString(), "BMS_TTY", TempFile("udpbt-no-tty"));
             // The Bluetooth LE stand-in in this process looks for the device on this port.
             Environment.SetEnvironmentVariable("BMS_BLE_PORT", BlePort.ToString());
-        }
-
-        public void Dispose()
-        {
-            m_process.Kill();
         }
     }
 
     [Collection("FrmMain")]
     public class UdpBtTests : IClassFixture<UdpBtDevice>
     {
-        private static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static bool Pump(Func<bool> done, int ms)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
-        }
-
         [Fact]
         public void Udp_connect_shows_the_device_values_and_disconnect_stops_them()
         {
             using (var main = new FrmMain())
+            using (Closes(main))
             {
                 main.Show();
                 Call(main, "menu_udp_Click", null, EventArgs.Empty);
                 FrmUDPCommSet udp = main.FrmUdpCommSet;
                 ComboBox localIp = Get<ComboBox>(udp, "cb_LocalIP");
                 localIp.SelectedIndex = localIp.Items.IndexOf(localIp.Items.Cast<object>().First(ip => ip.ToString() == "127.0.0.1"));
-                Get<Control>(udp, "tb_LocalPort").Text = UdpBtDevice.FreePort().ToString();
+                Get<Control>(udp, "tb_LocalPort").Text = StandIn.FreePort().ToString();
                 Get<Control>(udp, "tb_RemoteIP").Text = "127.0.0.1";
                 Get<Control>(udp, "tb_RemotePort").Text = UdpBtDevice.UdpPort.ToString();
                 UpgradeProtrol.m_s402Data[0].sum_volt = 0;
@@ -109,6 +63,7 @@ namespace PCMaster.Tests
         public void Bluetooth_search_lists_the_device_filter_connect_and_rename()
         {
             using (var main = new FrmMain())
+            using (Closes(main))
             {
                 main.Show();
                 Call(main, "bluetoothToolStripMenuItem_Click", null, EventArgs.Empty);
