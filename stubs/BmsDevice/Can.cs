@@ -4,12 +4,20 @@
 // the PC is 0x80, a board 1..32 answers as function << 16 | 0x80 << 8 | board. Every answer comes
 // from the register table (Registers), with the layouts the Parse0xXXXX handlers decode:
 // - 0x0400FF80 search, [0] = board: the real-time frames 0x400..0x412 (layouts in CanDrvInterface.Core.cs).
-// - 0x182F/0x1830/0x1831/0x1847 (0x16xx alike) versions, two frames of 7 characters; 0x1833 SN and
-//   0x1835 battery code, five frames; a 0x16xx request is answered with the 0x18xx function.
+// - Texts in frames [part 1..n, 7 characters]: versions 0x182F/0x1830/0x1831/0x1847, SN 0x1833,
+//   battery code 0x1835, IP 0x1837, Bluetooth name 0x1700; their writes 0x1832/0x1834/0x1836/0x1701
+//   store each part and acknowledge the last [1]. A 0x16xx request is answered with the 0x18xx
+//   function, except 0x1660..0x1668 which answer on their own (as 0x17xx).
+// - Production page fields (FieldReads/FieldWrites): a write stores its 1..2-byte value (or packed bytes) and
+//   acknowledges [1]; the read answers the value. The clock 0x181A [Y-2000, M, D, h, m, s] is
+//   stored in the RTC registers 0x40C reads (Program's clock then follows the local time again).
+// - OCV table: 0x1660 [0, switch] / [f 1..7, three words] stored (0x241, 0x22C..0x240), the last
+//   frame acknowledged [1]; 0x1661 answers the eight frames the same way.
 // - BMS_TYPE_01 parameters: a write 0x18xx [value, big-endian] is stored and acknowledged [1];
 //   a query 0x18xx answers [value hi, lo].
 // - BMS_TYPE_02 thresholds: 0x16xx [FF, len, level << 4 | type, value] is stored and acknowledged
-//   0x18xx [1, 0, selector]; a query 0x16xx [FF, 02, selector] answers 0x18xx [1, 0, selector, hi, lo].
+//   0x18xx [1, 0, selector]; a query 0x16xx [FF, 02, selector] answers 0x18xx [1, 0, selector, hi, lo]
+//   (level 3 included, 0x1680..0x168E).
 // - 0x0F00/0x0F01 carry the boot loader's Modbus upgrade frames in pieces (0x0F01 = last piece), see Boot.cs.
 using System.Net;
 using System.Net.Sockets;
@@ -74,7 +82,43 @@ public static class Can
         {0x168922, 0x159}, {0x168923, 0x158}, {0x168A11, 0x15A}, {0x168A21, 0x15B}, {0x168A22, 0x15D},
         {0x168A23, 0x15C}, {0x168B11, 0x15E}, {0x168B21, 0x15F}, {0x168B22, 0x161}, {0x168B23, 0x160},
         {0x168C11, 0x162}, {0x168C21, 0x163}, {0x168C22, 0x165}, {0x168C23, 0x164}, {0x168D11, 0x166},
-        {0x168D21, 0x167},
+        {0x168D21, 0x167}, {0x168A33, 0x1DC}, {0x168B31, 0x1DE}, {0x168B33, 0x1DF}, {0x168C31, 0x1E1},
+        {0x168C33, 0x1E2}, {0x168C32, 0x1E3}, {0x168D31, 0x1E4}, {0x168D33, 0x1E5}, {0x168D32, 0x1E6},
+        {0x168E31, 0x1E7}, {0x168E33, 0x1E8}, {0x168E32, 0x1E9},
+    };
+    // A threshold missing from one of the two tables is looked up in the other (0x168N <-> 0x18BN).
+    static bool Find02(uint key, bool write, out ushort reg) => write
+        ? Write02.TryGetValue(key, out reg) || Read02.TryGetValue(key + 0x23000, out reg)
+        : Read02.TryGetValue(key, out reg) || Write02.TryGetValue(key - 0x23000, out reg);
+
+    // Production page (FrmProduct), reply function -> (register, bytes): the serial link's register
+    // for the same row (SerialUpgrade's 0x100/0x1E0/0x200 block decoders); 1..2 bytes are a number
+    // in one register, a negative count is that many bytes packed high byte first.
+    static readonly Dictionary<uint, (int Reg, int Len)> FieldReads = new()
+    {
+        {0x1840, (0x170, 1)}, {0x1842, (0x171, 1)}, {0x1844, (0x172, 1)}, {0x184B, (0x176, 1)}, {0x184F, (0x177, 1)},
+        {0x1854, (0x1F1, -8)}, {0x1857, (0x1F5, 1)}, {0x185B, (0x129, -3)}, {0x185D, (0x1F6, 2)}, {0x18F2, (0x24F, 2)},
+        {0x1707, (0x1F9, 1)}, {0x1709, (0x1FA, 1)}, {0x170D, (0x1FD, 1)}, {0x170F, (0x1FE, 1)}, {0x1713, (0x1FF, 1)},
+        {0x1715, (0x220, 1)}, {0x171B, (0x226, 1)}, {0x171F, (0x244, 1)}, {0x1663, (0x20F, 1)}, {0x1665, (0x24B, 1)},
+        {0x1668, (0x24C, 1)},
+    };
+    static readonly Dictionary<uint, (int Reg, int Len)> FieldWrites = new()
+    {
+        {0x183F, (0x170, 1)}, {0x1841, (0x171, 1)}, {0x1843, (0x172, 1)}, {0x184A, (0x176, 1)}, {0x184E, (0x177, 1)},
+        {0x1855, (0x1F1, -8)}, {0x1856, (0x1F5, 1)}, {0x185A, (0x129, -3)}, {0x185C, (0x1F6, 2)}, {0x18A2, (0x24F, 2)},
+        {0x1706, (0x1F9, 1)}, {0x1708, (0x1FA, 1)}, {0x170C, (0x1FD, 1)}, {0x170E, (0x1FE, 1)}, {0x1712, (0x1FF, 1)},
+        {0x1714, (0x220, 1)}, {0x171A, (0x226, 1)}, {0x171E, (0x244, 1)}, {0x1662, (0x20F, 1)}, {0x1664, (0x24B, 1)},
+        {0x1667, (0x24C, 1)}, {0x181A, (97, -6)},
+    };
+    // Texts: reply function -> (first register, characters, frames).
+    static readonly Dictionary<uint, (int Reg, int Len, int Parts)> TextReads = new()
+    {
+        {0x182F, (0x17F, 14, 2)}, {0x1830, (0x178, 14, 2)}, {0x1831, (0x186, 14, 2)}, {0x1847, (0x1EA, 14, 2)},
+        {0x1833, (0x18D, 28, 5)}, {0x1835, (0x19B, 32, 5)}, {0x1837, (0x1AB, 48, 7)}, {0x1700, (0x203, 20, 3)},
+    };
+    static readonly Dictionary<uint, (int Reg, int Len, int Parts)> TextWrites = new()
+    {
+        {0x1832, (0x18D, 28, 5)}, {0x1834, (0x19B, 32, 5)}, {0x1836, (0x1AB, 48, 7)}, {0x1701, (0x203, 20, 3)},
     };
 
     // Upgrade pieces per sender until the last piece arrives.
@@ -111,22 +155,44 @@ public static class Can
         uint func = id >> 16;
         int board = id == 0x0400FF80 ? (data.Length > 0 ? data[0] : 0) : (int)((id >> 8) & 0xFF);
         if (board < 1 || board > 32) return replies;
-        uint replyFunc = (func >> 8) == 0x16 ? func + 0x200 : func;
+        uint replyFunc = (func >> 8) == 0x16 && (func < 0x1660 || func > 0x1668) ? func + 0x200 : func;
         void Reply(uint f, params byte[] d) => replies.Add(((f << 16) | 0x8000u | (uint)board, d));
 
         if (id == 0x0400FF80)
             RealTime(Reply);
         else if (func == 0x0F00 || func == 0x0F01)
             Upgrade(sender, func, board, data, Reply);
-        else if (replyFunc == 0x182F || replyFunc == 0x1830 || replyFunc == 0x1831 || replyFunc == 0x1847)
+        else if (TextReads.TryGetValue(replyFunc, out var tr))
+            Parts(replyFunc, Text(tr.Reg, tr.Len), tr.Parts, Reply);
+        else if (TextWrites.TryGetValue(replyFunc, out var tw))
         {
-            ushort reg = replyFunc switch { 0x182F => 0x17F, 0x1830 => 0x178, 0x1831 => 0x186, _ => 0x1EA };
-            Parts(replyFunc, Text(reg, 14), Reply);
+            int part = data.Length > 0 ? data[0] : 0;
+            for (int i = 1; i < data.Length && part >= 1; i++) SetByte(tw.Reg, (part - 1) * 7 + i - 1, tw.Len, data[i]);
+            if (part == tw.Parts) Reply(replyFunc, 1);
         }
-        else if (replyFunc == 0x1833)
-            Parts(replyFunc, Text(0x18D, 28), Reply);
-        else if (replyFunc == 0x1835)
-            Parts(replyFunc, Text(0x19B, 32), Reply);
+        else if (replyFunc == 0x1660 && data.Length == 8)
+        {
+            if (data[0] == 0) Registers.Set(0x241, data[1]);
+            for (int k = 0; k < 3 && data[0] >= 1 && data[0] <= 7; k++) Registers.Set((ushort)(0x22C + 3 * (data[0] - 1) + k), Value(data, 1 + 2 * k, 2));
+            if (data[0] == 7) Reply(replyFunc, 1);
+        }
+        else if (replyFunc == 0x1661)
+            for (int f = 0; f <= 7; f++)
+            {
+                var d = new byte[8];
+                d[0] = (byte)f;
+                if (f == 0) d[1] = Lo(0x241);
+                for (int k = 0; k < 3 && f > 0; k++) { d[1 + 2 * k] = Hi(0x22C + 3 * (f - 1) + k); d[2 + 2 * k] = Lo(0x22C + 3 * (f - 1) + k); }
+                Reply(replyFunc, d);
+            }
+        else if (FieldReads.TryGetValue(replyFunc, out var fr))
+            Reply(replyFunc, fr.Len < 0 ? Text(fr.Reg, -fr.Len) : fr.Len == 1 ? new[] { Lo(fr.Reg) } : new[] { Hi(fr.Reg), Lo(fr.Reg) });
+        else if (FieldWrites.TryGetValue(replyFunc, out var fw))
+        {
+            if (fw.Len > 0) Registers.Set((ushort)fw.Reg, Value(data, 0, Math.Min(fw.Len, data.Length)));
+            for (int i = 0; i < -fw.Len && i < data.Length; i++) SetByte(fw.Reg, i, -fw.Len, data[i]);
+            Reply(replyFunc, 1);
+        }
         else if (func == replyFunc && Write01.TryGetValue(func, out var w1))
         {
             Registers.Set(w1, Value(data, 0, data.Length));
@@ -134,12 +200,12 @@ public static class Can
         }
         else if (func == replyFunc && Read01.TryGetValue(func, out var r1))
             Reply(func, Hi(r1), Lo(r1));
-        else if (data.Length >= 3 && Write02.TryGetValue(func << 8 | data[2], out var w2))
+        else if (data.Length >= 3 && Find02(func << 8 | data[2], true, out var w2))
         {
             Registers.Set(w2, Value(data, 3, Math.Min((int)data[1], data.Length - 3)));
             Reply(replyFunc, 1, 0, data[2]);
         }
-        else if (data.Length >= 3 && Read02.TryGetValue(replyFunc << 8 | data[2], out var r2))
+        else if (data.Length >= 3 && Find02(replyFunc << 8 | data[2], false, out var r2))
             Reply(replyFunc, 1, 0, data[2], Hi(r2), Lo(r2));
         return replies;
     }
@@ -162,11 +228,17 @@ public static class Can
         return t;
     }
 
-    // Frames [part 1..n, 7 characters]; the two-part versions end at part 2, SN/battery code at part 5
-    // (spaces fill what the registers do not hold).
-    static void Parts(uint func, byte[] text, Action<uint, byte[]> reply)
+    // Byte pos of a text packed high byte first from register reg (bytes from len on are not stored).
+    static void SetByte(int reg, int pos, int len, byte b)
     {
-        int parts = text.Length <= 14 ? 2 : 5;
+        if (pos >= len) return;
+        ushort r = R(reg + pos / 2);
+        Registers.Set((ushort)(reg + pos / 2), (ushort)(pos % 2 == 0 ? b << 8 | (r & 0xFF) : (r & 0xFF00) | b));
+    }
+
+    // Frames [part 1..parts, 7 characters] (spaces fill what the registers do not hold).
+    static void Parts(uint func, byte[] text, int parts, Action<uint, byte[]> reply)
+    {
         for (int p = 0; p < parts; p++)
         {
             var d = new byte[8];

@@ -23,7 +23,8 @@ namespace PCMaster.Tests
         {
             // 16 cells of 3.300 V, sum 52.8 V, software version "CAN-SW-V1.0.01" (0x178..0x17E).
             string regs = TempFile("can-registers") + ".txt";
-            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n";
+            // Production page: fan on at 25 degC (0x1F5, +40), self consumption 120 mA (0x1F6).
+            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x01F5=65\n0x01F6=120\n";
             for (int i = 0; i < 16; i++)
                 text += "0x" + i.ToString("X4") + "=3300\n";
             string sw = "CAN-SW-V1.0.01";
@@ -98,6 +99,36 @@ namespace PCMaster.Tests
 
                 main.Close();
                 Assert.True(Pump(() => !can.IsOpen, 2000));
+            }
+            finally
+            {
+                FrmMain.m_bmsType = bmsType;
+                Quit(main);
+            }
+        }
+
+        [Fact]
+        public void Production_page_read_all_over_can_fills_its_boxes_and_a_set_reads_back()
+        {
+            var main = new FrmMain();
+            main.Show();
+            string bmsType = FrmMain.m_bmsType;
+            FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+            try
+            {
+                OpenCan(main, 4);
+                var page = Get<FrmProduct>(main, "frmProduct");
+                Label fan = Get<Label>(page, "lbl_FanStartTemp");
+                // Read all blocks for its bursts and copies the labels the replies filled into the boxes.
+                page.Btn_ReadAll_Click(page, EventArgs.Empty);
+                Assert.Equal("25℃", fan.Text);
+                Assert.Equal("25", Get<TextBox>(page, "tB_FanStartTemp").Text);
+                Assert.Equal("120", Get<TextBox>(page, "tB_SelfConsumption").Text);
+
+                // Fan on at 31 degC: the ack asks for 0x1857, which reads the stored value back.
+                Get<TextBox>(page, "tB_FanStartTemp").Text = "31";
+                Call(page, "Btn_0x1856Data_Click", null, EventArgs.Empty);
+                Assert.True(Pump(() => fan.Text == "31℃", 5000));
             }
             finally
             {
