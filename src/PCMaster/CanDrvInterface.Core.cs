@@ -225,18 +225,23 @@ namespace PCMaster
             return (template & 0xFFFF00FFu) | ((uint)(byte)FrmMain.Msg_BoardNum << 8);
         }
 
+        /// <summary>Takes the oldest frame of a send or receive buffer; false when it is empty.</summary>
+        private static bool TryTake(Queue<CANMSG> queue, out CANMSG msg)
+        {
+            lock (queue)
+            {
+                bool have = queue.Count > 0;
+                msg = have ? queue.Dequeue() : new CANMSG();
+                return have;
+            }
+        }
+
         private void SendThread()
         {
             while (bCanThread)
             {
                 CANMSG msg;
-                bool have;
-                lock (m_sendBuff)
-                {
-                    have = m_sendBuff.Count > 0;
-                    msg = have ? m_sendBuff.Dequeue() : new CANMSG();
-                }
-                if (!have)
+                if (!TryTake(m_sendBuff, out msg))
                 {
                     Thread.Sleep(2);
                     continue;
@@ -344,13 +349,7 @@ namespace PCMaster
             while (bParseThread)
             {
                 CANMSG msg;
-                bool have;
-                lock (m_recvBuff)
-                {
-                    have = m_recvBuff.Count > 0;
-                    msg = have ? m_recvBuff.Dequeue() : new CANMSG();
-                }
-                if (!have)
+                if (!TryTake(m_recvBuff, out msg))
                 {
                     Thread.Sleep(2);
                     continue;
