@@ -8,16 +8,17 @@
 //   battery code 0x1835, IP 0x1837, Bluetooth name 0x1700; their writes 0x1832/0x1834/0x1836/0x1701
 //   store each part and acknowledge the last [1]. A 0x16xx request is answered with the 0x18xx
 //   function, except 0x1660..0x1668 which answer on their own (as 0x17xx).
-// - Production page fields (FieldReads/FieldWrites): a write stores its 1..2-byte value (or packed bytes) and
-//   acknowledges [1]; the read answers the value. The clock 0x181A [Y-2000, M, D, h, m, s] is
-//   stored in the RTC registers 0x40C reads (Program's clock then follows the local time again).
+// - Production and engineering page fields (FieldReads/FieldWrites): a write stores its 1..2-byte
+//   value (or packed bytes) and acknowledges [1]; the read answers the value. The clock 0x181A
+//   [Y-2000, M, D, h, m, s] is stored in the RTC registers 0x40C reads (Program's clock then follows
+//   the local time again).
 // - OCV table: 0x1660 [0, switch] / [f 1..7, three words] stored (0x241, 0x22C..0x240), the last
 //   frame acknowledged [1]; 0x1661 answers the eight frames the same way.
 // - BMS_TYPE_01 parameters: a write 0x18xx [value, big-endian] is stored and acknowledged [1];
 //   a query 0x18xx answers [value hi, lo].
 // - BMS_TYPE_02 thresholds: 0x16xx [FF, len, level << 4 | type, value] is stored and acknowledged
 //   0x18xx [1, 0, selector]; a query 0x16xx [FF, 02, selector] answers 0x18xx [1, 0, selector, hi, lo]
-//   (level 3 included, 0x1680..0x168E).
+//   (level 3 included, 0x1680..0x168E; short circuit 0x1691).
 // - 0x0F00/0x0F01 carry the boot loader's Modbus upgrade frames in pieces (0x0F01 = last piece), see Boot.cs.
 using System.Net;
 using System.Net.Sockets;
@@ -84,23 +85,24 @@ public static class Can
         {0x168C11, 0x162}, {0x168C21, 0x163}, {0x168C22, 0x165}, {0x168C23, 0x164}, {0x168D11, 0x166},
         {0x168D21, 0x167}, {0x168A33, 0x1DC}, {0x168B31, 0x1DE}, {0x168B33, 0x1DF}, {0x168C31, 0x1E1},
         {0x168C33, 0x1E2}, {0x168C32, 0x1E3}, {0x168D31, 0x1E4}, {0x168D33, 0x1E5}, {0x168D32, 0x1E6},
-        {0x168E31, 0x1E7}, {0x168E33, 0x1E8}, {0x168E32, 0x1E9},
+        {0x168E31, 0x1E7}, {0x168E33, 0x1E8}, {0x168E32, 0x1E9}, {0x169111, 0x16E}, {0x169112, 0x16F},
     };
     // A threshold missing from one of the two tables is looked up in the other (0x168N <-> 0x18BN).
     static bool Find02(uint key, bool write, out ushort reg) => write
         ? Write02.TryGetValue(key, out reg) || Read02.TryGetValue(key + 0x23000, out reg)
         : Read02.TryGetValue(key, out reg) || Write02.TryGetValue(key - 0x23000, out reg);
 
-    // Production page (FrmProduct), reply function -> (register, bytes): the serial link's register
-    // for the same row (SerialUpgrade's 0x100/0x1E0/0x200 block decoders); 1..2 bytes are a number
-    // in one register, a negative count is that many bytes packed high byte first.
+    // Production and engineering pages (FrmProduct, FrmEngineering), reply function -> (register, bytes):
+    // the serial link's register for the same row (SerialUpgrade's 0x100/0x1E0/0x200 block decoders);
+    // 1..2 bytes are a number in one register, a negative count is that many bytes packed high byte first.
     static readonly Dictionary<uint, (int Reg, int Len)> FieldReads = new()
     {
         {0x1840, (0x170, 1)}, {0x1842, (0x171, 1)}, {0x1844, (0x172, 1)}, {0x184B, (0x176, 1)}, {0x184F, (0x177, 1)},
         {0x1854, (0x1F1, -8)}, {0x1857, (0x1F5, 1)}, {0x185B, (0x129, -3)}, {0x185D, (0x1F6, 2)}, {0x18F2, (0x24F, 2)},
         {0x1707, (0x1F9, 1)}, {0x1709, (0x1FA, 1)}, {0x170D, (0x1FD, 1)}, {0x170F, (0x1FE, 1)}, {0x1713, (0x1FF, 1)},
         {0x1715, (0x220, 1)}, {0x171B, (0x226, 1)}, {0x171F, (0x244, 1)}, {0x1663, (0x20F, 1)}, {0x1665, (0x24B, 1)},
-        {0x1668, (0x24C, 1)},
+        {0x1668, (0x24C, 1)}, {0x18F0, (0x16E, 2)}, {0x18F1, (0x16F, 2)}, {0x185F, (0x1F7, 1)}, {0x1705, (0x1F8, 1)},
+        {0x1851, (0x174, -2)}, {0x1853, (0x175, 2)},
     };
     static readonly Dictionary<uint, (int Reg, int Len)> FieldWrites = new()
     {
@@ -108,7 +110,8 @@ public static class Can
         {0x1855, (0x1F1, -8)}, {0x1856, (0x1F5, 1)}, {0x185A, (0x129, -3)}, {0x185C, (0x1F6, 2)}, {0x18A2, (0x24F, 2)},
         {0x1706, (0x1F9, 1)}, {0x1708, (0x1FA, 1)}, {0x170C, (0x1FD, 1)}, {0x170E, (0x1FE, 1)}, {0x1712, (0x1FF, 1)},
         {0x1714, (0x220, 1)}, {0x171A, (0x226, 1)}, {0x171E, (0x244, 1)}, {0x1662, (0x20F, 1)}, {0x1664, (0x24B, 1)},
-        {0x1667, (0x24C, 1)}, {0x181A, (97, -6)},
+        {0x1667, (0x24C, 1)}, {0x181A, (97, -6)}, {0x18A0, (0x16E, 2)}, {0x18A1, (0x16F, 2)}, {0x185E, (0x1F7, 1)},
+        {0x1704, (0x1F8, 1)}, {0x1850, (0x174, -1)}, {0x1852, (0x175, 2)},
     };
     // Texts: reply function -> (first register, characters, frames).
     static readonly Dictionary<uint, (int Reg, int Len, int Parts)> TextReads = new()
@@ -266,7 +269,7 @@ public static class Can
             for (int i = 0; i < 7; i++) d[1 + i] = Lo(48 + g * 7 + i);
             reply(0x401, d);
         }
-        reply(0x402, new[] { Hi(56), Lo(56), Hi(57), Lo(57), Hi(58), Lo(58), Lo(59), Lo(0x117) });
+        reply(0x402, new[] { Hi(56), Lo(56), Hi(57), Lo(57), Hi(58), Lo(58), Lo(59), (byte)(R(0x117) / 10) });
         reply(0x403, new[] { Hi(88), Lo(88), Hi(89), Lo(89), Lo(90), Lo(91), Lo(92), Lo(93) });
         reply(0x404, new[] { Hi(62), Lo(62), Lo(63), Hi(64), Lo(64), Lo(65), Hi(66), Lo(66) });
         reply(0x405, new[] { Lo(67), Lo(68), Lo(69), Lo(70), Lo(71), Lo(124), (byte)0, (byte)0 });

@@ -21,10 +21,10 @@ namespace PCMaster.Tests
 
         public CanDevice()
         {
-            // 16 cells of 3.300 V, sum 52.8 V, software version "CAN-SW-V1.0.01" (0x178..0x17E).
+            // 16 cells of 3.300 V, sum 52.8 V, SOH 99.0 %, software version "CAN-SW-V1.0.01" (0x178..0x17E).
             string regs = TempFile("can-registers") + ".txt";
             // Production page: fan on at 25 degC (0x1F5, +40), self consumption 120 mA (0x1F6).
-            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x01F5=65\n0x01F6=120\n";
+            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x0117=990\n0x01F5=65\n0x01F6=120\n";
             for (int i = 0; i < 16; i++)
                 text += "0x" + i.ToString("X4") + "=3300\n";
             string sw = "CAN-SW-V1.0.01";
@@ -67,7 +67,7 @@ namespace PCMaster.Tests
                 SerialUpgrade.m_strSwVer = null;
                 FrmSerialCommSet cs = OpenCan(main, devType);
 
-                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f, 5000));
+                Assert.True(Pump(() => UpgradeProtrol.m_s402Data[0].sum_volt == 52.8f && UpgradeProtrol.m_s402Data[0].soh == 99f, 5000));
                 Assert.Equal(3.3f, UpgradeProtrol.m_s400Data[0].cell_volt[15]);
                 Assert.Equal(26f, UpgradeProtrol.m_s401Data[0].cell_temp[1]);
                 Assert.True(Pump(() => SerialUpgrade.m_strSwVer == "CAN-SW-V1.0.01", 3000));
@@ -133,6 +133,32 @@ namespace PCMaster.Tests
             finally
             {
                 FrmMain.m_bmsType = bmsType;
+                Quit(main);
+            }
+        }
+
+        [Fact]
+        public void Engineering_page_over_can_reads_back_forced_heating_and_the_short_circuit_current()
+        {
+            var main = new FrmMain();
+            try
+            {
+                main.Show();
+                OpenCan(main, 4);
+                // The page's button (BMS_TYPE_02 from here on) reads all over CAN.
+                Call(main, "buttonPage8_Click", null, EventArgs.Empty);
+                var eng = Get<FrmEngineering>(main, "frmEngineering");
+                var values = Get<System.Collections.Generic.Dictionary<string, Label>>(eng, "values");
+                var inputs = Get<System.Collections.Generic.Dictionary<string, TextBox>>(eng, "inputs");
+                // Forced heating on: the 0x185E ack asks for 0x185F. Short circuit 800 A: the 0x1891 ack asks for 0x18C1.
+                inputs["HeatForce"].Text = "1";
+                Call(eng, "Btn_Set_Click", eng.Controls.Find("Btn_HeatForce", true)[0], EventArgs.Empty);
+                inputs["ShortCurrValue"].Text = "800";
+                Call(eng, "Btn_Set_Click", eng.Controls.Find("Btn_ShortCurrValue", true)[0], EventArgs.Empty);
+                Assert.True(Pump(() => values["HeatForce"].Text == "1" && values["ShortCurrValue"].Text == "800", 5000));
+            }
+            finally
+            {
                 Quit(main);
             }
         }
