@@ -32,6 +32,7 @@ namespace BMSTool
 		public string Description { get; set; }
 		public string Unit { get; set; }
 		public string EnglishTitle { get; set; }
+		public string Name { get { return G.LANG_ID == 0 ? Title : EnglishTitle ?? Title; } }
         public string IsEnabled
         {
             get { return _isEnabled; }

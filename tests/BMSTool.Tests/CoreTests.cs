@@ -23,6 +23,7 @@ namespace BMSTool.Tests
             .GetValue(BMSTool.Driver.CanApiClass.GetInstance);
         public readonly List<uint> SeenIds = new List<uint>();
         public Func<byte[], byte[]> Answer;
+        public Action<uint, byte[]> Frame;   // every frame the tool sends
         readonly List<byte> req = new List<byte>();
         int read, expect;
         volatile bool stop;
@@ -51,9 +52,10 @@ namespace BMSTool.Tests
                     if (all[read] != 0) continue;
                     uint id = (uint)(all[read + 4] << 24 | all[read + 5] << 16 | all[read + 6] << 8 | all[read + 7]);
                     lock (SeenIds) SeenIds.Add(id);
-                    if (((id >> 16) & 7) != 6) continue;
                     byte[] d = new byte[all[read + 3]];
                     Array.Copy(all, read + 8, d, 0, d.Length);
+                    if (Frame != null) Frame(id, d);
+                    if (((id >> 16) & 7) != 6) continue;
                     if ((id & 0xF000) == 0x1000) { req.Clear(); expect = d[0]; }
                     else req.AddRange(d);
                     if (req.Count == expect && expect > 0 && Answer != null)
@@ -159,6 +161,76 @@ namespace BMSTool.Tests
             comm.CANRBUS_RxMsgProcess(new CAN_MSG(comm.CanRBus_Can_ID(2, 2, p.Cluster * 2 + p.Addr), 0, 1, 2, new byte[8]));
             Assert.True(p.Success == true);
             comm.ListName = "";
+        }
+
+        [Fact]
+        public void SlaveParamRow_Read_Shows_The_Device_Value()
+        {
+            lock (busLock)
+            {
+                var peer = new FileBusPeer();
+                peer.Frame = (id, d) =>
+                {   // a tunnelled read (inner id LE in bytes 0..3, cmd 3) is answered at the same id with cmd 4
+                    if (id == CAN_ID.TUNNEL_TXRX && (d[2] & 7) == 3)
+                        peer.Write(CAN_ID.TUNNEL_TXRX, new byte[] { d[0], d[1], (byte)(d[2] & ~7 | 4), d[3], 0x01, 0x2C });
+                };
+                Comm comm = OpenBus(peer);
+                var row = new Parameter { Addr = 0x600, Data = new Variable<string>() };
+                comm.param_dict["Slave_Param_Read"] = new List<Parameter> { row };
+                try
+                {
+                    new UI_FUNC().UI_Send_Canrbus_Msg(2u, 0, 3u, "Slave_Param_Read", 0, 1);   // slave_param_read's Read_Param, BMU 0
+                    Assert.True(WaitFor(() => row.Value == "300"));
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    peer.Stop();
+                    comm.param_dict.Remove("Slave_Param_Read");
+                    comm.ListName = "";
+                }
+            }
+        }
+
+        [Fact]
+        public void MasterParam_DebugRead_Reply_Reaches_DebugData()
+        {
+            lock (busLock)
+            {
+                // read_debug_cmd1 sends {2, 3} and shows debugdata[14..] of length debugdata[13]
+                byte[] reply = new byte[18];
+                reply[12] = 2; reply[13] = 4;
+                Encoding.ASCII.GetBytes("V1.2").CopyTo(reply, 14);
+                var peer = new FileBusPeer { Answer = req => req.Length == 2 && req[0] == 2 && req[1] == 3 ? reply : null };
+                Comm comm = OpenBus(peer);
+                try
+                {
+                    comm.debugdata = null;
+                    comm.Send_DebugCmd(new byte[] { 2, 3 }, COMM_PORT_TYPE.CAN_TYPE, true);
+                    Assert.Equal(reply, comm.debugdata);
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    peer.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void ParamTable_Name_Is_The_Title_In_The_Chosen_Language()
+        {
+            int lang = G.LANG_ID;
+            var p = new Parameter { Title = "电压", EnglishTitle = "Voltage" };
+            try
+            {
+                G.LANG_ID = 1;
+                Assert.Equal("Voltage", p.Name);
+                Assert.Equal("Volt", new Parameter { Title = "Volt" }.Name);   // lists without EnTitle load Title in the language
+                G.LANG_ID = 0;
+                Assert.Equal("电压", p.Name);
+            }
+            finally { G.LANG_ID = lang; }
         }
 
         [Fact]

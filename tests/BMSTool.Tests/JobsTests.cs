@@ -28,18 +28,25 @@ namespace BMSTool.Tests
             return cond();
         }
 
+        // a pty pair: the program opens dir + "a", the test plays the device on the other end (dev)
+        static Process Pty(string dir, out SerialPort dev)
+        {
+            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "a pty,raw,echo=0,link=" + dir + "b") { UseShellExecute = false });
+            Assert.True(WaitFor(() => File.Exists(dir + "a") && File.Exists(dir + "b"), 5000));
+            dev = new SerialPort(dir + "b", 115200) { ReadTimeout = 3000 };
+            dev.Open();
+            return socat;
+        }
+
         [Fact]
         public void BackUpPower_Uart_BatchWrite_And_Drs_Text()
         {
-            // a pty pair: the program opens one end, the test plays the device on the other
             string dir = TempDir();
-            Process socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + dir + "a pty,raw,echo=0,link=" + dir + "b") { UseShellExecute = false });
-            Assert.True(WaitFor(() => File.Exists(dir + "a") && File.Exists(dir + "b"), 5000));
+            SerialPort dev;
+            Process socat = Pty(dir, out dev);
             Comm comm = Comm.GetInstance;
-            var dev = new SerialPort(dir + "b", 115200) { ReadTimeout = 3000 };
             try
             {
-                dev.Open();
                 Assert.True(comm.OpenCom(dir + "a", 115200));
 
                 // DRS board test: text the board sends on its own reaches UsartAscII
@@ -79,6 +86,82 @@ namespace BMSTool.Tests
                 dev.Close();
                 comm.param_dict.Remove("BP");
                 comm.CloseCom();
+            }
+        }
+
+        [Fact]
+        public void Uart_Log_Export_Writes_Bin_And_Csv()
+        {
+            string dir = TempDir();
+            SerialPort dev;
+            Process socat = Pty(dir, out dev);
+            Comm comm = Comm.GetInstance;
+            new Thread(() =>
+            {   // a made-up log of three 4-byte records after a 12-byte header; the request for index 3 goes unanswered
+                try
+                {
+                    for (byte[] q = new byte[12]; ; )
+                    {
+                        for (int n = 0; n < 12; n++) q[n] = (byte)dev.ReadByte();
+                        if (CRC.CRC_U16(q, 10) != BitConverter.ToUInt16(q, 10) || q[9] > 2) continue;
+                        byte[] r = new byte[16];
+                        r[0] = r[1] = 0xFF; r[12] = (byte)(100 + q[9]);
+                        dev.Write(r, 0, r.Length);
+                    }
+                }
+                catch { }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Assert.True(comm.OpenCom(dir + "a", 115200));
+                comm.Init_Rules_And_FilePath(new[] { "4", "1#Volt#ushort#0#1#1#V#0##ALL" }, dir + "log", dir + "log");
+                comm.Export_Log_Start(COMM_PORT_TYPE.UART_TYPE, 0);
+                Assert.True(WaitFor(() => comm.boot_info.boot_state == BOOT_STATE.NOT_BOOT, 30000));
+                Assert.Equal(12, File.ReadAllBytes(Path.Combine(dir + "log", "log0.bin")).Length);
+                // the program joins "\\ALL.csv" to the folder (a plain file name on Linux)
+                Assert.Contains("102", File.ReadAllText(Directory.GetFiles(dir, "*ALL.csv", SearchOption.AllDirectories)[0]));
+            }
+            finally
+            {
+                socat.Kill();
+                dev.Close();
+                comm.CloseCom();
+            }
+        }
+
+        [Fact]
+        public void SuperAdmin_Debug_Command_Over_Uart_While_Can_Is_Open()
+        {
+            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;   // the code's own file-simulated CAN bus
+            Comm comm = Comm.GetInstance;
+            string dir = TempDir();
+            SerialPort dev;
+            Process socat = Pty(dir, out dev);
+            string got = null;
+            var peer = new Thread(() => { try { got = dev.ReadLine(); dev.Write("OK\0"); } catch { } });
+            try
+            {
+                Assert.True(MainLink.OpenCan(MainLink.CanDeviceTypes[1], 0, 0, CAN_INFO.CAN_BAUDRATE_500K));
+                Assert.False(MainLink.OpenUart(dir + "noport", 115200));   // a failed port leaves no active UART
+                Assert.False(MainLink.uart_flag);
+                Assert.True(MainLink.OpenUart(dir + "a", 115200));
+                Assert.EndsWith("| UART open", MainLink.StateText(1));
+                // SuperAdmin.Send_DebugCmd: PreCheck wants CAN open, then MainWindow.uart_flag picks the port
+                Assert.True(MainLink.CanOpen);
+                peer.Start();
+                string reply = comm.Send_DebugCmd(comm.CreatDebugCmd("ShowVersion"), MainLink.uart_flag ? COMM_PORT_TYPE.OVER_SERIAL_PORT : COMM_PORT_TYPE.OVER_CAN_PORT, true);
+                peer.Join(5000);
+                Assert.EndsWith("ShowVersion", got);
+                Assert.Equal("OK", reply);
+                MainLink.CloseUart();
+                Assert.True(MainLink.CanOpen);
+            }
+            finally
+            {
+                MainLink.CloseUart();
+                MainLink.CloseCan();
+                socat.Kill();
+                dev.Close();
             }
         }
 

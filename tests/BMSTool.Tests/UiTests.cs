@@ -18,29 +18,6 @@ namespace BMSTool.Tests
         }
 
         [Fact]
-        public void MainWindow_Open_Can_Then_Uart_Switches_The_Active_Link()
-        {
-            Communication.Communication comm = Communication.Communication.GetInstance;
-            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;   // the code's own file-simulated CAN bus
-            G.DEBUG_CAN_DIR = TempDir();
-            Assert.True(MainLink.OpenCan(MainLink.CanDeviceTypes[1], 0, 0, CAN_INFO.CAN_BAUDRATE_500K));
-            Assert.True(MainLink.CanOpen);
-            Assert.False(MainLink.uart_flag);
-            Assert.Equal("CAN online | UART closed", MainLink.StateText(1));
-
-            // A port that cannot be opened leaves no active UART; asking for UART closed the CAN link.
-            Assert.False(MainLink.OpenUart(TempDir() + "noport", 115200));
-            Assert.False(MainLink.uart_flag);
-            Assert.False(comm.UartFlag);
-            Assert.False(MainLink.CanOpen);
-            Assert.Equal("CAN未打开 | 串口未打开", MainLink.StateText(0));
-
-            Assert.True(MainLink.OpenCan(MainLink.CanDeviceTypes[1], 0, 0, CAN_INFO.CAN_BAUDRATE_500K));
-            Assert.True(MainLink.CloseCan());
-            Assert.False(MainLink.CanOpen);
-        }
-
-        [Fact]
         public void Pages_Follow_The_Profile_Configuration()
         {
             string cfg = G.CFG_DIR;

@@ -30,9 +30,7 @@ namespace BMSTool.Communication
             msg.msgCrc = CRC.CRC_XOR_U16(StructAndByteHandle.StructToBytes(msg), 4);
             msg.msgLen = Reverse.Reverse16(12);
             msg.logIndex = Reverse.Reverse16(logIndex);
-            // The trailing CRC is computed last so that it covers every field set above, including
-            // msgLen and logIndex.
-            msg.CRC = CRC.CRC_U16(StructAndByteHandle.StructToBytes(msg), (byte)(msg.msgLen - 2));
+            msg.CRC = CRC.CRC_U16(StructAndByteHandle.StructToBytes(msg), 10);
             byte[] txMsg = StructAndByteHandle.StructToBytes(msg);
             byte[] rxMsg = comm.TxRx(txMsg, waitRxMsgTime);
             return rxMsg;
@@ -68,8 +66,11 @@ namespace BMSTool.Communication
                     byte[] rxMsg;
                     // The request is addressed to board Bcu_Id + 1, not to Bcu_Id itself.
                     rxMsg = sendExportLogMsg((byte)(DataApiClass.DataApi.Bcu_Id + 1), logType, curLogIndex);
-                    if ((null != rxMsg) && (0 < rxMsg.Length))
+                    if ((null != rxMsg) && (12 < rxMsg.Length))
                     {
+                        boot_info.logData = CSharpArray.MergerArray(boot_info.logData, SubArray(rxMsg, 12));
+                        boot_info.BootRxInfo += "log " + curLogIndex++ + "\r\n";
+                        break;
                     }
                     else
                     {
@@ -77,7 +78,10 @@ namespace BMSTool.Communication
                         continue;
                     }
                 }
+                if (error == 5)
+                    break;
             }
+            ExportLog_Save();
         }
 
         /// <summary>

@@ -169,6 +169,7 @@ namespace BMSTool.Communication
             }
             else
             {
+                debugdata = data;           // the master page's debug reads
                 debugReply = Encoding.ASCII.GetString(data).TrimEnd('\0');
                 tte_se_info_byte = data;    // raw reply for the SE pages (DS18B20 ids, MCU id)
             }
@@ -413,21 +414,21 @@ namespace BMSTool.Communication
         }
 
         /// <summary>
-        /// UART: the EXPORT_LOG_MSG poll (exportLogStart). CAN: the same request on the debug channel,
-        /// index by index, until a request goes unanswered; the records are saved as .bin and turned
+        /// UART: the EXPORT_LOG_MSG request/reply (exportLogStart). CAN: the same request on the debug channel.
+        /// Index by index until a request goes unanswered; the records are saved as .bin and turned
         /// into CSV by BinAnalyze with the rules from Init_Rules_And_FilePath.
         /// </summary>
         public void Export_Log_Start(COMM_PORT_TYPE port, int logType)
         {
             comPortType = port;
             log_type = logType;
+            boot_info.logData = null;
+            boot_info.boot_state = BOOT_STATE.EXPORT_LOG;
             if (port == COMM_PORT_TYPE.UART_TYPE)
             {
                 exportLogStart((ushort)logType);
                 return;
             }
-            boot_info.logData = null;
-            boot_info.boot_state = BOOT_STATE.EXPORT_LOG;
             exportState = EXPROT_LOG_STATE.EXPOTRING;
             exportLogThread = new Thread(ExportLog_Can);
             exportLogThread.IsBackground = true;
@@ -464,6 +465,12 @@ namespace BMSTool.Communication
                     break;
                 boot_info.BootRxInfo += "log " + index + "\r\n";
             }
+            ExportLog_Save();
+        }
+
+        /// <summary>Saves the records as log&lt;type&gt;.bin and turns them into CSV; the export ends.</summary>
+        private void ExportLog_Save()
+        {
             if (boot_info.logData != null && resultSavePath != null)
             {
                 Directory.CreateDirectory(resultSavePath);

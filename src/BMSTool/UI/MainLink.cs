@@ -7,11 +7,12 @@ namespace BMSTool.UI
 {
     /// <summary>
     /// What MainWindow runs to open and close its links and to choose its pages, kept apart from the
-    /// Window so that it also runs without WPF. Opening one link makes it the active one and closes the other.
+    /// Window so that it also runs without WPF. CAN and UART open and close independently; while the UART is open
+    /// it is the active link (SuperAdmin checks CAN open and then sends over the UART).
     /// </summary>
     public static class MainLink
     {
-        /// <summary>UART is the active link (MainWindow.uart_flag).</summary>
+        /// <summary>UART is open and the active link (MainWindow.uart_flag).</summary>
         public static bool uart_flag = false;
 
         public static readonly string[] CanDeviceNames = { "USBCAN-I", "USBCAN-II", "USBCAN-E-U", "USBCAN-2E-U" };
@@ -26,10 +27,7 @@ namespace BMSTool.UI
 
         public static bool OpenCan(uint deviceType, uint deviceIndex, uint channel, uint baudIndex)
         {
-            if (comm.UartFlag) CloseUart();
-            bool ok = comm.OpenCan(deviceType, deviceIndex, channel, baudIndex);
-            if (ok) uart_flag = false;
-            return ok;
+            return comm.OpenCan(deviceType, deviceIndex, channel, baudIndex);
         }
 
         public static bool CloseCan()
@@ -39,7 +37,6 @@ namespace BMSTool.UI
 
         public static bool OpenUart(string port, int baud)
         {
-            if (CanOpen) CloseCan();
             uart_flag = comm.OpenCom(port, baud);
             return uart_flag;
         }

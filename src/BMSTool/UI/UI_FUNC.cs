@@ -82,7 +82,8 @@ namespace BMSTool
             else
             {
                 p.Cluster = cluster;
-                comm.CANRBUS_Send_Msg(dev, cmd, p, value);
+                // the reply matcher (R_UpdateConfigUi) takes the cluster twice under SE_MAIN
+                comm.CANRBUS_Send_Msg(dev, cmd, new Parameter { Cluster = G.DB == FILE_STRING.DB_SE_MAIN ? cluster * 2 : cluster, Addr = p.Addr }, value);
             }
         }
 
@@ -116,15 +117,21 @@ namespace BMSTool
             Communication.Communication comm = Communication.Communication.GetInstance;
             if ((comm.ConnectionStatus.Value & 0x01) == 0)
             {
-                MessageBox.Show(tips[G.LANG_ID, 0]);
+                Show(tips[G.LANG_ID, 0]);
                 return false;
             }
             if (comm.boot_info.boot_state == BOOT_STATE.BOOTING)
             {
-                MessageBox.Show(tips[G.LANG_ID, 1]);
+                Show(tips[G.LANG_ID, 1]);
                 return false;
             }
             return true;
+        }
+
+        // Kept apart so that PreCheck and the sends name no WPF type (Mono has no WPF).
+        private static void Show(string text)
+        {
+            MessageBox.Show(text);
         }
 
         /// <summary>The backup-power pages talk Modbus over the serial port (fc 3 read, 6 write one, 16 write many).</summary>
