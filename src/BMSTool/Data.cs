@@ -596,7 +596,8 @@ namespace BMSTool
         public bool receiveSlaveBackMsg;
         public List<byte> distributeResultValue;        //传一个从控板分配结果
         public Parameter[] vitalData;
-        public int slaveBoardNum;
+        /// <summary>Boards listed by the slave active-balance page: as many as the other slave pages list.</summary>
+        public int slaveBoardNum = (int)SLAVE_GLOBAL_INFO.SLAVE_BOARD_MAX_NUMBER;
         public bool queryMsgChanged;
         public bool slaveChanged;
         public bool chkBalncVolAd;

@@ -47,7 +47,7 @@ namespace BMSTool.UI
                 refreshWindowTimer = new DispatcherTimer();
                 refreshWindowTimer.Tick += new EventHandler(refreshWindow);
                 refreshWindowTimer.Interval = TimeSpan.FromMilliseconds(100);
-                for (int i = 1; i <= balanceV20_Class.Data.slaveBoardNum; i++)
+                for (int i = 1; i <= balanceV20_Class.GetInstance.slaveBoardNum; i++)
                     BmuId_Choose.Items.Add("BMU" + i.ToString("00"));
                 if (balanceV20_Class.Data.chkBalncVolAd)
                 {
@@ -268,8 +268,8 @@ namespace BMSTool.UI
                 // The combo holds BMU01..BMUn in order, so the selected index plus 1 is the board
                 // id.
                 SLAVE_GLOBAL_INFO.present_BmuId = BmuId_Choose.SelectedIndex + 1;
-                // Runs before InitPara, and so before the Dict_Bmu_Data key check there; an id not
-                // in the dictionary throws here.
+                // The board's data entry must exist before the map is built from it.
+                Data.Create_Bmu_Data(SLAVE_GLOBAL_INFO.present_BmuId);
                 one = new ActiveBalanceInfoMap();
                 InitPara();
                 balanceV20_Class.Data.queryMsgChanged = true;

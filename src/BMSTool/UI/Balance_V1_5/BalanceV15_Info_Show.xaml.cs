@@ -460,7 +460,7 @@ namespace BMSTool.UI.Balance_V1_5
             // The byte cast turns the -1 of an empty selection into 255.
             SELECTED_MODULE_ID = (byte)cbx_module_select.SelectedIndex;
             SLAVE_GLOBAL_INFO.balance_DevId = SELECTED_MODULE_ID + 1;
-            balanceV20_Class.Data.queryMsgChanged = true;
+            balanceV20_Class.GetInstance.queryMsgChanged = true;
             // The data entry must exist before Initail_Voltage rebuilds the cell list that the
             // voltage list is rebound to.
             DataApi.Create_Bmu_Data(SELECTED_MODULE_ID + 1);
