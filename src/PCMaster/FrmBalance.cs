@@ -44,7 +44,7 @@ namespace PCMaster
             new Item { Key = "BalSwitch", Set01 = 0x18450080, Read01 = 0x18460080, Len = 1, Reg = 0x119, Scale = 1, Min = 0, Max = 1, Value = () => SerialUpgrade.m_strBalSwitch.ToString() },
             new Item { Key = "BalStartV", Set01 = 0x189E0080, Read01 = 0x18EE0080, Set02 = 0x168F0080, Read02 = 0x16BF0080, Level = 1, Len = 2, Reg = 0x11A, Scale = 1000, Min = 1, Max = 5, Value = () => SerialUpgrade.m_strBalOpenVolt },
             new Item { Key = "BalStartDiffV", Set01 = 0x189F0080, Read01 = 0x18EF0080, Set02 = 0x16900080, Read02 = 0x16C00080, Level = 1, Len = 2, Reg = 0x11B, Scale = 1000, Min = 0.001, Max = 5, Value = () => SerialUpgrade.m_strBalOpenDiffV },
-            new Item { Key = "BalStopV", Set01 = 0x18A80080, Read01 = 0x18F80080, Len = 2, Scale = 1000, Min = 1, Max = 5, Value = () => SerialUpgrade.m_strBalStopVolt },
+            new Item { Key = "BalStopV", Set01 = 0x18A80080, Read01 = 0x18F80080, Len = 2, Reg = 0x1FB, Scale = 1000, Min = 1, Max = 5, Value = () => SerialUpgrade.m_strBalStopVolt },
             new Item { Key = "BalCurrent", Set01 = 0x18120080, Read01 = 0x18130080, Len = 2, Reg = 0x11C, Scale = 10, Min = 0, Max = 100, Value = () => SerialUpgrade.m_strBalSetCurrent },
             new Item { Key = "CellOV2", Set01 = 0x18610080, Read01 = 0x18B10080, Set02 = 0x16800080, Read02 = 0x16B00080, Level = 2, Len = 2, Reg = 0x131, Scale = 1, Min = 1200, Max = 5000, Value = () => SerialUpgrade.m_strOverVoltTwo },
             new Item { Key = "CellUV2", Set01 = 0x18690080, Read01 = 0x18B90080, Set02 = 0x16820080, Read02 = 0x16B20080, Level = 2, Len = 2, Reg = 0x135, Scale = 1, Min = 1200, Max = 5000, Value = () => SerialUpgrade.m_strLessVoltTwo },
@@ -86,7 +86,7 @@ namespace PCMaster
                 Btn(it.Key).Text = PageRows.T("设置", "Set");
         }
 
-        /// <summary>Type 02 has no frames for the stop voltage and the current setting: their rows are hidden.</summary>
+        /// <summary>Type 02 has no frames for the stop voltage and the current setting: a row with neither those nor a register is hidden.</summary>
         public void ChangeParameterTable(string bmsType)
         {
             m_bmsType = bmsType;

@@ -461,7 +461,7 @@ namespace PCMaster
                 if (Double.TryParse(tB_BalanceStartV.Text, out value))
                 {
                     // Volts are converted to millivolts. For example, 3.45 V is sent as 3450.
-                    value *= 1000;
+                    value = Math.Round(value * 1000);
                     Btn_0x189EData.BackColor = btnDefaultColor;
                 }
                 else
@@ -483,9 +483,6 @@ namespace PCMaster
                         else if (FrmMain.CommStus == 1)
                         {
                             setItem0x06.RegAddr = 282;
-                            // Floating-point scaling can land just below a whole number, and the
-                            // cast then truncates. An input like 3.45 may therefore be sent one
-                            // millivolt low.
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x11A_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);

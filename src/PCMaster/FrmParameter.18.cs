@@ -728,8 +728,8 @@ namespace PCMaster
             tableLayoutPanel47.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 9F));
             tableLayoutPanel47.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             tableLayoutPanel47.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 15F));
-            tableLayoutPanel47.Controls.Add(label48, 0, 0);
-            tableLayoutPanel47.Controls.Add(lbl_Soc0Time, 0, 0);
+            tableLayoutPanel47.Controls.Add(label48, 2, 0);
+            tableLayoutPanel47.Controls.Add(lbl_Soc0Time, 1, 0);
             tableLayoutPanel47.Controls.Add(label_Soc0Time, 0, 0);
             tableLayoutPanel47.Controls.Add(tB_Soc0Time, 3, 0);
             tableLayoutPanel47.Controls.Add(Btn_Soc0Time, 4, 0);
@@ -815,8 +815,8 @@ namespace PCMaster
             tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 9F));
             tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 15F));
-            tableLayoutPanel8.Controls.Add(label66, 0, 0);
-            tableLayoutPanel8.Controls.Add(lbl_Soc100Volt, 0, 0);
+            tableLayoutPanel8.Controls.Add(label66, 2, 0);
+            tableLayoutPanel8.Controls.Add(lbl_Soc100Volt, 1, 0);
             tableLayoutPanel8.Controls.Add(label_Soc100Volt, 0, 0);
             tableLayoutPanel8.Controls.Add(tB_Soc100Volt, 3, 0);
             tableLayoutPanel8.Controls.Add(Btn_Soc100Volt, 4, 0);

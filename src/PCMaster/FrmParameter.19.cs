@@ -31,8 +31,8 @@ namespace PCMaster
             this.tableLayoutPanel9.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 9F));
             this.tableLayoutPanel9.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 20F));
             this.tableLayoutPanel9.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 15F));
-            this.tableLayoutPanel9.Controls.Add(this.label67, 0, 0);
-            this.tableLayoutPanel9.Controls.Add(this.lbl_Soc100Time, 0, 0);
+            this.tableLayoutPanel9.Controls.Add(this.label67, 2, 0);
+            this.tableLayoutPanel9.Controls.Add(this.lbl_Soc100Time, 1, 0);
             this.tableLayoutPanel9.Controls.Add(this.label_Soc100Time, 0, 0);
             this.tableLayoutPanel9.Controls.Add(this.tB_Soc100Time, 3, 0);
             this.tableLayoutPanel9.Controls.Add(this.Btn_Soc100Time, 4, 0);

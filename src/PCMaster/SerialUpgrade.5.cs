@@ -471,15 +471,15 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteMultiBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteMultiBaseAry[5] = 0x03;
 
+            // The time is taken once, one second ahead as on CAN: 16:24:59 is sent as 16:25:00.
+            DateTime sendTime = DateTime.Now.AddSeconds(1);
             // The year is sent as an offset from 2000, so 2024 is sent as 24.
-            UpgradeProtrol.ModbusWriteMultiBaseAry[6] = (byte)(System.DateTime.Now.Year - 2000);
-            UpgradeProtrol.ModbusWriteMultiBaseAry[7] = (byte)(System.DateTime.Now.Month);
-            UpgradeProtrol.ModbusWriteMultiBaseAry[8] = (byte)(System.DateTime.Now.Day);
-            UpgradeProtrol.ModbusWriteMultiBaseAry[9] = (byte)(System.DateTime.Now.Hour); 
-            UpgradeProtrol.ModbusWriteMultiBaseAry[10] = (byte)(System.DateTime.Now.Minute);
-            // The second is sent one ahead, and this value is not wrapped, so at second 59 the
-            // byte sent is 60.
-            UpgradeProtrol.ModbusWriteMultiBaseAry[11] = (byte)(System.DateTime.Now.Second+1);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[6] = (byte)(sendTime.Year - 2000);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[7] = (byte)(sendTime.Month);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[8] = (byte)(sendTime.Day);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[9] = (byte)(sendTime.Hour); 
+            UpgradeProtrol.ModbusWriteMultiBaseAry[10] = (byte)(sendTime.Minute);
+            UpgradeProtrol.ModbusWriteMultiBaseAry[11] = (byte)(sendTime.Second);
 
             byte[] CheckCodeAry = new byte[2];
             // The check code covers the first 12 bytes and fills bytes 12 and 13, giving a 14-byte

@@ -13,7 +13,7 @@ namespace PCMaster.Tests
 {
     /// <summary>The page forms (monitor, balance, more, admin, engineering, OCV, set guide) as FrmMain joins them.</summary>
     [Collection("FrmMain")]
-    public class PagesTests : IClassFixture<PagesTests.MainFixture>
+    public class PagesTests : IClassFixture<PagesTests.MainFixture>, IClassFixture<SerialDevice>
     {
         /// <summary>One FrmMain (shown, serial comm form created) for all page tests of this class.</summary>
         public class MainFixture : IDisposable
@@ -138,6 +138,27 @@ namespace PCMaster.Tests
                 balance.ClearParameterSetData();
                 balance.ReadStringToParam();
                 Assert.Equal("3.4", Find<TextBox>(balance, "tB_BalStartV").Text);
+            }
+        }
+
+        [Fact]
+        public void Balance_stop_voltage_set_over_serial_goes_to_register_0x1FB_and_reads_back()
+        {
+            FrmSerialCommSet cs = SerialTests.OpenSerial(main);
+            try
+            {
+                Page(main, 3);
+                var balance = Get<FrmBalance>(main, "frmBalance");
+                Assert.True(Pump(() => !FrmMain.OffLine && Find<Label>(balance, "lbl_BalStopV").Text == "3.35", 8000));
+                Find<TextBox>(balance, "tB_BalStopV").Text = "3.3";
+                Find<Button>(balance, "Btn_BalStopV").PerformClick();
+                Assert.True(Pump(() => Find<Button>(balance, "Btn_BalStopV").BackColor == System.Drawing.Color.Green
+                    && Find<Label>(balance, "lbl_BalStopV").Text == "3.3", 8000));
+            }
+            finally
+            {
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+                PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
             }
         }
 

@@ -11,7 +11,7 @@ namespace PCMaster.Tests
 {
     /// <summary>The parameter page (FrmParameter) as FrmMain creates and joins it.</summary>
     [Collection("FrmMain")]
-    public class ParameterTests
+    public class ParameterTests : IClassFixture<SerialDevice>
     {
         /// <summary>FrmMain shown (its Load joins the pages) with its serial comm form created.</summary>
         internal static FrmMain Open()
@@ -86,6 +86,11 @@ namespace PCMaster.Tests
                     var item = serial.queueSet0x06.Dequeue();
                     Assert.Equal(0x1E4, item.RegAddr);
                     Assert.Equal(125, item.u16Val);
+                    Get<TextBox>(page, "tB_BalanceStartV").Text = "4.02";
+                    Click(page, "Btn_0x189EData");
+                    item = serial.queueSet0x06.Dequeue();
+                    Assert.Equal(0x11A, item.RegAddr);
+                    Assert.Equal(4020, item.u16Val);
                     // Set all while writes are pending cancels them.
                     serial.queueSet0x06.Enqueue(item);
                     Click(page, "Btn_SetAll");
@@ -96,6 +101,41 @@ namespace PCMaster.Tests
                     FrmMain.m_bmsType = type;
                     FrmMain.CommStus = comm;
                     serial.queueSet0x06.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void Clock_set_over_serial_at_second_59_sends_the_next_minute()
+        {
+            using (var main = Open())
+            using (Closes(main))
+            {
+                FrmSerialCommSet cs = SerialTests.OpenSerial(main);
+                // The click waits 500 ms before it takes the time: start it at second 58.55 to 58.85.
+                Pump(() => { DateTime n = DateTime.Now; return n.Second == 58 && n.Millisecond >= 550 && n.Millisecond < 850; }, 61000);
+                DateTime before = DateTime.Now;
+                Click(Get<FrmParameter>(main, "frmParameter"), "Btn_0x181AData");
+                DateTime after = DateTime.Now;
+                byte[] f = UpgradeProtrol.ModbusWriteMultiBaseAry;
+                Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
+                Assert.InRange(new DateTime(2000 + f[6], f[7], f[8], f[9], f[10], f[11]), before.AddTicks(TimeSpan.TicksPerSecond - before.Ticks % TimeSpan.TicksPerSecond), after.AddSeconds(1));
+            }
+        }
+
+        [Fact]
+        public void Soc_calibration_rows_show_caption_value_and_unit_in_columns_0_1_2()
+        {
+            using (var main = Open())
+            using (Closes(main))
+            {
+                var page = Get<FrmParameter>(main, "frmParameter");
+                foreach (string key in new[] { "Soc0Time", "Soc100Volt", "Soc100Time" })
+                {
+                    var caption = Get<Label>(page, "label_" + key);
+                    var panel = (TableLayoutPanel)caption.Parent;
+                    Assert.Equal(0, panel.GetPositionFromControl(caption).Column);
+                    Assert.Equal(1, panel.GetPositionFromControl(Get<Label>(page, "lbl_" + key)).Column);
                 }
             }
         }

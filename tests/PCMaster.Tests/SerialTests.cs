@@ -70,7 +70,7 @@ namespace PCMaster.Tests
         }
 
         /// <summary>Comm Setting -> refresh -> the stand-in's port at 9600 -> "Open port".</summary>
-        private static FrmSerialCommSet OpenSerial(FrmMain main)
+        internal static FrmSerialCommSet OpenSerial(FrmMain main)
         {
             Call(main, "BtnCommSetClick", null, EventArgs.Empty);
             FrmSerialCommSet cs = main.FrmCommSet;
