@@ -614,9 +614,9 @@ namespace PCMaster
 
                     ThreadSaveData.Priority = ThreadPriority.AboveNormal;
 
-                    ThreadSaveData.Start();
-
+                    // Set before Start: a loop that sees it still false ends at once.
                     savedata_enable = true;
+                    ThreadSaveData.Start();
                 }
 
                 // The upgrade step is cleared before polling resumes, so the timer and logger see

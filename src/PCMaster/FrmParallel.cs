@@ -379,7 +379,7 @@ namespace PCMaster
             InitializeComponent();
             // A Windows Forms timer raises Tick on the UI thread, so ParallelProcessData can
             // update the labels directly without Invoke.
-            Timer ParallelPageProcessData = new Timer();
+            Timer ParallelPageProcessData = new Timer(components);
             ParallelPageProcessData.Interval = 30;
             ParallelPageProcessData.Tick += new EventHandler(ParallelProcessData);
             ParallelPageProcessData.Start();

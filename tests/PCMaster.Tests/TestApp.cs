@@ -38,18 +38,36 @@ namespace PCMaster.Tests
         /// logger), which Dispose() alone skips. The comm forms are separate windows whose timer1
         /// runs GC.Collect every 100 ms. Link states are static and an open saved ConnectType 1/2
         /// to CommSet.INI: the next FrmMain in this process starts unconnected (unless keepAutoConnect).
+        /// A logger closed while connected leaves the static Newfile set: the next FrmMain would append
+        /// to this one's CSV file. Mono disposes neither the menu drop-downs (windows of their own) nor
+        /// the owned message box; the CAN form, the static set guide's QuickSet handlers and
+        /// PostMessage's window cache outlive FrmMain too. Each would keep every closed FrmMain alive,
+        /// and the comm forms' GC.Collect every 100 ms grows slower with the heap until the UI thread
+        /// does little else.
         /// </summary>
         public static void Quit(FrmMain main, bool keepAutoConnect = false)
         {
+            foreach (Form owned in main.OwnedForms)
+                owned.Dispose();
+            main.FrmCommSet?.m_CanCommSetFrm?.Dispose();
             if (!main.IsDisposed)
                 main.Close();
             main.FrmUdpCommSet?.Dispose();
             main.FrmBtCommSet?.Dispose();
             main.FrmCommSet?.Dispose();
             main.Dispose();
+            foreach (FieldInfo f in typeof(FrmMain).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                (f.GetValue(main) as ToolStripMenuItem)?.DropDown.Dispose();
+            object guide = typeof(FrmMain).GetField("frmSetGuide", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            typeof(FrmSetGuide).GetField("QuickSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(guide, null);
+            var targets = (System.Collections.IDictionary)typeof(Win32API).GetField("targets", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            lock (targets)
+                targets.Clear();
             FrmMain.CommStus = 0;
             FrmMain.CommBtStus = 0;
             FrmMain.CommUdpStus = 0;
+            FrmMain.Newfile = 0;
+            FrmMain.SetColumnHead = 0;
             if (!keepAutoConnect)
                 PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
         }
@@ -100,7 +118,7 @@ namespace PCMaster.Tests
             return p;
         }
 
-        /// <summary>Starts BmsDevice with the given environment and waits for its line containing ready.</summary>
+        /// <summary>Starts BmsDevice with the given environment and waits (at most a minute) for its line containing ready.</summary>
         protected void StartDevice(string ready, params string[] env)
         {
             string root = AppContext.BaseDirectory;
@@ -109,15 +127,24 @@ namespace PCMaster.Tests
             string dir = Path.Combine(root, "stubs", "BmsDevice");
             string dll = Path.Combine(dir, "bin", "Debug", "net10.0", "BmsDevice.dll");
             if (!File.Exists(dll))
-                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit();
+                Process.Start(new ProcessStartInfo("dotnet", "build \"" + dir + "\"") { UseShellExecute = false }).WaitForExit(120000);
             var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
             start.EnvironmentVariables["BMS_REGS"] = Path.Combine(dir, "registers.txt");
             for (int i = 0; i < env.Length; i += 2)
                 start.EnvironmentVariables[env[i]] = env[i + 1];
             Process device = Process.Start(start);
             m_processes.Add(device);
-            string line;
-            while ((line = device.StandardOutput.ReadLine()) != null && !line.Contains(ready)) { }
+            var started = System.Threading.Tasks.Task.Run(() =>
+            {
+                string line;
+                while ((line = device.StandardOutput.ReadLine()) != null && !line.Contains(ready)) { }
+                return line != null;
+            });
+            if (!started.Wait(60000) || !started.Result)
+            {
+                Dispose();
+                throw new TimeoutException("BmsDevice did not report \"" + ready + "\"");
+            }
             device.StandardOutput.ReadToEndAsync();
         }
 
