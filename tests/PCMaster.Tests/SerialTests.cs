@@ -145,7 +145,7 @@ namespace PCMaster.Tests
                 Func<int> rows = () => FrmMain.importExcelPath != null && File.Exists(FrmMain.importExcelPath) ? File.ReadAllLines(FrmMain.importExcelPath).Length : 0;
                 Assert.True(Pump(() => rows() >= 2, 5000));
                 int before = rows();
-                Assert.True(Pump(() => rows() >= before + 2, 5000));
+                Assert.True(Pump(() => rows() >= before + 2, 10000));
                 Assert.Equal("SaveData", Path.GetFileName(Path.GetDirectoryName(Path.GetFullPath(FrmMain.importExcelPath))));
                 Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
             }

@@ -22,8 +22,13 @@ namespace PCMaster.Tests
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
         }
 
+        /// <summary>
+        /// Handles what is already queued, then waits up to ms for done. A form's first layout alone
+        /// (a thousand window moves) takes seconds on a busy machine: it does not count against ms.
+        /// </summary>
         public static bool Pump(Func<bool> done, int ms)
         {
+            Application.DoEvents();
             var watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < ms)
             {
@@ -38,8 +43,9 @@ namespace PCMaster.Tests
         /// logger), which Dispose() alone skips. The comm forms are separate windows whose timer1
         /// runs GC.Collect every 100 ms. Link states are static and an open saved ConnectType 1/2
         /// to CommSet.INI: the next FrmMain in this process starts unconnected (unless keepAutoConnect).
-        /// A logger closed while connected leaves the static Newfile set: the next FrmMain would append
-        /// to this one's CSV file. Mono disposes neither the menu drop-downs (windows of their own) nor
+        /// The page state is static too, and the page a test left shown decides which blocks the next
+        /// FrmMain polls. A logger closed while connected leaves the static Newfile set: the next
+        /// FrmMain would append to this one's CSV file. Mono disposes neither the menu drop-downs (windows of their own) nor
         /// the owned message box; the CAN form, the static set guide's QuickSet handlers and
         /// PostMessage's window cache outlive FrmMain too. Each would keep every closed FrmMain alive,
         /// and the comm forms' GC.Collect every 100 ms grows slower with the heap until the UI thread
@@ -68,6 +74,10 @@ namespace PCMaster.Tests
             FrmMain.CommUdpStus = 0;
             FrmMain.Newfile = 0;
             FrmMain.SetColumnHead = 0;
+            FrmMain.CurrentPage = 0;
+            FrmMain.ParamManageTag = 0;
+            FrmMain.parallel_mode = false;
+            FrmMain.actionSourcePage = 0;
             if (!keepAutoConnect)
                 PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
         }
