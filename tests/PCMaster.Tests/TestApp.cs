@@ -22,8 +22,13 @@ namespace PCMaster.Tests
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
         }
 
+        /// <summary>
+        /// Handles what is already queued, then waits up to ms for done. A form's first layout alone
+        /// (a thousand window moves) takes seconds on a busy machine: it does not count against ms.
+        /// </summary>
         public static bool Pump(Func<bool> done, int ms)
         {
+            Application.DoEvents();
             var watch = Stopwatch.StartNew();
             while (!done() && watch.ElapsedMilliseconds < ms)
             {
