@@ -140,7 +140,8 @@ namespace BMSTool
             CAN_ID.DRS_TXRX = Cfg(PARAM_STRING.CAN_ID_DRS_TXRX, cfg, CAN_ID.DRS_TXRX);
             CAN_ID.TTE_TXRX = Cfg(PARAM_STRING.CAN_ID_TTE_TXRX, cfg, CAN_ID.TTE_TXRX);
             CAN_ID.TUNNEL_TXRX_BROADCAST = Cfg(PARAM_STRING.CAN_ID_TUNNEL_TXRX_BROADCAST, cfg, CAN_ID.TUNNEL_TXRX_BROADCAST);
-            CAN_ID.TUNNEL_TXRX = Cfg(PARAM_STRING.CAN_ID_TUNNEL_TXRX, cfg, CAN_ID.TUNNEL_TXRX);
+            // the debug CAN id AutoBoot and LevelBoot store in Software.ini, as hex text with or without 0x
+            CAN_ID.TUNNEL_TXRX = Cfg(PARAM_STRING.CAN_ID_TUNNEL_TXRX, swIni, CAN_ID.TUNNEL_TXRX, 16);
             CAN_ID.UDS_TX_FUNCTIONAL = Cfg(PARAM_STRING.CAN_ID_UDS_TX_FUNCTIONAL, cfg, CAN_ID.UDS_TX_FUNCTIONAL);
             CAN_ID.UDS_TX_PHYSICAL = Cfg(PARAM_STRING.CAN_ID_UDS_TX_PHYSICAL, cfg, CAN_ID.UDS_TX_PHYSICAL);
             CAN_ID.UDS_RX = Cfg(PARAM_STRING.CAN_ID_UDS_RX, cfg, CAN_ID.UDS_RX);
@@ -148,13 +149,13 @@ namespace BMSTool
             Load_DB_Info(SOFTWARE_DIR + FILE_STRING.DB_INI);
         }
 
-        private static uint Cfg(string key, string file, uint def)
+        private static uint Cfg(string key, string file, uint def, int fromBase = 10)
         {
             string v = SAVE_LOAD.load_string(key, file);
             if (v == "") return def;
             try
             {
-                return v.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(v.Substring(2), 16) : uint.Parse(v);
+                return v.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(v.Substring(2), 16) : fromBase == 16 ? Convert.ToUInt32(v, 16) : uint.Parse(v);
             }
             catch { return def; }
         }

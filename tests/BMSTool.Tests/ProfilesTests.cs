@@ -138,15 +138,22 @@ namespace BMSTool.Tests
                 var peer = new FileBusPeer();
                 G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
                 Comm comm = Comm.GetInstance;
+                // AutoBoot's setting of debug id 0x700 for the master (cluster 2, module 0x800 + AutoMasterDebugCanId), on the tunnel id
+                uint master = (2u << 19) | (0x800 + G.GetDbValue("AutoMasterDebugCanId"));
+                ulong setting = ((ulong)Reverse.Reverse32(master | (1u << 16)) << 16 | 0x700) << 16;
+                // the master answers it with its write reply (cmd 2)
+                peer.Frame = (id, d) => { if (id == CAN_ID.TUNNEL_TXRX && d.Length == 6 && (d[4] << 8 | d[5]) == 0x700) peer.Write(master | (2u << 16), new byte[2]); };
                 peer.Start();
                 try
                 {
                     Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
-                    BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
-                    // the master's write reply (cmd 2) to the setting AutoBoot sends: cluster 2, module 0x800 + AutoMasterDebugCanId
-                    peer.Write((2u << 19) | (2u << 16) | (0x800 + G.GetDbValue("AutoMasterDebugCanId")), new byte[2]);
-                    for (int i = 0; i < 500 && !BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG; i++) System.Threading.Thread.Sleep(10);
-                    Assert.True(BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG);
+                    for (int run = 0; run < 5; run++)
+                    {
+                        BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
+                        comm.AddMsg_To_CanTxCfgFifo(new CAN_MSG(CAN_ID.TUNNEL_TXRX, 0, 0, 6, setting));
+                        System.Threading.Thread.Sleep(10);   // all the page waits before it reads the flag
+                        Assert.True(BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG, "run " + run);
+                    }
                 }
                 finally
                 {
@@ -155,6 +162,21 @@ namespace BMSTool.Tests
                     peer.Stop();
                 }
             });
+        }
+
+        [Fact]
+        public void Debug_Can_Id_Stored_By_The_Boot_Pages_Is_The_Tunnel_Id_After_A_Restart()
+        {
+            string ini = G.CFG_DIR + "Software.ini", kept = File.ReadAllText(ini);
+            uint tunnel = CAN_ID.TUNNEL_TXRX;
+            try
+            {
+                SL.save_string("TunnelTxRx", "700", ini);   // as AutoBoot and LevelBoot keep a set id: the box's hex text
+                CAN_ID.TUNNEL_TXRX = 0x7FF;
+                G.Load_Config();   // what G's static constructor runs at start
+                Assert.Equal(0x700u, CAN_ID.TUNNEL_TXRX);
+            }
+            finally { File.WriteAllText(ini, kept); CAN_ID.TUNNEL_TXRX = tunnel; }
         }
     }
 }
