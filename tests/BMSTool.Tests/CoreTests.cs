@@ -234,7 +234,7 @@ namespace BMSTool.Tests
         }
 
         [Fact]
-        public void Can_ControlCANStandIn_RegisterRead()
+        public void Can_ControlCANStandIn_RegisterRead_And_StandardIdFrame()
         {
             lock (busLock)
             {
@@ -263,6 +263,12 @@ namespace BMSTool.Tests
                     dev.Send(r, r.Length, from);
                     Assert.True(WaitFor(() => p.Value == "7"));
                     Assert.Equal(7, DataApiClass.DataApi.chargeRequire.Value);
+                    // a standard-id frame: temperature board 2's heartbeat (0x7EA, [id + 3, sample count])
+                    r = new byte[13];
+                    r[0] = 0xEA; r[1] = 0x07; r[4] = 8; r[5] = 5; r[6] = 6;
+                    dev.Send(r, r.Length, from);
+                    Assert.True(WaitFor(() => comm.All_Temp_Plate_Ids.Contains("#2")));
+                    Assert.Equal(6u, DataApiClass.DataApi.Temp_Plate_Data[2].tempSampleNumber);
                 }
                 finally
                 {

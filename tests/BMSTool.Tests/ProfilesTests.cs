@@ -98,8 +98,13 @@ namespace BMSTool.Tests
                     MapQuery(one.MapInitializationVitalInfo, "ActiveBalanceQuery.ini", "WarnBitMap.ini");
                     Assert.NotEmpty(one.warn);
                 } },
-            // BalanceInfoMap pairs the query's warning registers with the bit map's groups (Get_CanQuery shows a WPF message box)
-            { UI_PAGES.BALANCE_V15_INFO_SHOW, () => MapQuery((q, b, n) => Assert.Equal(q[1].Count, (int)n["WarnRegister"]), "BalanceV15_Query.ini", "BalanceV15_WarnBitMap.ini") },
+            // BalanceInfoMap pairs the query's warning registers with the bit map's groups (Get_CanQuery shows a WPF message box);
+            // BalanceV15_RxErrMsgProcess fills a warning register only when its Addr is the status frame 0x735
+            { UI_PAGES.BALANCE_V15_INFO_SHOW, () => MapQuery((q, b, n) =>
+                {
+                    Assert.Equal(q[1].Count, (int)n["WarnRegister"]);
+                    Assert.All(q[1], w => Assert.Equal(0x735u, w.Addr));
+                }, "BalanceV15_Query.ini", "BalanceV15_WarnBitMap.ini") },
             { UI_PAGES.BACK_UP_POWER_2_MAIN, () =>
                 {
                     string b = G.SOFTWARE_DIR + "WarnBitMap.ini";
