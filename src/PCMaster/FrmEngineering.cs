@@ -100,6 +100,8 @@ namespace PCMaster
             {
                 bool type01 = FrmMain.m_bmsType == FrmMain.BMS_TYPE_01;
                 Can(type01 ? 0x18150080u : 0x16150080u);
+                Can(type01 ? 0x18F00080u : 0x16C10080u, type01 ? new byte[4] : new byte[] { 0xFF, 2, 0x11 });
+                Can(type01 ? 0x18F10080u : 0x16C10080u, type01 ? new byte[4] : new byte[] { 0xFF, 2, 0x12 });
                 Can(0x185F0080u);
                 Can(0x17050080u);
                 Btn_0x1851Data_Send();

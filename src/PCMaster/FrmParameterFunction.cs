@@ -349,6 +349,7 @@ namespace PCMaster
         public void Show0x18F0Data()
         {
             lbl_ShortCurrValue.Text = SerialUpgrade.m_strShortCirCurr;
+            m_EngineeringFrm.Setlbl_ShortCurrValue(SerialUpgrade.m_strShortCirCurr);
         }
 
         //软件短路电流
@@ -462,6 +463,7 @@ namespace PCMaster
         public void Show0x18F1Data()
         {
             lbl_ShortCurrTime.Text = SerialUpgrade.m_strShortCirTime;
+            m_EngineeringFrm.Setlbl_ShortCurrTime(SerialUpgrade.m_strShortCirTime);
         }
 
         //软件短路时间

@@ -24,7 +24,8 @@ namespace PCMaster.Tests
             // 16 cells of 3.300 V, sum 52.8 V, SOH 99.0 %, software version "CAN-SW-V1.0.01" (0x178..0x17E).
             string regs = TempFile("can-registers") + ".txt";
             // Production page: fan on at 25 degC (0x1F5, +40), self consumption 120 mA (0x1F6).
-            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x0117=990\n0x01F5=65\n0x01F6=120\n";
+            // Engineering page: short circuit 650 A (0x16E), 320 us (0x16F).
+            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x0117=990\n0x01F5=65\n0x01F6=120\n0x016E=650\n0x016F=320\n";
             for (int i = 0; i < 16; i++)
                 text += "0x" + i.ToString("X4") + "=3300\n";
             string sw = "CAN-SW-V1.0.01";
@@ -138,27 +139,37 @@ namespace PCMaster.Tests
         }
 
         [Fact]
-        public void Engineering_page_over_can_reads_back_forced_heating_and_the_short_circuit_current()
+        public void Engineering_page_over_can_reads_the_short_circuit_and_reads_back_forced_heating()
         {
             var main = new FrmMain();
+            string bmsType = FrmMain.m_bmsType;
             try
             {
                 main.Show();
-                OpenCan(main, 4);
+                FrmSerialCommSet cs = OpenCan(main, 4);
                 // The page's button (BMS_TYPE_02 from here on) reads all over CAN.
                 Call(main, "buttonPage8_Click", null, EventArgs.Empty);
                 var eng = Get<FrmEngineering>(main, "frmEngineering");
                 var values = Get<System.Collections.Generic.Dictionary<string, Label>>(eng, "values");
                 var inputs = Get<System.Collections.Generic.Dictionary<string, TextBox>>(eng, "inputs");
+                Assert.True(Pump(() => values["ShortCurrValue"].Text == "650" && values["ShortCurrTime"].Text == "320", 5000));
                 // Forced heating on: the 0x185E ack asks for 0x185F. Short circuit 800 A: the 0x1891 ack asks for 0x18C1.
                 inputs["HeatForce"].Text = "1";
                 Call(eng, "Btn_Set_Click", eng.Controls.Find("Btn_HeatForce", true)[0], EventArgs.Empty);
                 inputs["ShortCurrValue"].Text = "800";
                 Call(eng, "Btn_Set_Click", eng.Controls.Find("Btn_ShortCurrValue", true)[0], EventArgs.Empty);
                 Assert.True(Pump(() => values["HeatForce"].Text == "1" && values["ShortCurrValue"].Text == "800", 5000));
+
+                // Read on the other adapter, BMS_TYPE_01 (0x18F0 / 0x18F1).
+                cs.btn_openCan_Click(cs, EventArgs.Empty);
+                OpenCan(main, 1);
+                FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+                eng.ReadAll_Click();
+                Assert.True(Pump(() => values["ShortCurrValue"].Text == "800" && values["ShortCurrTime"].Text == "320", 5000));
             }
             finally
             {
+                FrmMain.m_bmsType = bmsType;
                 Quit(main);
             }
         }
