@@ -645,5 +645,89 @@ namespace PCMaster
             return m_verPart[slot] + m_verPart[slot + 1];
         }
         #endregion
+
+        #region Production rows 0x1800..0x1829
+        // An even function acknowledges a set, [0] the result; the odd one answers the read in the
+        // layout its set sends, stored with the units the serial decoder of the register gives.
+        public void Parse0x1800(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1801(CANMSG msg) { SerialUpgrade.m_boardno = Convert.ToString(msg.Data[0]); PostRow(msg, 0); }
+        public void Parse0x1802(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+
+        /// <summary>[0] board count, [1..3] cells of BMU 1..3 (0x1805: temperatures).</summary>
+        public void Parse0x1803(CANMSG msg)
+        {
+            SerialUpgrade.m_strBmu1CellNum = Convert.ToString(msg.Data[1]);
+            SerialUpgrade.m_strBmu2CellNum = Convert.ToString(msg.Data[2]);
+            SerialUpgrade.m_strBmu3CellNum = Convert.ToString(msg.Data[3]);
+            PostRow(msg, 0);
+        }
+
+        public void Parse0x1804(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+
+        public void Parse0x1805(CANMSG msg)
+        {
+            SerialUpgrade.m_strBmu1TempNum = Convert.ToString(msg.Data[1]);
+            SerialUpgrade.m_strBmu2TempNum = Convert.ToString(msg.Data[2]);
+            SerialUpgrade.m_strBmu3TempNum = Convert.ToString(msg.Data[3]);
+            PostRow(msg, 0);
+        }
+
+        // Capacities and totals: four bytes big-endian in mAh.
+        public void Parse0x1806(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1807(CANMSG msg) { SerialUpgrade.m_strRatedAh = Convert.ToString((float)Long(msg.Data) / 1000.0f); PostRow(msg, 0); }
+        public void Parse0x1808(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1809(CANMSG msg) { SerialUpgrade.m_strActualAh = Convert.ToString((float)Long(msg.Data) / 1000.0f); PostRow(msg, 0); }
+        public void Parse0x180A(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x180B(CANMSG msg) { SerialUpgrade.m_strChgTotalAh = Convert.ToString(Long(msg.Data) / 1000.0); PostRow(msg, 0); }
+        public void Parse0x180C(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x180D(CANMSG msg) { SerialUpgrade.m_strDisChgTotalAh = Convert.ToString(Long(msg.Data) / 1000.0); PostRow(msg, 0); }
+        // Heating start / stop: degC + 40.
+        public void Parse0x180E(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x180F(CANMSG msg) { SerialUpgrade.m_strHeatOn = Convert.ToString(msg.Data[0] - 40); PostRow(msg, 0); }
+        public void Parse0x1810(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1811(CANMSG msg) { SerialUpgrade.m_strHeatOff = Convert.ToString(msg.Data[0] - 40); PostRow(msg, 0); }
+        // Balance current 0.1 A (balance page).
+        public void Parse0x1812(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1813(CANMSG msg) { SerialUpgrade.m_strBalSetCurrent = Convert.ToString(Word(msg.Data, 0) / 10.0f); PostRow(msg, 0); }
+        // Sample resistor in uOhm (shown in mOhm on the production and engineering pages).
+        public void Parse0x1814(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1815(CANMSG msg) { SerialUpgrade.m_strSampRes = Convert.ToString(Word(msg.Data, 0) / 1000.0f); PostRow(msg, 0); }
+        // Sleep time in 10 s.
+        public void Parse0x1816(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1817(CANMSG msg) { SerialUpgrade.m_strSleepTime = Convert.ToString(Word(msg.Data, 0) * 10); PostRow(msg, 0); }
+        // Current wave 0.1 A.
+        public void Parse0x1818(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1819(CANMSG msg) { SerialUpgrade.m_strCurrentWave = Convert.ToString(msg.Data[0] / 10.0f); PostRow(msg, 0); }
+        // Clock set of the parameter page.
+        public void Parse0x181A(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x181C(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x181D(CANMSG msg) { SerialUpgrade.m_strBatteryTypeIndex = msg.Data[0]; PostRow(msg, 0); }
+        // SOC set (no read follows).
+        public void Parse0x181E(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        // Key logic: the code 0xA5, 0x5A, 0xAA or 0xA6 is index 1..4, any other code index 0.
+        public void Parse0x1820(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1821(CANMSG msg) { SerialUpgrade.m_strKeyLogicIndex = Math.Max(0, Array.IndexOf(new byte[] { 0, 0xA5, 0x5A, 0xAA, 0xA6 }, msg.Data[0])); PostRow(msg, 0); }
+        public void Parse0x1822(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1823(CANMSG msg) { SerialUpgrade.m_strInverterIndex = msg.Data[0]; PostRow(msg, 0); }
+        public void Parse0x1824(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1825(CANMSG msg) { SerialUpgrade.m_strInverterType = msg.Data[0]; PostRow(msg, 0); }
+        // Capacity fading 0.1 %, limit current 0.1 A.
+        public void Parse0x1826(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1827(CANMSG msg) { SerialUpgrade.m_strCapFading = Convert.ToString(msg.Data[0] / 10.0f); PostRow(msg, 0); }
+        public void Parse0x1828(CANMSG msg) { PostRow(msg, msg.Data[0]); }
+        public void Parse0x1829(CANMSG msg) { SerialUpgrade.m_strLimitCurrentValue = Convert.ToString(msg.Data[0] / 10.0f); PostRow(msg, 0); }
+
+        /// <summary>Logs the frame and posts function - 5002 (0x1800 -> 1142) with wParam.</summary>
+        private void PostRow(CANMSG msg, int wParam)
+        {
+            Console.WriteLine(DateTime.Now.TimeOfDay.ToString() + "============= parse 0x" + (msg.MsgID >> 16).ToString("X4") + " " + BitConverter.ToString(msg.Data));
+            Win32API.PostMessage(UpgradeProtrol.m_hwnd, (int)(msg.MsgID >> 16) - 5002, wParam, 0);
+        }
+
+        private static uint Long(byte[] d)
+        {
+            return ((uint)Word(d, 0) << 16) + Word(d, 2);
+        }
+        #endregion
     }
 }

@@ -12,6 +12,7 @@
 //   value (or packed bytes) and acknowledges [1]; the read answers the value. The clock 0x181A
 //   [Y-2000, M, D, h, m, s] is stored in the RTC registers 0x40C reads (Program's clock then follows
 //   the local time again).
+//   The channel counts 0x1802..0x1805 [boards, BMU 1..3] take one register a byte (Channels).
 // - OCV table: 0x1660 [0, switch] / [f 1..7, three words] stored (0x241, 0x22C..0x240), the last
 //   frame acknowledged [1]; 0x1661 answers the eight frames the same way.
 // - BMS_TYPE_01 parameters: a write 0x18xx [value, big-endian] is stored and acknowledged [1];
@@ -102,7 +103,10 @@ public static class Can
         {0x1707, (0x1F9, 1)}, {0x1709, (0x1FA, 1)}, {0x170D, (0x1FD, 1)}, {0x170F, (0x1FE, 1)}, {0x1713, (0x1FF, 1)},
         {0x1715, (0x220, 1)}, {0x171B, (0x226, 1)}, {0x171F, (0x244, 1)}, {0x1663, (0x20F, 1)}, {0x1665, (0x24B, 1)},
         {0x1668, (0x24C, 1)}, {0x18F0, (0x16E, 2)}, {0x18F1, (0x16F, 2)}, {0x185F, (0x1F7, 1)}, {0x1705, (0x1F8, 1)},
-        {0x1851, (0x174, -2)}, {0x1853, (0x175, 2)},
+        {0x1851, (0x174, -2)}, {0x1853, (0x175, 2)}, {0x1801, (0x100, 1)}, {0x1807, (0x109, -4)}, {0x1809, (0x10B, -4)},
+        {0x180B, (0x10D, -4)}, {0x180D, (0x10F, -4)}, {0x180F, (0x111, 1)}, {0x1811, (0x112, 1)}, {0x1813, (0x11C, 2)},
+        {0x1815, (0x11E, 2)}, {0x1817, (0x115, 2)}, {0x1819, (0x11F, 1)}, {0x181D, (0x113, 1)}, {0x1821, (0x120, 1)},
+        {0x1823, (0x12C, 1)}, {0x1825, (0x12B, 1)}, {0x1827, (0x118, 1)}, {0x1829, (0x11D, 1)},
     };
     static readonly Dictionary<uint, (int Reg, int Len)> FieldWrites = new()
     {
@@ -111,8 +115,14 @@ public static class Can
         {0x1706, (0x1F9, 1)}, {0x1708, (0x1FA, 1)}, {0x170C, (0x1FD, 1)}, {0x170E, (0x1FE, 1)}, {0x1712, (0x1FF, 1)},
         {0x1714, (0x220, 1)}, {0x171A, (0x226, 1)}, {0x171E, (0x244, 1)}, {0x1662, (0x20F, 1)}, {0x1664, (0x24B, 1)},
         {0x1667, (0x24C, 1)}, {0x181A, (97, -6)}, {0x18A0, (0x16E, 2)}, {0x18A1, (0x16F, 2)}, {0x185E, (0x1F7, 1)},
-        {0x1704, (0x1F8, 1)}, {0x1850, (0x174, -1)}, {0x1852, (0x175, 2)},
+        {0x1704, (0x1F8, 1)}, {0x1850, (0x174, -1)}, {0x1852, (0x175, 2)}, {0x1800, (0x100, 1)}, {0x1806, (0x109, -4)},
+        {0x1808, (0x10B, -4)}, {0x180A, (0x10D, -4)}, {0x180C, (0x10F, -4)}, {0x180E, (0x111, 1)}, {0x1810, (0x112, 1)},
+        {0x1812, (0x11C, 2)}, {0x1814, (0x11E, 2)}, {0x1816, (0x115, 2)}, {0x1818, (0x11F, 1)}, {0x181C, (0x113, 1)},
+        {0x181E, (0x116, 2)}, {0x1820, (0x120, 1)}, {0x1822, (0x12C, 1)}, {0x1824, (0x12B, 1)}, {0x1826, (0x118, 1)},
+        {0x1828, (0x11D, 1)},
     };
+    // Channel counts [boards, BMU 1..3]: the board count in 0x102, the three counts from the register given on.
+    static readonly Dictionary<uint, int> Channels = new() { {0x1802, 0x103}, {0x1803, 0x103}, {0x1804, 0x106}, {0x1805, 0x106} };
     // Texts: reply function -> (first register, characters, frames).
     static readonly Dictionary<uint, (int Reg, int Len, int Parts)> TextReads = new()
     {
@@ -188,6 +198,13 @@ public static class Can
                 for (int k = 0; k < 3 && f > 0; k++) { d[1 + 2 * k] = Hi(0x22C + 3 * (f - 1) + k); d[2 + 2 * k] = Lo(0x22C + 3 * (f - 1) + k); }
                 Reply(replyFunc, d);
             }
+        else if (Channels.TryGetValue(replyFunc, out var ch) && replyFunc % 2 == 1)
+            Reply(replyFunc, Lo(0x102), Lo(ch), Lo(ch + 1), Lo(ch + 2));
+        else if (Channels.TryGetValue(replyFunc, out ch))
+        {
+            for (int i = 0; i < 4 && i < data.Length; i++) Registers.Set((ushort)(i == 0 ? 0x102 : ch + i - 1), data[i]);
+            Reply(replyFunc, 1);
+        }
         else if (FieldReads.TryGetValue(replyFunc, out var fr))
             Reply(replyFunc, fr.Len < 0 ? Text(fr.Reg, -fr.Len) : fr.Len == 1 ? new[] { Lo(fr.Reg) } : new[] { Hi(fr.Reg), Lo(fr.Reg) });
         else if (FieldWrites.TryGetValue(replyFunc, out var fw))

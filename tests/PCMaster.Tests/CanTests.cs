@@ -23,8 +23,10 @@ namespace PCMaster.Tests
         {
             // 16 cells of 3.300 V, sum 52.8 V, SOH 99.0 %, software version "CAN-SW-V1.0.01" (0x178..0x17E).
             string regs = TempFile("can-registers") + ".txt";
-            // Production page: fan on at 25 degC (0x1F5, +40), self consumption 120 mA (0x1F6).
-            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x0117=990\n0x01F5=65\n0x01F6=120\n";
+            // Production page: fan on at 25 degC (0x1F5, +40), self consumption 120 mA (0x1F6), rated
+            // capacity 100 Ah (0x109/0x10A, mAh), heating on at 5 degC (0x111, +40), sample resistor 2 mOhm (0x11E).
+            string text = "0x003C=16\n0x003D=2\n0x0038=528\n0x0030=65\n0x0031=66\n0x0117=990\n0x01F5=65\n0x01F6=120\n"
+                + "0x0109=1\n0x010A=34464\n0x0111=45\n0x011E=2000\n";
             for (int i = 0; i < 16; i++)
                 text += "0x" + i.ToString("X4") + "=3300\n";
             string sw = "CAN-SW-V1.0.01";
@@ -124,11 +126,25 @@ namespace PCMaster.Tests
                 Assert.Equal("25℃", fan.Text);
                 Assert.Equal("25", Get<TextBox>(page, "tB_FanStartTemp").Text);
                 Assert.Equal("120", Get<TextBox>(page, "tB_SelfConsumption").Text);
+                Assert.Equal("100.00Ah", Get<Label>(page, "lbl_RateCap").Text);
+                Assert.Equal("5℃", Get<Label>(page, "lbl_HeatStartTemp").Text);
+                Assert.Equal("2mΩ", Get<Label>(page, "lbl_SampleResistor").Text);
 
                 // Fan on at 31 degC: the ack asks for 0x1857, which reads the stored value back.
                 Get<TextBox>(page, "tB_FanStartTemp").Text = "31";
                 Call(page, "Btn_0x1856Data_Click", null, EventArgs.Empty);
                 Assert.True(Pump(() => fan.Text == "31℃", 5000));
+
+                // Rated capacity 120.5 Ah and sample resistor 1.5 mOhm: the acks turn the buttons green and read
+                // the registers back; the resistor reaches the engineering page too.
+                Get<TextBox>(page, "tB_RateCap").Text = "120.5";
+                Call(page, "Btn_0x1806Data_Click", null, EventArgs.Empty);
+                Get<TextBox>(page, "tB_SampleResistor").Text = "1.5";
+                Call(page, "Btn_0x1814Data_Click", null, EventArgs.Empty);
+                var eng = Get<System.Collections.Generic.Dictionary<string, Label>>(Get<FrmEngineering>(main, "frmEngineering"), "values");
+                Assert.True(Pump(() => Get<Label>(page, "lbl_RateCap").Text == "120.50Ah" && eng["SampleRes"].Text == "1.5mΩ"
+                    && Get<Label>(page, "lbl_SampleResistor").Text == "1.5mΩ" && Get<Button>(page, "Btn_0x1806Data").BackColor == System.Drawing.Color.Green
+                    && Get<Button>(page, "Btn_0x1814Data").BackColor == System.Drawing.Color.Green, 5000));
             }
             finally
             {
