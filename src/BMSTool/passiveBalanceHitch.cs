@@ -48,5 +48,10 @@ namespace BMSTool
                 }
             }
         }
+        // The page's plain list shows each entry as this text, e.g. "State1 1".
+        public override string ToString()
+        {
+            return Title + " " + _data;
+        }
     }
 }

@@ -1,7 +1,8 @@
 /* Stand-in for ZLG's ControlCAN.dll (USBCAN-I/II/E-U/2E-U boxes), built as libControlCAN.so for Mono.
  * Each opened channel is a UDP socket on 127.0.0.1; a frame is one datagram of 13 bytes
  * (uint32 ID little-endian, 1 byte DLC, 8 data bytes) sent to the BMS stand-in's CAN port
- * (19410, env BMS_CAN_PORT); its replies come back to the same socket. */
+ * (19410, env BMS_CAN_PORT); its replies come back to the same socket. A received ID above
+ * 0x7FF is an extended frame, any other a standard one. */
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -195,7 +196,7 @@ uint32_t VCI_Receive(uint32_t type, uint32_t ind, uint32_t ch, VCI_CAN_OBJ *obj,
         memset(&obj[n], 0, sizeof obj[n]);
         obj[n].ID = d[0] | d[1] << 8 | d[2] << 16 | (uint32_t)d[3] << 24;
         obj[n].DataLen = d[4] > 8 ? 8 : d[4];
-        obj[n].ExternFlag = 1;
+        obj[n].ExternFlag = obj[n].ID > 0x7FF;
         memcpy(obj[n].Data, d + 5, 8);
         n++;
     }

@@ -126,6 +126,18 @@ namespace BMSTool.Tests
             return cond();
         }
 
+        /// <summary>The device side of the adapter stand-in (libControlCAN.so sends 13-byte UDP frames to BMS_CAN_PORT), the tool set to use it.</summary>
+        static System.Net.Sockets.UdpClient StandInPeer(out Comm comm)
+        {
+            var dev = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+            dev.Client.ReceiveTimeout = 5000;
+            Environment.SetEnvironmentVariable("BMS_CAN_PORT", ((System.Net.IPEndPoint)dev.Client.LocalEndPoint).Port.ToString());
+            G.RUN_MODE = RUN_MODE_TYPE.NORMAL_TYPE;
+            comm = Comm.GetInstance;
+            comm.EnableTunnel(false, 1);
+            return dev;
+        }
+
         [Fact]
         public void Can_OpenClose_CyclicQuery_OnFileBus()
         {
@@ -238,13 +250,8 @@ namespace BMSTool.Tests
         {
             lock (busLock)
             {
-                // the adapter stand-in (libControlCAN.so) sends 13-byte UDP frames to BMS_CAN_PORT
-                var dev = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
-                dev.Client.ReceiveTimeout = 5000;
-                Environment.SetEnvironmentVariable("BMS_CAN_PORT", ((System.Net.IPEndPoint)dev.Client.LocalEndPoint).Port.ToString());
-                G.RUN_MODE = RUN_MODE_TYPE.NORMAL_TYPE;
-                Comm comm = Comm.GetInstance;
-                comm.EnableTunnel(false, 1);
+                Comm comm;
+                var dev = StandInPeer(out comm);
                 var p = new Parameter { Cluster = G.CLUSTER_LENGTH, Addr = G.GetDbValue("ChargeRequireStage"), Data = new Variable<string>() };
                 DataApiClass.DataApi.Bcu_vitalData = new Parameter[0];
                 comm.param_dict["Normal"] = new List<Parameter> { p };
@@ -269,6 +276,58 @@ namespace BMSTool.Tests
                     comm.CloseCan();
                     comm.ListName = "";
                     G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+                    dev.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void SlavePassiveBalance_Shows_A_Boards_Temperatures_And_Titled_Switches_Through_ControlCANStandIn()
+        {
+            lock (busLock)
+            {
+                int lang = G.LANG_ID;
+                G.LANG_ID = 1;
+                Comm comm;
+                var dev = StandInPeer(out comm);
+                try
+                {
+                    // SlavePassiveBalanceInfo's Loaded (WPF) for board 1: a slaveBoard table (the page's own on a slave profile), then the form
+                    SLAVE_GLOBAL_INFO.present_BmuId = 1;
+                    DataApiClass.DataApi.Create_Bmu_Data(1);
+                    if (SLAVE_GLOBAL_INFO.slaveBoard == null) SLAVE_GLOBAL_INFO.slaveBoard = new[] { new SLAVE_BOARD_INFO() };
+                    Type form = typeof(DataApiClass).Assembly.GetType("BMSTool.UI.DataUIManifestForm");
+                    Activator.CreateInstance(form, true);
+                    var temps = (UiParameter<string>[])form.GetField("passiveTemp").GetValue(null);
+                    BMU_DATA bmu = DataApiClass.DataApi.Dict_Bmu_Data[1];
+                    Assert.Equal(25, temps.Length);
+                    Assert.Equal("BalanceTp25", temps[24].Title);
+                    Assert.Equal("Switch60", bmu.slavePassiveBalanceSwitch[59].Title);
+                    Assert.Equal("State60", bmu.slavePassiveBalanceState[59].Title);
+
+                    Assert.True(comm.OpenCan(4, 0, 1, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                    // the slave profiles' idle query for the board tells the stand-in's peer where the tool is
+                    comm.AddMsg_To_CanTxCfgFifo(comm.CANRBUS_Create_Msg(4, 3, comm.R_Cluster_From_BmuId(1), G.GetDbValue("SlaveHardVersion"), 1));
+                    var from = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0);
+                    dev.Receive(ref from);
+                    // board 1's standard detail frames 0x301: balance temperature 1 (area 0xCE, bit 15 = valid,
+                    // tenths above -40 degrees: 0x028F = 25.5) and switch 1 (area 0xCA, bit 0 of the last byte)
+                    foreach (byte[] d in new[] { new byte[] { 0xCE, 0x82, 0x8F, 0, 0, 0, 0, 0 }, new byte[] { 0xCA, 0, 0, 0, 0, 0, 0, 1 } })
+                    {
+                        byte[] r = new byte[13];
+                        BitConverter.GetBytes(0x301u).CopyTo(r, 0);
+                        r[4] = 8;
+                        d.CopyTo(r, 5);
+                        dev.Send(r, r.Length, from);
+                    }
+                    Assert.True(WaitFor(() => temps[0].Value == 25.5m.ToString()));
+                    Assert.True(WaitFor(() => bmu.slavePassiveBalanceSwitch[0].ToString() == "Switch1 1"));
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+                    G.LANG_ID = lang;
                     dev.Close();
                 }
             }
