@@ -296,12 +296,16 @@ namespace BMSTool.Tests
                 G.LANG_ID = 1;
                 Comm comm;
                 var dev = StandInPeer(out comm);
+                SLAVE_BOARD_INFO[] boards = SLAVE_GLOBAL_INFO.slaveBoard;
                 try
                 {
                     // SlavePassiveBalanceInfo's Loaded (WPF) for board 1: a slaveBoard table (the page's own on a slave profile), then the form
+                    // and board 1's entry as a slave profile makes it (a master page's entry may hold fewer balance temperatures)
                     SLAVE_GLOBAL_INFO.present_BmuId = 1;
+                    DataApiClass.DataApi.Dict_Bmu_Data.Remove(1);
+                    DataApiClass.DataApi.BalanTemNum = 25;
                     DataApiClass.DataApi.Create_Bmu_Data(1);
-                    if (SLAVE_GLOBAL_INFO.slaveBoard == null) SLAVE_GLOBAL_INFO.slaveBoard = new[] { new SLAVE_BOARD_INFO() };
+                    SLAVE_GLOBAL_INFO.slaveBoard = new[] { new SLAVE_BOARD_INFO() };
                     Type form = typeof(DataApiClass).Assembly.GetType("BMSTool.UI.DataUIManifestForm");
                     Activator.CreateInstance(form, true);
                     var temps = (UiParameter<string>[])form.GetField("passiveTemp").GetValue(null);
@@ -334,6 +338,7 @@ namespace BMSTool.Tests
                     comm.CloseCan();
                     G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
                     G.LANG_ID = lang;
+                    SLAVE_GLOBAL_INFO.slaveBoard = boards;
                     dev.Close();
                 }
             }

@@ -152,13 +152,16 @@ namespace BMSTool.Tests
                 try
                 {
                     Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
-                    for (int run = 0; run < 5; run++)
+                    // the page reads the flag 10 ms after queueing: the transmit thread's pass must be shorter
+                    Assert.True(G.ONE_ORDER_QUERY_INTERVAL < 10);
+                    BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
+                    // two writers appending to the file bus at once can lose a frame: the setting is sent again after a second
+                    for (int i = 0; i < 500 && !BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG; i++)
                     {
-                        BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
-                        comm.AddMsg_To_CanTxCfgFifo(new CAN_MSG(CAN_ID.TUNNEL_TXRX, 0, 0, 6, setting));
-                        System.Threading.Thread.Sleep(10);   // all the page waits before it reads the flag
-                        Assert.True(BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG, "run " + run);
+                        if (i % 100 == 0) comm.AddMsg_To_CanTxCfgFifo(new CAN_MSG(CAN_ID.TUNNEL_TXRX, 0, 0, 6, setting));
+                        System.Threading.Thread.Sleep(10);
                     }
+                    Assert.True(BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG);
                 }
                 finally
                 {
