@@ -168,7 +168,8 @@ namespace PCMaster.Tests
                 var eng = Get<FrmEngineering>(main, "frmEngineering");
                 var values = Get<System.Collections.Generic.Dictionary<string, Label>>(eng, "values");
                 var inputs = Get<System.Collections.Generic.Dictionary<string, TextBox>>(eng, "inputs");
-                Assert.True(Pump(() => values["ShortCurrValue"].Text == "650" && values["ShortCurrTime"].Text == "320", 5000));
+                // the sample resistor is 2 or, after the production test's set, 1.5 mOhm
+                Assert.True(Pump(() => values["ShortCurrValue"].Text == "650" && values["ShortCurrTime"].Text == "320" && values["SampleRes"].Text.EndsWith("mΩ"), 5000));
                 // Forced heating on: the 0x185E ack asks for 0x185F. Short circuit 800 A: the 0x1891 ack asks for 0x18C1.
                 inputs["HeatForce"].Text = "1";
                 Call(eng, "Btn_Set_Click", eng.Controls.Find("Btn_HeatForce", true)[0], EventArgs.Empty);
@@ -181,7 +182,7 @@ namespace PCMaster.Tests
                 OpenCan(main, 1);
                 FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
                 eng.ReadAll_Click();
-                Assert.True(Pump(() => values["ShortCurrValue"].Text == "800" && values["ShortCurrTime"].Text == "320", 5000));
+                Assert.True(Pump(() => values["ShortCurrValue"].Text == "800" && values["ShortCurrTime"].Text == "320" && values["SampleRes"].Text.EndsWith("mΩ"), 5000));
             }
             finally
             {
