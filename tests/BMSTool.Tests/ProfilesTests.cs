@@ -24,8 +24,9 @@ namespace BMSTool.Tests
                 File.Copy(f, to + f.Substring(from.Length));
             }
             File.WriteAllText(tmp + "Software.ini", "Customer=ADMIN\r\nSoftware=" + name + "\r\n");
+            uint interval = G.ONE_ORDER_QUERY_INTERVAL;   // Load_Config keeps what a profile set where the next one has no key
             try { G.CFG_DIR = tmp; G.Load_Config(); G.CFG_DIR = cfg; body(); }   // the rest of ConfigFile stays the shipped one
-            finally { G.CFG_DIR = cfg; G.Load_Config(); Directory.Delete(tmp, true); }
+            finally { G.CFG_DIR = cfg; G.Load_Config(); G.ONE_ORDER_QUERY_INTERVAL = interval; Directory.Delete(tmp, true); }
         }
 
         /// <summary>Rows of a parameter list as its catalog gives them (ParamFile_To_ParamList itself shows a WPF message box).</summary>
