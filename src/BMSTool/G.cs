@@ -70,7 +70,7 @@ namespace BMSTool
         public static uint BOOT_SEND_INTERVAL = 1;
         public static uint CYCLE_QUERY_INTERVAL = 10;
         public static uint ONE_ORDER_QUERY_INTERVAL = 10;
-        public static uint DEBUG_MODE = 0;
+        public static uint DEBUG_MODE = 1;
         public static ushort MAX_OPERATE_REGISTER_NUM = 100;
         public static uint BMU_TEMP_RESOLUTION = 10;
 

@@ -353,10 +353,12 @@ namespace BMSTool.Tests
                 var image = new byte[300];
                 for (int i = 0; i < image.Length; i++) image[i] = (byte)i;
                 int got = 0;
+                uint hwId = 0;
                 peer.Answer = req =>
                 {
                     if (req.Length > 12 && req[0] == 0xFF && req[1] == 0xFF && req[4] == 1)
-                    {   // boot packet: Shell2 header(12) + Shell1 [stage, len, crc16, offset LE, data]
+                    {   // boot packet: Shell2 header(12, hardware id LE at 8) + Shell1 [stage, len, crc16, offset LE, data]
+                        hwId = BitConverter.ToUInt32(req, 8);
                         if (req[12] == 1) return BitConverter.GetBytes(-1);
                         int off = BitConverter.ToInt32(req, 16);
                         if (off == got) got += req[13] - 4;
@@ -385,17 +387,20 @@ namespace BMSTool.Tests
                 string tmp = NewTempDir();
                 try
                 {
+                    // LevelBoot with 总控LV1: levels 4/2/1, device level 1, no broadcast (7)
+                    comm.Set_IdInfo(4, 2, 1, 1, 7);
                     string cmd = comm.CreatDebugCmd("ShowVersion");
-                    Assert.Equal("OK ShowVersion", comm.Send_DebugCmd(cmd, COMM_PORT_TYPE.CAN_TYPE, true));
+                    Assert.Equal("OK 0x01227FF8 ShowVersion", comm.Send_DebugCmd(cmd, COMM_PORT_TYPE.CAN_TYPE, true));
 
                     string fw = System.IO.Path.Combine(tmp, "fw.bin");
                     File.WriteAllBytes(fw, image);
-                    comm.Boot_Start(fw, 2, 0, 0, 1, false, false, true);
+                    comm.Boot_Start(fw, 4, 2, 1, 7, 0, false, true);
                     Assert.True(WaitFor(() => comm.boot_info.boot_state == BOOT_STATE.NOT_BOOT, 20000));
                     Assert.True(comm.boot_info.resp_offset == -1, comm.boot_info.BootRxInfo + " got=" + got);
                     Assert.Equal(image.Length, got);
+                    Assert.Equal(0x01227FF8u, hwId);
 
-                    FlashDataClass.Data = new FlashDataClass { comPortType = COMM_PORT_TYPE.CAN_TYPE, dev_id = 2,
+                    FlashDataClass.Data = new FlashDataClass { comPortType = COMM_PORT_TYPE.CAN_TYPE, level2_id = 2,
                         flashReadState = FLASH_STATE.READ_BY_INDEX, readIndex = 0, receiveOneFlashDataFlag = new bool[4] };
                     comm.FlashReadCommandSend(0);
                     Assert.True(WaitFor(() => FlashDataClass.Data.receiveOneFlashDataFlag[0]));

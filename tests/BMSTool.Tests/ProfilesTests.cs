@@ -88,6 +88,12 @@ namespace BMSTool.Tests
             { UI_PAGES.BALANCE_V15_PARAM_READWRITE, () => Rows("BalanceV15_Param_ReadWrite", BalanceV15_Param_ReadWrite.VOLTAGE_SATART_NUMBER + BalanceV15_Param_ReadWrite.VOLTAGE_NUMBER) },
             { UI_PAGES.EXPORT_LOG, ExportLog },
             { UI_PAGES.BACK_UP_POWER_2_EXPORT_LOG, ExportLog },
+            // SuperAdmin.Send_DebugCmd addresses its own levels (31/2/1, device level 3) in the profile's debug mode
+            { UI_PAGES.SUPER_ADMIN, () =>
+                {
+                    Comm.GetInstance.Set_IdInfo(31, 2, 1, 3, 7);
+                    Assert.Equal("0x01FFFFFF ShowVersion", Comm.GetInstance.CreatDebugCmd("ShowVersion"));
+                } },
             { UI_PAGES.LEVEL_BOOT, () => Assert.NotEmpty(SL.load_bootDeviceInfo(G.CFG_DIR + "levelboot.ini")) },
             { UI_PAGES.CLIENT_LEVEL_BOOT, () => Assert.NotEmpty(SL.load_bootDeviceInfo(G.SOFTWARE_DIR + "clientLevelboot.ini")) },
             { UI_PAGES.SLAVE_ACTIVE_BALANCE_INFO, () =>
@@ -100,11 +106,12 @@ namespace BMSTool.Tests
                     Assert.NotEmpty(one.warn);
                 } },
             // BalanceInfoMap pairs the query's warning registers with the bit map's groups (Get_CanQuery shows a WPF message box);
-            // BalanceV15_RxErrMsgProcess fills a warning register only when its Addr is the status frame 0x735
+            // BalanceV15_RxErrMsgProcess fills a warning register only when its Addr is the status frame 0x735, from the
+            // 1-based byte its Value names: the frame holds [0] module id, [1] frame number, [2] warning
             { UI_PAGES.BALANCE_V15_INFO_SHOW, () => MapQuery((q, b, n) =>
                 {
                     Assert.Equal(q[1].Count, (int)n["WarnRegister"]);
-                    Assert.All(q[1], w => Assert.Equal(0x735u, w.Addr));
+                    Assert.All(q[1], w => { Assert.Equal(0x735u, w.Addr); Assert.Equal("3", w.Value); });
                 }, "BalanceV15_Query.ini", "BalanceV15_WarnBitMap.ini") },
             { UI_PAGES.BACK_UP_POWER_2_MAIN, () =>
                 {

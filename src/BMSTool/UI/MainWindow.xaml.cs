@@ -24,6 +24,7 @@ namespace BMSTool.UI
         private DispatcherTimer stateTimer = new DispatcherTimer();
         private List<UIItem> pages = new List<UIItem>();
         private bool loaded = false;
+        private readonly uint debugMode = G.DEBUG_MODE;   // the profile's; AutoBoot and SeBoot switch to 0 while shown
         private string settings = G.CFG_DIR + "MainWindow.ini";
 
         /// <summary>Screen of each UI_PAGES key that this version holds, with its zh/en title.</summary>
@@ -174,6 +175,10 @@ namespace BMSTool.UI
             TabItem tab = tab_Pages.SelectedItem as TabItem;
             if (tab == null || tab.Content != null) return;
             UIItem item = pages[tab_Pages.SelectedIndex];
+            // a page is built while the last one is still shown: AutoBoot and SeBoot give back on leaving the
+            // mode they find when built, so they are built in the profile's mode
+            uint shown = G.DEBUG_MODE;
+            G.DEBUG_MODE = debugMode;
             try
             {
                 if (item.Content == null) item.Content = Screens[(string)tab.Tag]();
@@ -182,6 +187,7 @@ namespace BMSTool.UI
             {
                 item.Content = new TextBlock { Text = (ex.InnerException ?? ex).Message, Margin = new Thickness(10) };
             }
+            G.DEBUG_MODE = shown;
             tab.Content = item.Content;
         }
 
