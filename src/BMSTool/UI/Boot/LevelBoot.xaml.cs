@@ -371,7 +371,8 @@ namespace BMSTool.UI.Boot
             }
             Save_Config();
             // The config is saved before the upgrade starts, so the chosen path and IDs survive a
-            // failed upgrade.
+            // failed upgrade. The upgrade frames carry the id of the levels and device level picked here.
+            comm.setLevelId(level1Id, level2Id, level3Id, deviceLevel, broadcastLevel);
             comm.Boot_Start(tb_Source_Path.Text.Trim(), (byte)level1Id, (byte)level2Id, (byte)level3Id, (byte)broadcastLevel, broadcast_number, MainWindow.uart_flag, translate_hex_flag);
         }
 
