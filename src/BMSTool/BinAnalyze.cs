@@ -181,9 +181,8 @@ namespace BMSTool
 							// bytes, the higher bytes are shifted out of the uint.
 							v = (uint)(v << 8 | ba[j]);
 						}
-						// Adds one more byte after the array to the text. This byte advances
-						// dataOffset but is not included in v.
-						sba += buf[dataOffset++].ToString("X2");
+						// Removes the trailing space after the last byte of the text.
+						sba = sba.TrimEnd();
 						resultList.Add(sba);
 						// tmpList keeps the numeric value alongside the display text. Later .stat
 						// and .value references index into tmpList, not resultList.
@@ -1023,16 +1022,16 @@ namespace BMSTool
 						string rangeA = "A" + (iStart + 2).ToString();       // 写入的起始位置
 						string rangeB = "";          // 写入的结束位置
 						// Builds the column letter of the end cell. For example, 3 columns end at
-						// C, and 28 columns end at AB. Multiples of 26 and more than 702 columns
-						// do not map to real column names.
+						// C, and 28 columns end at AB. More than 702 columns do not map to real
+						// column names.
 						if (iCols <= 26)
 						{
 							rangeB =  ((char)(65 + iCols - 1)).ToString() + (iStart + iCount + 1).ToString();
 						}
 						else
 						{
-							rangeB = ((char)(65 + (iCols / 26 - 1))).ToString() 
-									+ ((char)(65 + (iCols % 26 - 1))).ToString() + (iStart + iCount + 1).ToString();
+							rangeB = ((char)(65 + ((iCols - 1) / 26 - 1))).ToString() 
+									+ ((char)(65 + ((iCols - 1) % 26))).ToString() + (iStart + iCount + 1).ToString();
 						}
 						iOldRow = workSheet.get_Range(rangeA, rangeB); 
                         iOldRow.Value2 = arrObj;
