@@ -555,11 +555,12 @@ namespace BMSTool.Communication
             {
                 if (item.Value.MaxSingleVoltage == null || item.Value.MaxSingleVoltage.Value == null)
                 {
+                    index++;
                     continue;
                 }
                 if (tempMaxVolArr == null)
                 {
-                    // Sized for all slaves. Positions past the filled count stay 0.
+                    // Sized for all slaves, one position per dictionary entry; a slave with no reading keeps 0.
                     tempMaxVolArr = new ushort[dict.Count];
                 }
                 tempMaxVolArr[index] = System.Convert.ToUInt16(item.Value.MaxSingleVoltage.Value);
@@ -587,11 +588,12 @@ namespace BMSTool.Communication
             {
                 if (item.Value.MinSingleVoltage == null || item.Value.MinSingleVoltage.Value == null)
                 {
+                    index++;
                     continue;
                 }
                 if (tempMinVolArr == null)
                 {
-                    tempMinVolArr = new ushort[dict.Count];
+                    tempMinVolArr = Enumerable.Repeat(ushort.MaxValue, dict.Count).ToArray();
                 }
                 tempMinVolArr[index] = System.Convert.ToUInt16(item.Value.MinSingleVoltage.Value);
                 index++;

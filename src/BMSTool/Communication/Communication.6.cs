@@ -20,15 +20,18 @@ namespace BMSTool.Communication
         {
             // Readings of exactly 140 are left out of this map, so they never win the maximum.
             Dictionary<int, decimal> maxTempStatisDict = new Dictionary<int, decimal>();
-            // This array is indexed by the count of modules with a reading, not by dictionary
-            // position. Modules skipped for null leave no gap.
+            // This array is indexed by dictionary position, like slaveIdArr; a module skipped for
+            // null keeps 0.
             decimal[] tempMax = null;
 
             int i = 0;
             foreach (var item in dict)
             {
                 if (item.Value.MaxSingleTemp == null || item.Value.MaxSingleTemp.Value == null)
+                {
+                    i++;
                     continue;
+                }
                 if (tempMax == null)
                     tempMax = new decimal[dict.Count];
                 tempMax[i] = Convert.ToDecimal(item.Value.MaxSingleTemp.Value);
@@ -79,7 +82,10 @@ namespace BMSTool.Communication
             foreach (var item in dict)
             {
                 if (item.Value.MinSingleTemp == null || item.Value.MinSingleTemp.Value == null)
+                {
+                    i++;
                     continue;
+                }
                 if (tempMin == null)
                     tempMin = new decimal[dict.Count];
                 tempMin[i] = Convert.ToDecimal(item.Value.MinSingleTemp.Value);
@@ -134,7 +140,10 @@ namespace BMSTool.Communication
        
                 if (item.Value.AnodeTemp == null || item.Value.AnodeTemp.Value == null ||
                     item.Value.CathodeTemp == null || item.Value.CathodeTemp.Value == null)
+                {
+                    i++;
                     continue;
+                }
 
                 if (polePosition == null)
                     polePosition = new string[dict.Count];
@@ -171,7 +180,7 @@ namespace BMSTool.Communication
             {
                 maxPoleTemp.Value = "140.0";
                 // Every terminal read 140. The name comes from the first slot that has a reading.
-                maxPole.Value = polePosition[0];
+                maxPole.Value = polePosition.First(p => p != null);
                 return 1;
             }
 
@@ -209,7 +218,10 @@ namespace BMSTool.Communication
 
                 if (item.Value.AnodeTemp == null || item.Value.AnodeTemp.Value == null ||
                     item.Value.CathodeTemp == null || item.Value.CathodeTemp.Value == null)
+                {
+                    i++;
                     continue;
+                }
                 if (polePosition == null)
                     polePosition = new string[dict.Count];
 
@@ -244,7 +256,7 @@ namespace BMSTool.Communication
             if (tempMin == null || tempMin.Length <= 0)
             {
                 minPoleTemp.Value = "-40.0";
-                minPole.Value = polePosition[0];
+                minPole.Value = polePosition.First(p => p != null);
                 return 1;
             }
 
