@@ -732,7 +732,16 @@ namespace BMSTool.Communication
 
             string line_str;
             string bin_file_name = G.SOFTWARE_DIR + config_file;
-            string[] lines = File.ReadAllLines(bin_file_name);
+            string[] lines;
+            try
+            {
+                lines = File.ReadAllLines(bin_file_name);
+            }
+            catch (Exception ex)
+            {
+                this.err_rr_string = "配置文件读取失败\r\n:" + bin_file_name + "\r\n" + ex.Message;
+                return false;
+            }
             dict_id.Clear();
             dict_num.Clear();
             for (int i = 0,index = 0; res && i < lines.Length; i++)
