@@ -306,21 +306,24 @@ namespace BMSTool.Communication
             // half-built list; afterwards it goes back to the global default, not to its previous
             // value.
             SendQuery = false;
-            CanTxQryList.Clear();
-            iQueryCount = 0;
-            for (int i = 0; i < list.Count; i++)
+            lock (syncQryList)
             {
-                // 0x100 frames are dropped unless G.SEND_0x100 is set; kept ones get their CRC
-                // recomputed and ByteData rebuilt from the byte-reversed Data, which keeps the two
-                // forms in step.
-                if (list[i].ID == 0x100)
+                CanTxQryList.Clear();
+                iQueryCount = 0;
+                for (int i = 0; i < list.Count; i++)
                 {
-                    if (!G.SEND_0x100)
-                        continue;
-                    list[i].Data = CRC.CanCheck(list[i].Data);
-                    list[i].ByteData = StructAndByteHandle.StructToBytes(Reverse.Reverse64(list[i].Data));
+                    // 0x100 frames are dropped unless G.SEND_0x100 is set; kept ones get their CRC
+                    // recomputed and ByteData rebuilt from the byte-reversed Data, which keeps the two
+                    // forms in step.
+                    if (list[i].ID == 0x100)
+                    {
+                        if (!G.SEND_0x100)
+                            continue;
+                        list[i].Data = CRC.CanCheck(list[i].Data);
+                        list[i].ByteData = StructAndByteHandle.StructToBytes(Reverse.Reverse64(list[i].Data));
+                    }
+                    CanTxQryList.Add(list[i]);
                 }
-                CanTxQryList.Add(list[i]);
             }
             SendQuery = G.SEND_QUERY_FLAG;
         }
@@ -336,12 +339,15 @@ namespace BMSTool.Communication
             // Removes every entry with this ID, but returns only the last one found; an empty
             // CAN_MSG comes back if there is no match. Because RemoveAt shifts the list, an entry
             // directly after a removed one is not checked.
-            for (int i = 0; i < CanTxQryList.Count; i++)
+            lock (syncQryList)
             {
-                if (CanTxQryList[i].ID == msgId)
+                for (int i = 0; i < CanTxQryList.Count; i++)
                 {
-                    deleted = CanTxQryList[i];
-                    CanTxQryList.RemoveAt(i);
+                    if (CanTxQryList[i].ID == msgId)
+                    {
+                        deleted = CanTxQryList[i];
+                        CanTxQryList.RemoveAt(i);
+                    }
                 }
             }
             return deleted;
@@ -350,7 +356,10 @@ namespace BMSTool.Communication
         public void AddMsg_To_CanTxQryList(CAN_MSG msg)
         {
             if (msg != null)
-                CanTxQryList.Add(msg);
+            {
+                lock (syncQryList)
+                    CanTxQryList.Add(msg);
+            }
         }
 
         /// <summary>
@@ -488,12 +497,20 @@ namespace BMSTool.Communication
                         // idles 10 passes.
                         if (cycleCount == G.CYCLE_QUERY_INTERVAL)
                         {
-                            msg = CanTxQryList[iQueryCount];
-                            // Wraps the index; if the list shrinks between passes, iQueryCount can
-                            // point past the end until it is reset by Init_CanTxQryList.
-                            iQueryCount = (iQueryCount + 1) % CanTxQryList.Count;
-                            if (iQueryCount == 0)
-                                cycleCount = 0;
+                            lock (syncQryList)
+                            {
+                                if (CanTxQryList.Count > 0)
+                                {
+                                    if (iQueryCount >= CanTxQryList.Count)
+                                        iQueryCount = 0;
+                                    msg = CanTxQryList[iQueryCount];
+                                    // Wraps the index; an index left past the end by a shrunk
+                                    // list starts again at 0.
+                                    iQueryCount = (iQueryCount + 1) % CanTxQryList.Count;
+                                    if (iQueryCount == 0)
+                                        cycleCount = 0;
+                                }
+                            }
                         }
                         else
                         {
@@ -828,6 +845,7 @@ namespace BMSTool.Communication
         private static readonly object syncComm = new object();//用于加锁
         private static Communication comm = null;//静态变量只能初始化一次
         private static readonly object syncRxFifo = new object();//用于加锁
+        private static readonly object syncQryList = new object();//用于加锁
         public static readonly object syncMonitorFifo = new object();//用于加锁
         #region 自定义变量
         #region drs
