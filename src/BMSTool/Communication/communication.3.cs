@@ -59,16 +59,15 @@ namespace BMSTool.Communication
             // cast wraps past 255, so a register more than 31 past the start loops back to a low
             // slot.
             byte m = (byte)((addr - G.GetDbValue("IntraBalanceSwitchStart")) * 8);
-            // n is capped at one less than the table length. So with a short table the last slot
-            // can only be written by a message for a later register.
-            byte n = (byte)Math.Min(wv.Length * 8, balanceV20_Class.Data.balanceSwitchValue.Length - 1);
+            // n is capped at the table length.
+            byte n = (byte)Math.Min(wv.Length * 8, balanceV20_Class.Data.balanceSwitchValue.Length);
             // The loop counter is a byte. If m + n reaches 256 the counter wraps before the test
             // fails, and the length check below is what ends the loop.
             for (byte i = m; i < m + n; i++)
             {
-                // Each register word holds eight two-bit switch states. j only alternates between
-                // 0 and 1, so at most the first two words of the payload are read for any i.
-                byte j = (byte)((i / 8) % 2);
+                // Each register word holds eight two-bit switch states. j counts words from the
+                // first slot of this register.
+                byte j = (byte)((i - m) / 8);
                 // Bit offset of switch i inside its word. For i = 5 that is bits 10..11, and for i
                 // = 9 it is bits 2..3 of word 1.
                 int k = (i % 8) * 2;
@@ -90,9 +89,8 @@ namespace BMSTool.Communication
 
             for (byte i = 0; i < 4; i++)
             {
-                // i % 3 makes i = 3 reuse the bits of i = 0. Entries 0..2 take bits 0..3, 4..7 and
-                // 8..11, and entry 3 copies entry 0.
-                balanceV20_Class.Data.interBalncSwitchValue[i].Value = (ushort)((wv[0] >> ((i % 3) * 4)) & 0x0F);
+                // Entries 0..3 take bits 0..3, 4..7, 8..11 and 12..15.
+                balanceV20_Class.Data.interBalncSwitchValue[i].Value = (ushort)((wv[0] >> (i * 4)) & 0x0F);
             }
         }
 
@@ -106,9 +104,9 @@ namespace BMSTool.Communication
             byte n = (byte)Math.Min(wv.Length * 4, DataApi.ActiveBalncModuleNum);
             for (byte i = m; i < m + n; i++)
             {
-                // Each word holds four four-bit fault codes, and j only alternates between word 0
-                // and word 1.
-                byte j = (byte)((i / 4) % 2);
+                // Each word holds four four-bit fault codes, and j counts words from the first
+                // module of this register.
+                byte j = (byte)((i - m) / 4);
                 // Nibble offset of module i. For i = 6 that is bits 8..11 of word 1.
                 int k = (i % 4) * 4;
                 // The bound here is the global DataApi.ActiveBalncModuleNum, not the per-BMU count
