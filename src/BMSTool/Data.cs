@@ -103,7 +103,7 @@ namespace BMSTool
         {
 
         }
-        private static readonly object syncBmuData = new object();
+        internal static readonly object syncBmuData = new object();
         /// <summary>
         /// Lazily creates the single shared instance. The lock makes creation happen once even when
         /// first accessed from several threads; the same lock also guards the dictionaries.
@@ -333,12 +333,13 @@ namespace BMSTool
         }
         /// <summary>
         /// Resets readings in place and keeps every dictionary entry, so references held by
-        /// bindings remain valid. It takes no lock, unlike the create and get methods, so it is not
-        /// serialized with them.
+        /// bindings remain valid. It walks the dictionary under the same lock as the create and get
+        /// methods, so it is serialized with them.
         /// </summary>
         public void Clr_Bmu_Data()
         {
 
+            lock (syncBmuData)
             foreach (KeyValuePair<int, BMU_DATA> map in Dict_Bmu_Data)
             {
                 for (uint i = 0; i < map.Value.Cell_Temp.Length; i++)
@@ -424,10 +425,11 @@ namespace BMSTool
             }
         }
         /// <summary>
-        /// Takes no lock, like Clr_Bmu_Data, and keeps entries while zeroing readings to "0".
+        /// Takes the lock, like Clr_Bmu_Data, and keeps entries while zeroing readings to "0".
         /// </summary>
         public void Clr_Temp_Plate_Data()
         {
+            lock (syncBmuData)
             foreach (KeyValuePair<int, TEMP_PLATE_DATA> map in Temp_Plate_Data)
             {
                 for (uint i = 0; i < map.Value.Temp_Plate_Temp.Length; i++)

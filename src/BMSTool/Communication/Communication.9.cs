@@ -790,7 +790,8 @@ namespace BMSTool.Communication
                     // Every standard frame not matched above is treated as BMU data, and the
                     // min/max statistics are recomputed after each one.
                     KD_Process_RxBmuMsg(msg);
-                    MaxMinValueStatistic();
+                    lock (DataApiClass.syncBmuData)
+                        MaxMinValueStatistic();
                 }
             }
             // On TTE_AIO builds every frame is also passed to the test receiver, on top of the
