@@ -191,9 +191,10 @@ namespace BMSTool.Driver
             if (readPos + num > maxMemberNum)//判断是否会跨尾
             {
                 /* 分两步删除*/
+                buf = new byte[num * memberSize];
                 System.Array.Copy(ptFifo.FifoBuf, (uint)(readPos * memberSize), buf, (uint)0, (uint)((maxMemberNum - readPos) * memberSize));//从后面放
-                // In the wrapped case the data is copied into the caller's existing buf, which
-                // must already hold num*memberSize bytes.
+                // In the wrapped case the data is copied into a new buf of num*memberSize bytes,
+                // as in the direct case.
                 System.Array.Copy(ptFifo.FifoBuf, (uint)0, buf, (uint)((maxMemberNum - readPos) * memberSize), (uint)((num - maxMemberNum + readPos) * memberSize));//从头开始放
             }
             else
