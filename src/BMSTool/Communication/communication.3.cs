@@ -320,7 +320,7 @@ namespace BMSTool.Communication
                             Parameter[] diag = balanceV20_Class.Data.vitalData;
                             foreach (Parameter it in diag)
                             {
-                                if (cluster == it.Cluster)
+                                if (it != null && cluster == it.Cluster)
                                 {
                                     if (addr == it.Addr)
                                     {

@@ -216,14 +216,15 @@ namespace BMSTool.UI
 
         /// <summary>
         /// A null Value on the first vitalData entry means the mapping was never built, and the
-        /// method returns without resetting anything. Later entries are assumed to be non-null.
+        /// method returns without resetting anything. Null entries past list 1 end the loop.
         /// </summary>
         public static void ClearAllParam()
         {
             bool endVital = true;
             foreach (Parameter data in balanceV20_Class.Data.vitalData)
             {
-                // A null vitalData element here throws a NullReferenceException.
+                // Null vitalData elements only follow the mapped list, so the first one ends the loop.
+                if (data == null) break;
                 if (endVital && data.Data.Value == null) return;
                 data.Data.Value = "NO_RECV";
                 endVital = false;
