@@ -326,7 +326,7 @@ namespace BMSTool.UI
             // check log display before log to file
             for (int i = 0; i < DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].SummaryParaNum; i++)
             {
-                if (DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara[i].Value == null)
+                if (chk_SaveLog.IsChecked == true && DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara[i].Value == null)
                 {
                     string[,] tmp_lang = new string[2, 1]
                     {

@@ -745,11 +745,11 @@ namespace BMSTool.UI
         }
         private void Log_Portal(object sender, RoutedEventArgs e)
         {
-            // Starting or stopping is refused while any of the first Bcu_vitalDataNormalNum BCU
-            // values has not been received yet.
+            // Starting is refused while any of the first Bcu_vitalDataNormalNum BCU values has
+            // not been received yet.
             for (int i = 0; i < DataApiClass.Bcu_vitalDataNormalNum; i++)
             {
-                if (DataApi.Bcu_vitalData[i].Data.Value == null)
+                if (chk_SaveLog.IsChecked == true && DataApi.Bcu_vitalData[i].Data.Value == null)
                 {
                     string[,] str_Tip = new string[2, 1] { { "未接收到下位机数据，保存数据没有意义！" }, { "There is no data upload, so it doesn't make sense to save log!" } };
                     MessageBox.Show(str_Tip[G.LANG_ID, 0]);
