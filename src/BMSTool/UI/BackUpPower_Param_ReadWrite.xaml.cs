@@ -172,6 +172,8 @@ namespace BMSTool.UI
             catch
             {
                 MessageBox.Show("请输入有效字符！");
+                if (comm.uartQueryIsChecked)
+                    comm.uartSendQuery = G.SEND_QUERY_FLAG;
                 this.Cursor = Cursors.Arrow;
                 return;
             }
