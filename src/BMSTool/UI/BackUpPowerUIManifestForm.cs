@@ -68,8 +68,9 @@ namespace BMSTool.UI
                 // Cell voltages are read for CellNum registers from the start address, not for the
                 // span between the start and end addresses.
                 RegisterMsg.registerAmount = (ushort)(DataApi.Dict_Bcu_Data[DataApi.Bcu_Id].CellNum);
-                // The Contains check keeps the same range from being queued twice when these
-                // initialisers run again, for example through ReInitial_Factor.
+                // Any earlier range at these addresses is removed first, so the current CellNum
+                // replaces it when these initialisers run again, for example through ReInitial_Factor.
+                DataApiClass.DataApi.uartQueryMainInfoList.RemoveAll(m => m.startAddr == RegisterMsg.startAddr && m.endAddr == RegisterMsg.endAddr);
                 if (!DataApiClass.DataApi.uartQueryMainInfoList.Contains(RegisterMsg))
                 {
                     DataApiClass.DataApi.uartQueryMainInfoList.Add(RegisterMsg);
@@ -93,6 +94,7 @@ namespace BMSTool.UI
                 RegisterMsg.startAddr = (ushort)G.db["SlaveTempStart"];
                 RegisterMsg.endAddr = (ushort)G.db["SlaveTempEnd"];
                 RegisterMsg.registerAmount = (ushort)(DataApi.Dict_Bcu_Data[DataApi.Bcu_Id].TempNum);
+                DataApiClass.DataApi.uartQueryMainInfoList.RemoveAll(m => m.startAddr == RegisterMsg.startAddr && m.endAddr == RegisterMsg.endAddr);
                 if (!DataApiClass.DataApi.uartQueryMainInfoList.Contains(RegisterMsg))
                 {
                     DataApiClass.DataApi.uartQueryMainInfoList.Add(RegisterMsg);
