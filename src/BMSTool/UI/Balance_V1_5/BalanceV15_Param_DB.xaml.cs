@@ -121,9 +121,8 @@ namespace BMSTool.UI.Balance_V1_5
         private void Read_All_Params(object sender, RoutedEventArgs e)
         {
             this.Cursor = System.Windows.Input.Cursors.Wait;
-            // This address comes from present_BmuId, while the single read and write use
-            // balance_DevId.
-            uf.Read_All_Params((uint)(SLAVE_GLOBAL_INFO.present_BmuId + 3), list_name);
+            // This address comes from balance_DevId, the same as the single read and write.
+            uf.Read_All_Params((uint)(SLAVE_GLOBAL_INFO.balance_DevId + 3), list_name);
             this.Cursor = System.Windows.Input.Cursors.Arrow;
         }
 
