@@ -591,7 +591,7 @@ namespace BMSTool.Communication
         */
         public void Uart_Read_Register_Value(string listName, int startReadIndex, UInt32 readAmount)
         {
-            if (!param_dict.ContainsKey(listName)) { return; }
+            if (!param_dict.ContainsKey(listName) || startReadIndex < 0) { return; }
             masterDeviceAddr = (byte)(DataApi.Bcu_Id + 1);
             // readAmount entries starting at startReadIndex must exist in the list or the indexer
             // throws.

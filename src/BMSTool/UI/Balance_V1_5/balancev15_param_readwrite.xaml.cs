@@ -106,6 +106,10 @@ namespace BMSTool.UI.Balance_V1_5
                 // The clicked button does not pass its row, so the current selection decides which
                 // parameter is read.
                 int i = dataGrid.SelectedIndex;
+                if (i < 0)
+                {
+                    return;
+                }
                 // A null Success shows the three-state box as undetermined until the result
                 // arrives, and DoEvents repaints it before the blocking read.
                 comm.param_dict[list_name][i].Success = null;
