@@ -687,6 +687,7 @@ namespace BMSTool.UI.Boot
             // controller does not confirm.
             uint record_can_id = CAN_ID.TUNNEL_TXRX;
             CAN_ID.TUNNEL_TXRX = CanID;
+            BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
             comm.AddMsg_To_CanTxCfgFifo(can_msg);
 
             // Only 10 ms pass before the confirmation flag is read. The flag must be set by the

@@ -807,6 +807,7 @@ namespace BMSTool.UI.Boot
                 uint uiRemoteAddrTemp = CAN_ID.TUNNEL_TXRX;
                 CAN_ID.TUNNEL_TXRX = dst_canid;
 
+                BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = false;
                 comm.AddMsg_To_CanTxCfgFifo(msg_buff);
                 // The reply is handled elsewhere and only shows up as
                 // BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG. This fixed 10 ms wait is all the time the
