@@ -239,8 +239,8 @@ namespace BMSTool.UI.Boot
             {
                 // The firmware file is looked up before the link and state checks. A missing or
                 // ambiguous file shows its own message and stops here.
-                binFilePath = getBinFilePath(bootDevName, sourcePath);
-                if (binFilePath == "")
+                string newBinFilePath = getBinFilePath(bootDevName, sourcePath);
+                if (newBinFilePath == "")
                 {
                     return false;
                 }
@@ -258,7 +258,11 @@ namespace BMSTool.UI.Boot
                     MessageBox.Show(tips[G.LANG_ID, 0]);
                     return false;
                 }
-                else return true;
+                else
+                {
+                    binFilePath = newBinFilePath;
+                    return true;
+                }
             }
         }
         /// <summary>
@@ -458,16 +462,17 @@ namespace BMSTool.UI.Boot
         private void Boot_Start(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            bootDevice = button.Content.ToString().Replace(bootStr[G.LANG_ID],"");
+            string devName = button.Content.ToString().Replace(bootStr[G.LANG_ID],"");
 
             // Responding device ids are cleared for every attempt, even one that PreCheck then
             // rejects.
             comm.boot_info.receiveRespDevsId = new List<byte>();
             // 升级前的检查操作
-            if (!PreCheck(bootDevice))
+            if (!PreCheck(devName))
             {
                 return;
             }
+            bootDevice = devName;
             pb_Progress.Value = 0;
             lb_Boot_Prog.Content = 0 + "/" + 100;
             // The state moves to TEST_FORM before anything is sent. Boot_Refresh only acts while
@@ -579,7 +584,8 @@ namespace BMSTool.UI.Boot
                         // branch below. detectBootDevPreSet also sets it and starts a fresh
                         // TEST_FORM.
                         detectBootDeviceFlag = true;
-                        saveFormConfig(BootDeviceName[G.LANG_ID, lastDevIndex]);
+                        if (deviceDict.ContainsKey(BootDeviceName[G.LANG_ID, lastDevIndex]))
+                            saveFormConfig(BootDeviceName[G.LANG_ID, lastDevIndex]);
                         // 开启调试
                         Enable_Debug(null, null);
                         // Enable_Lucency sends cmd_lucency to the passthrough board before the
