@@ -1,6 +1,7 @@
 // Stand-in for the SharpConfig library: INI configuration with sections and settings.
-// Lines "[Section]", "Key=Value"; ';' or '#' at line start is a comment. Settings before the first
-// section go to a default section named "$SECTION". Indexers create what they do not find.
+// Lines "[Section]", "Key=Value"; ';' or '#' at line start is a comment. A loaded file always holds
+// a default section named "$SECTION" first (counted in SectionCount), which takes the settings before
+// the first section. Indexers create what they do not find.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -58,7 +59,7 @@ namespace SharpConfig
         public static Configuration LoadFromString(string source)
         {
             Configuration cfg = new Configuration();
-            Section cur = null;
+            Section cur = cfg[Section.DefaultSectionName];
             int lineNo = 0;
             foreach (string raw in source.Split('\n'))
             {
@@ -74,7 +75,6 @@ namespace SharpConfig
                 }
                 int eq = line.IndexOf('=');
                 if (eq < 0) throw new Exception("Line " + lineNo + ": setting without '='");
-                if (cur == null) cur = cfg[Section.DefaultSectionName];
                 cur[line.Substring(0, eq).Trim()].Value = line.Substring(eq + 1).Trim();
             }
             return cfg;
@@ -87,6 +87,7 @@ namespace SharpConfig
             StringBuilder sb = new StringBuilder();
             foreach (Section s in sections)
             {
+                if (s.Name == Section.DefaultSectionName && s.SettingCount == 0) continue;
                 if (s.Name != Section.DefaultSectionName) sb.Append('[').Append(s.Name).Append("]\r\n");
                 foreach (Setting st in s) sb.Append(st.Name).Append('=').Append(st.Value).Append("\r\n");
                 sb.Append("\r\n");

@@ -340,9 +340,9 @@ namespace BMSTool.UI
                 #endregion
                 int section_number = cfg.SectionCount;
 
-                // Sections are named from "CanQuery1", matching the count that includes the
-                // default section.
-                for (int i = 1; (i <= section_number); i++)//前面是从1开始，因为ini参数文件中存有一个默认段"[]"
+                // Sections are named from "CanQuery1". The count includes the default section,
+                // so the loop stops one short of it.
+                for (int i = 1; (i < section_number); i++)//前面是从1开始，因为ini参数文件中存有一个默认段"[]"
                 {
                     try
                     {
@@ -975,7 +975,7 @@ namespace BMSTool.UI
                         {
                             // Whole-line comments are skipped before the "{" and "}" handling, so
                             // they never change analyze_type.
-                            if ((s[i].Length > 2) && (s[i].Substring(0, 2) == "//")) //去掉双斜杠注释的行
+                            if ((s[i].Length >= 2) && (s[i].Substring(0, 2) == "//")) //去掉双斜杠注释的行
                             {
                                 continue;
                             }
@@ -1001,8 +1001,8 @@ namespace BMSTool.UI
                                 }
                             }
 
-                            // After trailing comment removal the line may be empty. Substring then
-                            // throws and parsing fails.
+                            // Whole-line comments were skipped above, so the line is not empty
+                            // after trailing comment removal.
                             if (s[i].Substring(0, 1) == "#") 
                             {
                                 string[] splitStr = s[i].Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);

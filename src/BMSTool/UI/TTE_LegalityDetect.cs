@@ -1010,9 +1010,8 @@ namespace BMSTool.UI
                     {
                         try
                         {
-                            // Only comment lines longer than two characters are skipped here. A
-                            // bare "//" becomes empty once abandonTrailNote strips it.
-                            if (lines[lineIndex].Length > 2 && lines[lineIndex].Substring(0, 2) == "//") continue;
+                            // Whole-line comments, a bare "//" included, are skipped here.
+                            if (lines[lineIndex].Length >= 2 && lines[lineIndex].Substring(0, 2) == "//") continue;
                             //去掉行末的注释
                             lines[lineIndex] = abandonTrailNote(lines[lineIndex]);
                             // Grammar must run before the variable check, because the variable
