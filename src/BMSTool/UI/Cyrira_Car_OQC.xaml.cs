@@ -693,6 +693,7 @@ namespace BMSTool.UI
             Identifier.Text = m_keyboardInsert;
             keyBoard_insert_timer.Stop();
             keyNumCount = 0;
+            iCount = WAIT_SECONDS;
             DataSaveFlag.Content = "数据保存：未保存数据";
 
             //从控数据清除
