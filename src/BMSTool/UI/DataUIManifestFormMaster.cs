@@ -446,13 +446,13 @@ namespace BMSTool.UI
         /// </summary>
         public void ClearAllParam()
         {
-            // Clearing stops at the first parameter with a null value, which skips everything that
-            // follows, including all the board data.
+            // Parameters with a null value are skipped; clearing continues with the rest, including
+            // all the board data.
             foreach (var var in DataApi.Bcu_vitalData)
             {
                 if (var.Data.Value == null)
                 {
-                    return;
+                    continue;
                 }
                 var.Data.Value = "0";
             }
