@@ -80,8 +80,9 @@ namespace BMSTool.UI
                 this.param_list.Add(parameter);
             }
 
-            // A new list instance is assigned, so the DataGrid rebinds and shows exactly
-            // Lecu_Number rows.
+            // DataContext is cleared first, so the DataGrid rebinds even when the list was
+            // refilled in place, and shows exactly Lecu_Number rows.
+            this.DataContext = null;
             this.DataContext = this.param_list;
 
         }
@@ -95,10 +96,11 @@ namespace BMSTool.UI
             {
                 for (int i = 0; i < this.SlaveNum.SelectedIndex; i++)
                 {
-                    // This check only limits the upper bound. A value that is not a number makes
-                    // UInt32.Parse throw. The limit of 12 keeps each value inside the 4-bit nibble
+                    // This check limits the upper bound and rejects a value that is not a
+                    // non-negative number. The limit of 12 keeps each value inside the 4-bit nibble
                     // that ParamListConfiging packs it into.
-                    if(UInt32.Parse(this.param_list[i].Value) > 12)
+                    uint cellCount;
+                    if(!UInt32.TryParse(this.param_list[i].Value, out cellCount) || cellCount > 12)
                     {
                         System.Windows.MessageBox.Show("电池个数设置不可以大于12，请重新设置！！！");
                         return;
