@@ -923,7 +923,7 @@ namespace BMSTool.UI
 
         private void bcu_select_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (this.bcu_select.Text.Contains("BCU"))
+            if (this.bcu_select.SelectedItem != null && this.bcu_select.SelectedItem.ToString().Contains("BCU"))
             {
                 // The device id is the list position plus 2, so BCU01 maps to 2 and BCU02 to 3.
                 // Init_SeQueryList gets the same id, which is why the default startup list uses 2.
