@@ -410,6 +410,7 @@ namespace BMSTool.UI
                                 if (line != null)
                                 {
                                     content.Add(line);
+                                    last_item = line;
                                 }
                                 while ((line = sr.ReadLine()) != null)
                                 {
