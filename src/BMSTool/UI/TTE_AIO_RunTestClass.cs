@@ -482,6 +482,7 @@ namespace BMSTool.UI
                         resultDisplayProcess(fail, testTitle, failStr, ref resultDisplayFlag);
                         //清空发送数据，切换状态机
                         testStage = TEST_STAGE.PREPARE_CONDITION;
+                        return;
                     }
                 }
             }
@@ -1039,14 +1040,14 @@ namespace BMSTool.UI
                         bitAddIndex = (byte)(Convert.ToByte(bitAddIndexArr[j]) - 1);
                         // The byte value is cast to uint before shifting, so only the low 32 bits
                         // of the assembled value can be addressed by bit indexes.
-                        bitRetValue = (bitRetValue << 1) | (((uint)byteRxValue >> bitAddIndex) & 0x01);
+                        bitRetValue = (bitRetValue << 1) | (((uint)(long)byteRxValue >> bitAddIndex) & 0x01);
                     }
                     retValue = bitRetValue;
                 }
                 else if (bitAddIndexArr.Length > 0)
                 {
                     bitAddIndex = (byte)(Convert.ToByte(bitAddIndexArr[0]) - 1);
-                    retValue = (((uint)byteRxValue >> bitAddIndex) & 0x01);
+                    retValue = (((uint)(long)byteRxValue >> bitAddIndex) & 0x01);
                 }
 
             }
@@ -1062,6 +1063,8 @@ namespace BMSTool.UI
         *************************************************/
         void Add_TTE_Check_Data(byte threadNum, CHECK_MSG_CONTENT[] checkDataArr)
         {
+            lock (TTEClass.callFuncLock)
+            {
             if(TTEClass.Data.checkDict == null)
             {
                 // The dictionary is shared across test threads and keyed by thread number, so each
@@ -1074,6 +1077,7 @@ namespace BMSTool.UI
                 {
                     TTEClass.Data.checkDict[threadNum] = checkDataArr;
                 }
+            }
             }
 
         }
