@@ -15,7 +15,7 @@ namespace BMSTool.UI
         private const short SWITCH_ON = 1;
         private const short SWITCH_OFF = 2;
         /// <summary>
-        /// Never assigned in this class, so it keeps its default 0 unless something else sets it.
+        /// Set to the switch-on or switch-off code just before the contactor commands are sent.
         /// </summary>
         short SettingCommand;
         private byte TTE_CONTACTOR_ID = 0x18;
@@ -50,6 +50,7 @@ namespace BMSTool.UI
         */
         public void TTE_ContactorSettingCommand()
         {
+            SettingCommand = SWITCH_ON;
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x02, SettingCommand));
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x03, SettingCommand));
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x04, SettingCommand));
@@ -64,6 +65,7 @@ namespace BMSTool.UI
         */
         public void TTE_FailSwitchOffCommand()
         {
+            SettingCommand = SWITCH_OFF;
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x02, SettingCommand));
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x03, SettingCommand));
             comm.Send_Msg(comm.CANRBUS_Create_Msg(2, 1, 0x800, 0x04, SettingCommand));
