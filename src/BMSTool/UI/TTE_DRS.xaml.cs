@@ -45,7 +45,7 @@ namespace BMSTool.UI
 
 
         /// <summary>
-        /// Every 10 ms, appends any pending serial text and scans that chunk for the board's
+        /// Every 10 ms, appends any pending serial text and scans the received text for the board's
         /// verdict strings.
         /// </summary>
         private void Drs_Refresh(object sender, EventArgs e)
@@ -54,11 +54,11 @@ namespace BMSTool.UI
             {
                 Lb_Detail.Content = "接收数据...";
                 tb_DrsRxInfo.Text += comm.UsartAscII;
-                // Only the current chunk is searched, so a verdict split across two chunks is not
-                // seen.
-                int index1 = comm.UsartAscII.IndexOf("BOARD TEST OK");
-                int index2 = comm.UsartAscII.IndexOf("BOARD TEST ERR");
-                // If both strings appear in one chunk, the error status is applied last and wins.
+                // All text received so far is searched, so a verdict split across two chunks is
+                // still seen.
+                int index1 = tb_DrsRxInfo.Text.IndexOf("BOARD TEST OK");
+                int index2 = tb_DrsRxInfo.Text.IndexOf("BOARD TEST ERR");
+                // If both strings have been received, the error status is applied last and wins.
                 if (index1 != -1)
                     DrsStatus.Value = (int)BOBOARD_TEST_STATUS.PASS;
                 if (index2 != -1)
