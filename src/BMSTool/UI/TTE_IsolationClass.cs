@@ -117,8 +117,8 @@ namespace BMSTool.UI
                      (byte)resistor_table[m_IsolationIndex].Value2);    
                     
                     // The withstand tester is configured and started over the serial link before
-                    // every resistor, not just once. Any exception is reported as FAULT, but the
-                    // state still advances below.
+                    // every resistor, not just once. Any exception is reported as FAULT, and the
+                    // state does not advance.
                     String fixed_cmd = "MANU:EDIT:MODE DCW\r\n";
                     String set1_cmd = "MANU:DCW:CHIS 20\r\n"; 
                     String set2_cmd = "MANU:DCW:ARCC 15\r\n"; 
@@ -149,6 +149,7 @@ namespace BMSTool.UI
                                 catch
                                 {
                                     ret.Flag = WORKING_FLOW.FAULT;
+                                    return ret;
                                 }
                        }
 
