@@ -203,6 +203,12 @@ namespace BMSTool.UI
     public WORKING_FLOW_RET TTE_MASTER_HARD_VERSION_COMPARING(ref int loopCount)
     {
         ret.LoopNum = 1;
+        // The TTE_CAR_MAIN screens have no SE_MAIN hardware version box, so the step fails without comparing.
+        if (se_main16 == null)
+        {
+            Switch_Step(WORKING_FLOW.WORK_FAIL, ref loopCount);
+            return ret;
+        }
         string[] versionNum = se_main16.tb_MasterHardVersion.Text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
         versionNum = se_main16.tb_MasterHardVersion.Text.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -227,7 +233,7 @@ namespace BMSTool.UI
     public WORKING_FLOW_RET TTE_MASTER_BOOT_VERSION_COMPARING(ref int loopCount)
     {
         ret.LoopNum = 1;
-         // For TTE_CAR_MAIN, versionNum stays null, and indexing it below throws.
+         // For TTE_CAR_MAIN, no bootloader version is requested, so the step fails without comparing.
          string[] versionNum=null;
         if (G.SOFTWARE == "TTE_SE_MAIN_V1_6")
         {
@@ -236,6 +242,8 @@ namespace BMSTool.UI
         }
         else if (G.SOFTWARE == "TTE_CAR_MAIN")
         {             
+            Switch_Step(WORKING_FLOW.WORK_FAIL, ref loopCount);
+            return ret;
         }
         else if (G.SOFTWARE == "TTE_CAR_MAIN_1_5")
         {
