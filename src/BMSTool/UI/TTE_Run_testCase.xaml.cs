@@ -90,15 +90,18 @@ namespace BMSTool.UI
         /// </summary>
         private void startTest_Click(object sender, RoutedEventArgs e)
         {
-            // These slave commands are sent on every click, before PreCheck and before the busy
-            // check, so they go out even when the test does not start.
-            comm.KD_Slave_Relay(0xAA);
-            comm.TTE_Slave_Temp(0xFF, 1m, 3065);
-            uint sourceId = 26;
-            uint targetId = 27;
-            byte[] data = new byte[6] { 0, 0, 0, 0, 0, 0 };
-            comm.TTE_Slave_Universal((byte)sourceId, (byte)targetId, data);
-            comm.KD_Slave_GPIO_LOW_SIDE(0xAA);
+            // These slave commands are sent on every click while no test is running, before
+            // PreCheck, so they go out even when the test does not start.
+            if (testFinish)
+            {
+                comm.KD_Slave_Relay(0xAA);
+                comm.TTE_Slave_Temp(0xFF, 1m, 3065);
+                uint sourceId = 26;
+                uint targetId = 27;
+                byte[] data = new byte[6] { 0, 0, 0, 0, 0, 0 };
+                comm.TTE_Slave_Universal((byte)sourceId, (byte)targetId, data);
+                comm.KD_Slave_GPIO_LOW_SIDE(0xAA);
+            }
             string titleDisplayString = null;
             bool tempErrorFlag = false;
             if (!UI_FUNC.PreCheck(3u))
@@ -202,6 +205,10 @@ namespace BMSTool.UI
             if (testTitleDisply.Text != "")
             {
                 testResultProcess("--中途手动停止\r\n");
+            }
+            else
+            {
+                displayTimer.Stop();
             }
 
         }
@@ -502,17 +509,18 @@ namespace BMSTool.UI
             if (File.Exists(specialTestPath))
             {
                 // The special script sits in the same folder and is skipped by starting the
-                // thread-number search at index 2 instead of index 0. With exactly two files
+                // thread-number search at index 1 instead of index 0. With exactly two files
                 // present, the check passes without looking at names at all.
-                fileOffset = 2;
+                fileOffset = 1;
                 if (fileAmount == 2) return true;
             }
 
             // The thread count is read from the text before "thread" in the last file of the
-            // folder listing, so the highest-numbered thread file must sort last. Convert.ToByte
-            // throws if that prefix is not a number in the range 0 to 255.
+            // folder listing, so the highest-numbered thread file must sort last. The check
+            // fails if that prefix is not a number in the range 0 to 255.
             string[] ms = (theFolder.GetFiles()[fileAmount - 1].Name).Split(new string[] { "thread" }, StringSplitOptions.RemoveEmptyEntries);
-            byte num = Convert.ToByte(ms[0]);
+            byte num;
+            if (!byte.TryParse(ms[0], out num)) return false;
             // Every thread number from 1 up to the highest must have at least one file whose name
             // starts with "<n>thread". A gap in the numbering fails the check.
             for (int i = 1; i <= num; i++)
@@ -589,14 +597,15 @@ namespace BMSTool.UI
                 FileInfo testFile = theFolder.GetFiles()[i];
                 nameParts = testFile.Name.Split(new string[] { "thread" }, StringSplitOptions.RemoveEmptyEntries);
                 // Files whose name does not split into at least two parts around "thread", or
-                // whose thread number is 0, are not assigned to any thread.
-                if (nameParts == null || nameParts.Length < 2 || Convert.ToByte(nameParts[0]) <= 0)
+                // whose thread number is 0 or not a number, are not assigned to any thread.
+                byte fileThreadNum;
+                if (nameParts == null || nameParts.Length < 2 || !byte.TryParse(nameParts[0], out fileThreadNum) || fileThreadNum <= 0)
                 {
                     continue;
                 }
                 // Thread numbers in file names start at 1, while array slots start at 0. The file
                 // prefix "1thread" goes to testClass[0].
-                byte threadIndex = (byte)(Convert.ToByte(nameParts[0]) - 1);
+                byte threadIndex = (byte)(fileThreadNum - 1);
                 if (!threadFilesDict.ContainsKey(threadIndex))
                 {
                     threadFilesDict[threadIndex] = null;
