@@ -41,6 +41,7 @@ namespace BMSTool.UI
         public WORKING_FLOW_RET TTE_SE_CURRENT_CALIBRATION(ref int loopCount)
         {
             SendIndex = 0;
+            pass_count = 0;
             ret = new WORKING_FLOW_RET();
             Switch_Step(WORKING_FLOW.WORK_CALIBRATION_WAITTING, ref loopCount);
             if (TTE_CurrentSample == CURENT_WAY.DIVERTER)
