@@ -102,9 +102,6 @@ namespace BMSTool.UI
                     TTE_GPIO_CNSULTING_ID((byte)(i + 0x0B));
                     System.Threading.Thread.Sleep(10);
                 }
-                // Together with the loop's own increment this advances i by two per pass, so only
-                // even indexes are polled.
-                i++;
             }
 
         }
