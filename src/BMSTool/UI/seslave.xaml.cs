@@ -563,6 +563,8 @@ namespace BMSTool.UI
             // TempIdNum is zero-based, so index 0 means one ID. Rows are taken from the top of the
             // CSV, and the file must contain at least that many rows.
             mtTempString = new string[(TempIdNum.SelectedIndex + 1)];
+            try
+            {
             for (uint i = 0; i < TempIdNum.SelectedIndex + 1; i++)
             {
                 string TempString = csvTable.Rows[(int)i][0].ToString();
@@ -574,6 +576,14 @@ namespace BMSTool.UI
                     mtTempString[i] = strNum[1];
                 else if (strNum.Length == 1)
                     mtTempString[i] = csvTable.Rows[(int)i][1].ToString();
+            }
+            }
+            catch
+            {
+                SetSumTempIdflag = false;
+                tempId_timer.Stop();
+                MessageBox.Show("配置文件内容不足，请检查！！！");
+                return;
             }
 
             Temp_Sum_Id.Text += "提示：进入ID烧写模式，请稍等！" + "\r\n";
@@ -947,19 +957,19 @@ namespace BMSTool.UI
                     }
                 }
             }
-            // This line reads bmu_data.FuctionCode even when the Get_Bmu_Data result was null
-            // above, so it depends on that call never returning null.
-            if (bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_6803_1)
+            // These lines read bmu_data.FuctionCode only when the Get_Bmu_Data result above
+            // was not null.
+            if (bmu_data != null && bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_6803_1)
                 VoltageChip1.Text = bmu_data.FuctionValue.ToString();
-            if (bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_6803_2)
+            if (bmu_data != null && bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_6803_2)
                 VoltageChip2.Text = bmu_data.FuctionValue.ToString();
-            if (bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_18B20)
+            if (bmu_data != null && bmu_data.FuctionCode == (uint)FUNCTION_ADDRESS.CONFIG_18B20)
                 TempNum.Text = bmu_data.FuctionValue.ToString();
 
             // After a full configuration, each returned function code marks its parameter as
             // confirmed. Once every parameter is confirmed, the result is shown and automatic
             // board following is turned back on.
-            if (ReadFuctionFlag)
+            if (ReadFuctionFlag && bmu_data != null)
             {
                 for (int i = 0; i < ProductsConfig.Count; i++)
                 {
