@@ -242,6 +242,7 @@ namespace BMSTool.UI
                     detail_one = "正在测试电流盒...";
                     Lb_Detail.Content = detail_all + detail_one;
                     Log_Name += "_电流盒";
+                    Switch_Step(STEP.ISOLATION_START);
                     TTE_Current_InterfaceInit();
                 }
                 return;
@@ -314,7 +315,7 @@ namespace BMSTool.UI
                 result = TteObj.TestItem + "故障检测--Pass" + "\r\n";
                 log = log + result + TteObjFlag.TteProcessStep.ResultString;
                 Show_Result_Pass(result, result);
-                Log();
+                if (!b_NeedLog) Log();
                 // The result structures are replaced with new ones so the next 10 ms tick does not
                 // handle the same result again. A null procedure array makes this method return at
                 // once.
@@ -328,7 +329,7 @@ namespace BMSTool.UI
                 result = TteObj.TestItem + "故障检测--Fail" + "\r\n"; ;
                 log = log + result + TteObjFlag.TteProcessStep.ResultString;
                 Show_Result_Fail(result, TteObjFlag.TteProcessStep.ResultString);
-                Log();
+                if (!b_NeedLog) Log();
                 TteObj = new TTE_PROCESS_STRUCT();
                 TteObjFlag = new TTE_PROCEDURE_FLOW();
             }
@@ -338,6 +339,7 @@ namespace BMSTool.UI
             {
                 // On a fault, no log is written and no task flag is cleared here.
                 MessageBox.Show("检测上位机设置界面，串口及Can通信！");
+                Switch_Step(STEP.NOT_TTE_MODE);
                 TteObj = new TTE_PROCESS_STRUCT();
                 TteObjFlag = new TTE_PROCEDURE_FLOW();
             }
