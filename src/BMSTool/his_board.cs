@@ -66,10 +66,10 @@ namespace BMSTool
         public struct TTE_THREE_PUTOUT_FLAG
         {
             /// <summary>
-            /// ArraySubType U2 treats each of the three elements as two bytes, six bytes in total,
-            /// while the managed array still holds bytes.
+            /// ArraySubType U1 treats each of the three elements as one byte, three bytes in total,
+            /// matching the managed byte array.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3, ArraySubType = UnmanagedType.U2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3, ArraySubType = UnmanagedType.U1)]
             public byte[] OUTPUT_FLAG;
         }
         #endregion

@@ -206,7 +206,7 @@ namespace BMSTool.Communication
         public struct R_TUNNEL_CANMSG  //带标识的CAN报文
         {
             public uint canId;
-            [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U2)]
+            [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U1)]
             public byte[] data;         //数据报文
         }
         /// <summary>
@@ -315,7 +315,7 @@ namespace BMSTool.Communication
         public struct TRANFERS_MSG_STRU
         {
             public TRANSFER_HEADER_STRU header;
-            [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 7, ArraySubType = UnmanagedType.U2)]
+            [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 7, ArraySubType = UnmanagedType.U1)]
             public byte[] msgBuffer;      //报文数据
         }
         /// <summary>

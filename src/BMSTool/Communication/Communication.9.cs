@@ -901,7 +901,7 @@ namespace BMSTool.Communication
             public UInt16 chargingDemandCurrent;
             public UInt16 chargingDemandVoltage;
 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3, ArraySubType = UnmanagedType.U2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3, ArraySubType = UnmanagedType.U1)]
             public byte[] reserve;
 
         }
@@ -956,7 +956,7 @@ namespace BMSTool.Communication
             public byte balancedBoardCount;
             public UInt32 balancedBoardStatus;
 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2, ArraySubType = UnmanagedType.U2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2, ArraySubType = UnmanagedType.U1)]
             public byte[] reserve;
         }
 
@@ -1086,7 +1086,7 @@ namespace BMSTool.Communication
         public struct CAN_RBUS_DEBUS_RECV
         {
             public UInt32 FlagBuf;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.U2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.U1)]
             public byte[] MsgBuf;
         }
 

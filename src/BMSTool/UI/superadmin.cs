@@ -31,7 +31,7 @@ namespace BMSTool.UI
         public struct R_TUNNEL_CANMSG
         {
             public uint canId;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4, ArraySubType = UnmanagedType.U1)]
             public byte[] data;
         }
         public static bool RESCUE_RESULT { get { return Communication.Communication.RESCUE_RESULT; } set { Communication.Communication.RESCUE_RESULT = value; } }
