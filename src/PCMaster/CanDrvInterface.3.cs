@@ -201,9 +201,9 @@ namespace PCMaster
         public void Parse0x18AC(CANMSG msg)
         {
             Console.WriteLine(DateTime.Now.TimeOfDay.ToString() + "============= parse 0x18AC " + BitConverter.ToString(msg.Data));
-            // This handler posts 1302, the same message number as 0x18A0. The window cannot tell
-            // the two frames apart by message number alone.
-            Win32API.PostMessage(UpgradeProtrol.m_hwnd, 1302, msg.Data[0], 0);
+            // This handler posts 1314, following the one-per-ID numbering of the frames around it.
+            // The window can tell this frame from 0x18A0 by message number alone.
+            Win32API.PostMessage(UpgradeProtrol.m_hwnd, 1314, msg.Data[0], 0);
         }
         public void Parse0x18AD(CANMSG msg)
         {
