@@ -166,7 +166,7 @@ namespace PCMaster.Common
                 FileShare.Read))
             {
                 // 写入二进制数据（排除最后2字节）
-                fs.Write(dataToWrite, offset, dataToWrite.Length-2);
+                fs.Write(dataToWrite, offset, dataToWrite.Length - offset - 2);
             }
 
             Console.WriteLine($"成功写入日志: {filePath} (大小: {dataToWrite.Length} 字节)");
