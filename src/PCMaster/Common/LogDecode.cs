@@ -161,7 +161,7 @@ namespace PCMaster.Common
                     Array.Clear(log.data, 0, log.data.Length);
 
                     // 按照 _u32 对齐
-                    pos = (pos / 4) * 4;
+                    pos = ((pos + 3) / 4) * 4;
                     // Recorded after alignment so the printed offset matches where the header was
                     // actually read.
                     index = pos;
@@ -316,7 +316,7 @@ namespace PCMaster.Common
                         }
 
                         // dataLen may not be a multiple of 4; the alignment at the top of the loop
-                        // rounds pos down, e.g. 8+5=13 becomes 12.
+                        // rounds pos up, e.g. 8+5=13 becomes 16.
                         pos += headerSize + dataLen;
                     }
                     else
