@@ -643,9 +643,10 @@ namespace PCMaster
                     FrmSerialCommSet.common.modbus_rec_step = 0;
                 }
                 #endregion
-                // This check has no length test before reading buffur[0] to buffur[2]. A packet
-                // shorter than 3 bytes throws, and the empty catch discards it.
-                if ((buffur[0] >= (FrmMain.uart_resp_head + 1) && buffur[0] <= (UpgradeProtrol.BoardMaxNumber + FrmMain.uart_resp_head) && buffur[1] == 3)
+                // This check tests the length before reading buffur[0] to buffur[2]. A packet
+                // shorter than 3 bytes skips it and still reaches the ring buffer below.
+                if ((m_Wlength >= 3)
+                    && (buffur[0] >= (FrmMain.uart_resp_head + 1) && buffur[0] <= (UpgradeProtrol.BoardMaxNumber + FrmMain.uart_resp_head) && buffur[1] == 3)
                     && !((buffur[2] + 5) < m_Wlength))//for upgrade step4 read info
                 {
                     SerialUpgrade.ParallelBuffer[0] = buffur[0];

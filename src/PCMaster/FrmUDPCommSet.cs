@@ -387,7 +387,7 @@ namespace PCMaster
                 }
 
                 //并行升级数据包数据准备 
-                if ((readBuff[0] >= FrmMain.uart_resp_head + 1)
+                if (BytesRead >= 3 && (readBuff[0] >= FrmMain.uart_resp_head + 1)
                     && readBuff[0] <= UpgradeProtrol.BoardMaxNumber + FrmMain.uart_resp_head
                     && readBuff[1] == 0x03)
                 {
