@@ -804,7 +804,9 @@ namespace PCMaster
             {
                 // Typed numbers are kept as free text with no list item selected, so the index can
                 // tell them apart from the no-sleep choice.
+                string sleepText = cB_SleepTime.Text;
                 cB_SleepTime.SelectedIndex = -1;
+                cB_SleepTime.Text = sleepText;
                 double currValue;
                 if (!double.TryParse(cB_SleepTime.Text, out currValue) || currValue < 0 || currValue > 655340)
                 {
