@@ -789,7 +789,11 @@ namespace PCMaster
             FormPath.AddArc(width - arc, height - arc, arc, arc, 0, 90);
             FormPath.AddArc(x, height - arc, arc, arc, 90, 90);
             FormPath.CloseAllFigures();
+            Region oldRegion = tableLayoutPanel.Region;
             tableLayoutPanel.Region = new Region(FormPath);
+            oldRegion?.Dispose();
+            FormPath.Dispose();
+            g.Dispose();
         }
 
         private void FrmProduct_Resize(object sender, EventArgs e)
