@@ -661,7 +661,7 @@ namespace PCMaster
                 {
                     if ((FrmSerialCommSet.common.Uartwrite + i) >= 350)
                     {
-                        FrmSerialCommSet.common.Uartwrite = 0;
+                        FrmSerialCommSet.common.Uartwrite = -(int)i;
                     }
                     FrmSerialCommSet.common.tempbuf[(FrmSerialCommSet.common.Uartwrite + i)] = buffur[i];
 
@@ -671,7 +671,7 @@ namespace PCMaster
                     if (FrmSerialCommSet.common.length >= 350)
                     {
                         FrmSerialCommSet.common.length = 0;
-                        FrmSerialCommSet.common.Uartwrite = 0;
+                        FrmSerialCommSet.common.Uartwrite = -(int)(i + 1);
                     }
                 }
                 // The next packet continues writing where this one's byte count left off.

@@ -139,9 +139,9 @@ namespace PCMaster
         #endregion
         #region 串口参数初始化
         /// <summary>
-        /// Fills the port list, then restores the saved choices from CommSet.INI. Every saved value
-        /// must parse as an integer. Only the port number and the CAN device type are range-checked
-        /// against their lists.
+        /// Fills the port list, then restores the saved choices from CommSet.INI. A missing or
+        /// non-numeric value keeps the default. Only the port number and the CAN device type are
+        /// range-checked against their lists.
         /// </summary>
         private void InitSerialComm()
         {
@@ -176,7 +176,7 @@ namespace PCMaster
             int iLength;
             // A saved port index past the current list falls back to the first port. With no ports
             // at all, -1 clears the selection.
-            iLength = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "SerialNo"));
+            int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "SerialNo"), out iLength);
             if (cbSerialNo.Items.Count == 0)
             {
                 iLength = -1;
@@ -184,16 +184,16 @@ namespace PCMaster
             else if (iLength >= cbSerialNo.Items.Count)
                 iLength = 0;
             cbSerialNo.SelectedIndex = iLength;
-            cbParity.SelectedIndex = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "Parity"));
-            cbSerialBaudRate.SelectedIndex = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "BaudRate"));
+            if (int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "Parity"), out iLength)) cbParity.SelectedIndex = iLength;
+            if (int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Serial", "BaudRate"), out iLength)) cbSerialBaudRate.SelectedIndex = iLength;
             //CAN盒初始选项
-            iLength = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Can", "DevType"));
+            int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Can", "DevType"), out iLength);
             if (iLength >= cbDevType.Items.Count)
                 iLength = 0;
             cbDevType.SelectedIndex = iLength;
-            cb_DevIndex.SelectedIndex = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Can", "DevIndex"));
-            cb_CANChannel.SelectedIndex = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Can", "Channel"));
-            cbCanBoudRate.SelectedIndex = int.Parse(IniFile.ReadValue(".\\CommSet.INI", "Can", "BoudRate"));
+            if (int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Can", "DevIndex"), out iLength)) cb_DevIndex.SelectedIndex = iLength;
+            if (int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Can", "Channel"), out iLength)) cb_CANChannel.SelectedIndex = iLength;
+            if (int.TryParse(IniFile.ReadValue(".\\CommSet.INI", "Can", "BoudRate"), out iLength)) cbCanBoudRate.SelectedIndex = iLength;
 
         }
         #endregion

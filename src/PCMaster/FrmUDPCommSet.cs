@@ -307,9 +307,11 @@ namespace PCMaster
                     }
                 }
             }
-            // int.Parse throws if the INI key is missing or not numeric. A stored index beyond the
+            // A missing or non-numeric INI key falls back to 0. A stored index beyond the
             // list falls back to 0, and an empty list forces -1, meaning no selection.
-            int comIndex = int.Parse(PCMaster.Common.IniFile.ReadValue(".\\CommSet.INI", "Udp", "LocalIp"));
+            int comIndex;
+            if (!int.TryParse(PCMaster.Common.IniFile.ReadValue(".\\CommSet.INI", "Udp", "LocalIp"), out comIndex))
+                comIndex = 0;
             if (cb_LocalIP.Items.Count == 0)
             {
                 comIndex = -1;
@@ -409,7 +411,7 @@ namespace PCMaster
                     // hold at least 350 bytes.
                     if (FrmSerialCommSet.common.Uartwrite + i >= 350)
                     {
-                        FrmSerialCommSet.common.Uartwrite = 0;
+                        FrmSerialCommSet.common.Uartwrite = -i;
                     }
                     FrmSerialCommSet.common.tempbuf[FrmSerialCommSet.common.Uartwrite + i] = readBuff[i];
                     FrmSerialComm.SerialPort_ParseSyverenProtocol(readBuff[i], i);
@@ -420,7 +422,7 @@ namespace PCMaster
                     if (FrmSerialCommSet.common.length >= 350)
                     {
                         FrmSerialCommSet.common.length = 0;
-                        FrmSerialCommSet.common.Uartwrite = 0;
+                        FrmSerialCommSet.common.Uartwrite = -(i + 1);
                     }
 
                 }
