@@ -35,7 +35,7 @@ namespace PCMaster.Tests
         }
 
         [Fact]
-        public void Lcd_and_4G_sets_queue_their_registers_and_buzzer_reads_back()
+        public void Lcd_4G_and_sleep_sets_queue_their_registers_and_buzzer_reads_back()
         {
             using (var main = Open())
             using (Closes(main))
@@ -59,6 +59,17 @@ namespace PCMaster.Tests
                     Assert.Equal(0x251, text.RegAddr);
                     Assert.Equal(100, text.len);
                     Assert.Equal("client-7", System.Text.Encoding.ASCII.GetString(text.data).TrimEnd('\0'));
+
+                    // A typed sleep time survives validation (even after the no-sleep item) and is sent divided by ten.
+                    var sleep = Get<ComboBox>(page, "cB_SleepTime");
+                    sleep.SelectedIndex = 0;
+                    sleep.Text = "600";
+                    Call(page, "cB_SleepTime_Validated", null, System.EventArgs.Empty);
+                    Assert.Equal("600", sleep.Text);
+                    Click(page, "Btn_0x1816Data");
+                    set = serial.queueSet0x06.Dequeue();
+                    Assert.Equal(0x115, set.RegAddr);
+                    Assert.Equal(60, set.u16Val);
 
                     // A buzzer read-back selects the buzzer switch and leaves the port box alone.
                     Get<TextBox>(page, "tB_Port").Text = "502";

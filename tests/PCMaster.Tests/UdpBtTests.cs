@@ -71,6 +71,32 @@ namespace PCMaster.Tests
                 ListBox list = Get<ListBox>(bt, "BoothChoose");
                 ListBox filter = Get<ListBox>(bt, "lbox_AdditionalBT");
 
+                // Notifications reach the shared 350-byte ring: one shorter than three bytes, and one that wraps it.
+                int length = FrmSerialCommSet.common.length, write = FrmSerialCommSet.common.Uartwrite, step = FrmSerialCommSet.common.modbus_rec_step;
+                byte[] ring = (byte[])FrmSerialCommSet.common.tempbuf.Clone();
+                try
+                {
+                    FrmSerialCommSet.common.length = FrmSerialCommSet.common.Uartwrite = 0;
+                    byte head = (byte)(FrmMain.uart_resp_head + 1);
+                    bt.OnDataReceived(null, new PCMaster.BluetoothDriver.BleEventArgs { Data = new[] { head }, Len = 1 });
+                    Assert.Equal(1, FrmSerialCommSet.common.length);
+                    Assert.Equal(head, FrmSerialCommSet.common.tempbuf[0]);
+
+                    FrmSerialCommSet.common.length = FrmSerialCommSet.common.Uartwrite = 0;
+                    var data = new byte[400];
+                    data[350] = 0x77;
+                    bt.OnDataReceived(null, new PCMaster.BluetoothDriver.BleEventArgs { Data = data, Len = 400 });
+                    Assert.Equal(50, FrmSerialCommSet.common.length);
+                    Assert.Equal(0x77, FrmSerialCommSet.common.tempbuf[0]);
+                }
+                finally
+                {
+                    FrmSerialCommSet.common.length = length;
+                    FrmSerialCommSet.common.Uartwrite = write;
+                    FrmSerialCommSet.common.modbus_rec_step = step;
+                    ring.CopyTo(FrmSerialCommSet.common.tempbuf, 0);
+                }
+
                 filter.Items.Clear();
                 filter.Items.Add("OTHER-*");
                 Call(bt, "btnBtScan_Click", null, EventArgs.Empty);
