@@ -345,6 +345,53 @@ namespace BMSTool.Tests
         }
 
         [Fact]
+        public void Box_Extremes_Name_Their_Slave_While_One_Slave_Has_No_Summary_Yet()
+        {
+            lock (busLock)
+            {
+                Comm comm;
+                var dev = StandInPeer(out comm);
+                DataApiClass api = DataApiClass.DataApi;
+                Dictionary<int, BMU_DATA> kept = api.Dict_Bmu_Data;
+                try
+                {
+                    // slave 1 is known (its version frame made its entry) but has sent no summary;
+                    // the statistics run after every slave frame the receive thread takes
+                    api.Dict_Bmu_Data = new Dictionary<int, BMU_DATA>();
+                    api.Create_Bmu_Data(1);
+                    api.MinVolSlave.Value = null;
+                    Assert.True(comm.OpenCan(4, 0, 1, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                    comm.AddMsg_To_CanTxCfgFifo(new CAN_MSG(0x1F0, 0, 0, 8, 0UL));   // tells the stand-in's peer where the tool is
+                    var from = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0);
+                    dev.Receive(ref from);
+                    Action<byte, byte[]> summary = (slave, d) =>
+                    {   // slave's summary frame 0x2nn: [kind, max BE (bit 15 = valid), its number, min BE, its number]
+                        byte[] r = new byte[13];
+                        r[0] = slave; r[1] = 0x02; r[4] = 8;
+                        d.CopyTo(r, 5);
+                        dev.Send(r, r.Length, from);
+                    };
+                    // temperatures (kind 3) in tenths above -40: 0x708 = 140, the reading the maximum leaves out, and 0 = -40
+                    summary(2, new byte[] { 3, 0x87, 0x08, 0x81, 0x87, 0x08, 0x81, 0 });
+                    summary(3, new byte[] { 3, 0x80, 0x00, 0x81, 0x80, 0x00, 0x81, 0 });
+                    // cell voltages (kind 2) in mV: 3300/3250 and 3200/3150
+                    summary(2, new byte[] { 2, 0x8C, 0xE4, 0x81, 0x8C, 0xB2, 0x82, 0 });
+                    summary(3, new byte[] { 2, 0x8C, 0x80, 0x81, 0x8C, 0x4E, 0x82, 0 });
+                    Assert.True(WaitFor(() => api.MinVolSlave.Value == "3"));
+                    Assert.Equal(new[] { "2", "3300", "3", "3150" }, new[] { api.MaxVolSlave.Value, api.MaxVolOfBox.Value, api.MinVolSlave.Value, api.MinVolOfBox.Value });
+                    Assert.Equal(new[] { "2", "3" }, new[] { api.MaxTempSlave.Value, api.MinTempSlave.Value });
+                }
+                finally
+                {
+                    comm.CloseCan();
+                    G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+                    api.Dict_Bmu_Data = kept;
+                    dev.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void DebugChannel_TextCommand_BootPackets_FlashLog()
         {
             lock (busLock)

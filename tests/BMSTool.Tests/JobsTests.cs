@@ -58,6 +58,8 @@ namespace BMSTool.Tests
                 var rows = new List<Parameter>();
                 for (uint a = 0x10; a < 0x13; a++) rows.Add(new Parameter { Addr = a, Data = new Variable<string>() });
                 comm.param_dict["BP"] = rows;
+                // a page's Read with no row selected (dataGrid.SelectedIndex -1) sends nothing: the device sees only the batch write
+                comm.Uart_Read_Register_Value("BP", -1, 1);
                 byte[] req = null;
                 var peer = new Thread(() =>
                 {
@@ -205,6 +207,9 @@ namespace BMSTool.Tests
             string bad = TempDir() + "1thread.ini";
             File.WriteAllText(bad, "#func(Y)\r\n{\r\n#result\r\ncan_tx=std(7FD\r\n}\r\n");
             Assert.NotEqual("", TTE_LegalityDetect.fileLegalityDetect(bad));
+            string bare = TempDir() + "1thread.ini";   // a bare "//" line is a comment like any other
+            File.WriteAllText(bare, "//\r\n" + File.ReadAllText(dir + "1thread.ini"));
+            Assert.Equal("", TTE_LegalityDetect.fileLegalityDetect(bare));
         }
 
         [Fact]
@@ -242,6 +247,13 @@ namespace BMSTool.Tests
                 Assert.Equal(WORKING_FLOW.WORK_PASS, box.TTE_SE_CURRENT_COMPARING(ref loop).Flag);
                 // the diverter points (0x7FD) and the calibration command (0x01080000) went out on the bus
                 Assert.True(WaitFor(() => { lock (peer.SeenIds) return peer.SeenIds.Contains(0x7FD) && peer.SeenIds.Contains(0x01080000); }));
+                // a second run needs two clean calibration readings again
+                current(3);
+                box.TTE_SE_CURRENT_CALIBRATION(ref loop);
+                loop = 101;
+                Assert.Equal(WORKING_FLOW.WORK_CALIBRATION_COMPARING, box.TTE_SE_CURRENT_CALIBRATION_WAITTING(ref loop).Flag);
+                Assert.Equal(WORKING_FLOW.WORK_CALIBRATION_COMPARING, box.TTE_SE_CURRENT_CALIBRATION_COMPARING(ref loop).Flag);
+                Assert.Equal(WORKING_FLOW.WORK_START, box.TTE_SE_CURRENT_CALIBRATION_COMPARING(ref loop).Flag);
             }
             finally
             {

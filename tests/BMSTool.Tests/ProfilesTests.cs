@@ -55,6 +55,15 @@ namespace BMSTool.Tests
             MapQuery(one.MapInitializationVitalInfo, "CanQuery.ini", "WarnBitMap.ini");
             Assert.Equal(SLAVE_GLOBAL_INFO.slaveBoard[0].cellNumber, one.cell.Length);
             Assert.NotEmpty(one.warn);
+            // the tab's clear while the first value is still unreceived: the values after it and the boards' data are cleared
+            Parameter[] vital = DataApiClass.DataApi.Bcu_vitalData;
+            vital[0].Data.Value = null;
+            vital[vital.Length - 1].Data.Value = "12";
+            DataApiClass.DataApi.Dict_Bmu_Data[1].Cell_Vol[0].Value = 3300;
+            one.ClearAllParam();
+            Assert.Null(vital[0].Data.Value);
+            Assert.Equal("0", vital[vital.Length - 1].Data.Value);
+            Assert.Equal(0, DataApiClass.DataApi.Dict_Bmu_Data[1].Cell_Vol[0].Value);
         }
 
         /// <summary>Log export of a made-up 3-record log with the profile's warn rules, as the export thread converts it.</summary>
@@ -74,6 +83,31 @@ namespace BMSTool.Tests
             Assert.Equal(4, lines.Length);
             Assert.Equal(new[] { "Time", "WarnCode", "WarnLevel" }, lines[0].Split(',').Take(3).ToArray());
             Assert.EndsWith(",0x1234,3", lines[3]);
+        }
+
+        /// <summary>Board 1's replies to the page's reads (Init_QueryList, WPF: 4 registers from IntraBalanceSwitchStart into 32 two-bit
+        /// switches, InterBalanceSwitch into 4 nibbles, 4 from IntraBalanceHitchStart into the modules' faults), as received.</summary>
+        static void ActiveBalanceReplies()
+        {
+            Comm comm = Comm.GetInstance;
+            balanceV20_Class sw = balanceV20_Class.GetInstance;
+            BalanceSwitch[] intra = sw.balanceSwitchValue, inter = sw.interBalncSwitchValue;
+            // the reply (cmd 4) of device 4 (board 1); its words are big-endian
+            Action<string, byte[]> reply = (reg, d) => comm.CANRBUS_RxMsgProcess(
+                new CAN_MSG(comm.CanRBus_Can_ID(4, 4, comm.R_Cluster_From_DevId(4) + G.GetDbValue(reg)), 0, 1, (byte)d.Length, d));
+            try
+            {
+                sw.balanceSwitchValue = Enumerable.Range(0, 32).Select(i => new BalanceSwitch(2) { Value = 255 }).ToArray();
+                sw.interBalncSwitchValue = Enumerable.Range(0, 4).Select(i => new BalanceSwitch(4) { Value = 255 }).ToArray();
+                reply("IntraBalanceSwitchStart", new byte[] { 0, 0, 0, 0, 0x00, 0x01, 0xC0, 0x00 });   // switch 16 = 1, switch 31 = 3
+                Assert.Equal(new ushort[] { 0, 1, 3 }, new[] { sw.balanceSwitchValue[0].Value, sw.balanceSwitchValue[16].Value, sw.balanceSwitchValue[31].Value });
+                reply("InterBalanceSwitch", new byte[] { 0x43, 0x21 });
+                Assert.Equal(new ushort[] { 1, 2, 3, 4 }, sw.interBalncSwitchValue.Select(s => s.Value));
+                reply("IntraBalanceHitchStart", new byte[] { 0, 0, 0, 0, 0x00, 0x05, 0, 0 });   // module 9 (of 9) fault 5
+                BalanceHitch[] faults = DataApiClass.DataApi.Dict_Bmu_Data[1].balance_status;
+                Assert.Equal(new ushort[] { 0, 5 }, new[] { faults[0].Value, faults[8].Value });
+            }
+            finally { sw.balanceSwitchValue = intra; sw.interBalncSwitchValue = inter; }
         }
 
         /// <summary>What each page reads from the profile, through the code the page reads it with.</summary>
@@ -104,6 +138,7 @@ namespace BMSTool.Tests
                     var one = new ActiveBalanceInfoMap();
                     MapQuery(one.MapInitializationVitalInfo, "ActiveBalanceQuery.ini", "WarnBitMap.ini");
                     Assert.NotEmpty(one.warn);
+                    ActiveBalanceReplies();
                 } },
             // BalanceInfoMap pairs the query's warning registers with the bit map's groups (Get_CanQuery shows a WPF message box);
             // BalanceV15_RxErrMsgProcess fills a warning register only when its Addr is the status frame 0x735, from the

@@ -104,6 +104,11 @@ namespace BMSTool.Tests
             Assert.Equal(0, c.checkDetails[0].msgIndex);
             Assert.Equal("2", c.checkDetails[0].byteAdd);
             Assert.Equal(">=5", c.checkDetails[0].byteValue);
+
+            // the runner reads a bit check's bit from the reply (getDataFromRxMsg; Start reaches it through findParaValue, which needs
+            // WPF's MessageBox): without "U" the byte is signed, and 0x80 still gives its bit 8
+            var read = typeof(TTE_AIO_RunTestClass).GetMethod("getDataFromRxMsg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Equal(1m, (decimal)read.Invoke(new TTE_AIO_RunTestClass(), new object[] { new byte[] { 0x80 }, "1", "8", (byte)2, 0u }));
         }
     }
 }
