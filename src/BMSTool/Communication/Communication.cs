@@ -217,17 +217,6 @@ namespace BMSTool.Communication
         decimal x = 0;
         bool y = false;
         bool z = false;
-        bool aa = false;
-        bool ab = false;
-        bool ac = false;
-        bool ad = false;
-        bool ae = false;
-        bool af = false;
-        bool ag = false;
-        int ai = 0;
-        bool aj = false;
-        bool ak = false;
-        bool al = false;
         /********************************
         uart debug
          * ****************************/
