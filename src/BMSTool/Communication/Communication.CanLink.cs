@@ -71,7 +71,7 @@ namespace BMSTool.Communication
             // TimeOut starts at the receive queue limit.
             TimeOut = RX_FIFO_MAX;
             debugdata = null;
-            dict2 = new Dictionary<uint, Dictionary<uint, CAN_RBUS_DEBUS_RECV>>();
+            debugRxFrames = new Dictionary<uint, Dictionary<uint, CAN_RBUS_DEBUS_RECV>>();
             resp_msg_count = 0;
 
             flashMainInfo = new RECEIVE_FLASH_MAIN_COMMAND();

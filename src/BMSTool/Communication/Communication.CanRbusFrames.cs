@@ -277,12 +277,12 @@ namespace BMSTool.Communication
         {
             // Returns 0 when nothing has been stored for this device yet, and -1 when frames exist
             // but no packet is complete, so only -1 means "not complete".
-            if (!dict2.ContainsKey(dev_id))
+            if (!debugRxFrames.ContainsKey(dev_id))
             {
                 return 0;
             }
 
-            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = dict2[dev_id];
+            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = debugRxFrames[dev_id];
 
             int ret = -1;
 
@@ -361,15 +361,15 @@ namespace BMSTool.Communication
             Array.Copy(msg.ByteData, 0, recv_msg.MsgBuf, 0, msg.DataLen);
             recv_msg.FlagBuf = debug_flag;
 
-            if (!dict2.ContainsKey(dev_id))
-                dict2.Add(dev_id, new Dictionary<UInt32, CAN_RBUS_DEBUS_RECV>());
-            if (!dict2[dev_id].ContainsKey(header_index))
-                dict2[dev_id].Add(header_index, recv_msg);
+            if (!debugRxFrames.ContainsKey(dev_id))
+                debugRxFrames.Add(dev_id, new Dictionary<UInt32, CAN_RBUS_DEBUS_RECV>());
+            if (!debugRxFrames[dev_id].ContainsKey(header_index))
+                debugRxFrames[dev_id].Add(header_index, recv_msg);
             else
             {
                 // A repeated index overwrites the earlier frame, so a resent frame replaces stale
                 // data instead of being added.
-                dict2[dev_id][header_index] = recv_msg;
+                debugRxFrames[dev_id][header_index] = recv_msg;
             }
 
             return R_Get_CompletedInfoIndex(dev_id);
@@ -381,14 +381,14 @@ namespace BMSTool.Communication
         /// </summary>
         private byte[] R_Get_DebugData(UInt32 dev_id, int headerIndex)
         {
-            if (!dict2.ContainsKey(dev_id))
+            if (!debugRxFrames.ContainsKey(dev_id))
             {
                 return null;
             }
 
             UInt32 count , i;
 
-            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = dict2[dev_id];
+            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = debugRxFrames[dev_id];
 
             byte[] Data = null;
 
@@ -444,14 +444,14 @@ namespace BMSTool.Communication
         private void R_Clear_Dic(UInt32 dev_id, UInt32 headerIndex)
         {
 
-            if (!dict2.ContainsKey(dev_id))
+            if (!debugRxFrames.ContainsKey(dev_id))
             {
                 return;
             }
 
             UInt32 count, i;
 
-            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = dict2[dev_id];
+            Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = debugRxFrames[dev_id];
 
             R_DEBUG_HEADER header = (R_DEBUG_HEADER)StructAndByteHandle.ByteToStruct(
                 dict[headerIndex].MsgBuf, typeof(R_DEBUG_HEADER));

@@ -500,8 +500,8 @@ namespace BMSTool.Communication
 
         public decimal TTE_Env_Temp
         {
-            get { return x; }
-            set { x = value; }
+            get { return tteEnvTemp; }
+            set { tteEnvTemp = value; }
         }
 
         private void TTE_Process_Msg(CAN_MSG rx_msg)

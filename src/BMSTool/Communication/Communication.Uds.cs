@@ -1081,11 +1081,11 @@ namespace BMSTool.Communication
         {
             get
             {
-                return this.y;
+                return this.uartMonitor;
             }
             set
             {
-                this.y = value;
+                this.uartMonitor = value;
             }
         }
 
@@ -1093,11 +1093,11 @@ namespace BMSTool.Communication
         {
             get
             {
-                return this.z;
+                return this.uartMonitorRealTimeSaver;
             }
             set
             {
-                this.z = value;
+                this.uartMonitorRealTimeSaver = value;
             }
         }
 

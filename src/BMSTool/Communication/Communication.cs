@@ -124,7 +124,7 @@ namespace BMSTool.Communication
         public byte[] debugdata = new byte[1024 * 2];   //用于存放数据
         public CAN_MSG re_Rxmsg;                        //用于存储接收到的CAN消息、
         private R_DEBUG_RECV R_DebugRecv;               //数据接收使能标志、消息计数
-        private Dictionary<UInt32, Dictionary<uint, CAN_RBUS_DEBUS_RECV>> dict2;    //用于存储CAN消息、总长度和数据长度
+        private Dictionary<UInt32, Dictionary<uint, CAN_RBUS_DEBUS_RECV>> debugRxFrames;    //用于存储CAN消息、总长度和数据长度
         private uint resp_msg_count;                    //报文应答计数器
         public RECEIVE_FLASH_MAIN_COMMAND flashMainInfo;
         private Thread RxUartMsgThread;
@@ -214,9 +214,9 @@ namespace BMSTool.Communication
         private Thread TickThread;
         public TIME_OUT tm = new TIME_OUT();
         private CAN_MSG msg_bak = new CAN_MSG();
-        decimal x = 0;
-        bool y = false;
-        bool z = false;
+        decimal tteEnvTemp = 0;
+        bool uartMonitor = false;
+        bool uartMonitorRealTimeSaver = false;
         /********************************
         uart debug
          * ****************************/
