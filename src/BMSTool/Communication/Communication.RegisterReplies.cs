@@ -829,9 +829,9 @@ namespace BMSTool.Communication
             {
                 // In boot mode the 11-bit standard ID is checked against the debug IDs. A match
                 // confirms that the debug CAN ID setting was accepted.
-                uint CAN_ID = (msg.ID & 0x7FF);
+                uint stdId = (msg.ID & 0x7FF);
 
-                if ((CAN_ID == G.GetDbValue("AutoMasterDebugCanId")) || (CAN_ID == G.GetDbValue("AutoSlaveDebugCanId")))
+                if ((stdId == G.GetDbValue("AutoMasterDebugCanId")) || (stdId == G.GetDbValue("AutoSlaveDebugCanId")))
                 {
                     BOOT_INFO.DEBUG_CAN_ID_CONGIF_FLAG = true;
                 }

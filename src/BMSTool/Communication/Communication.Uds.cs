@@ -599,8 +599,8 @@ namespace BMSTool.Communication
                                             // decimal. For example, raw 0x64 with factor 0.5 and
                                             // offset -40 gives 10. A factor of 0 means only the
                                             // raw value is shown.
-                                            decimal jihao = (decimal)this.data[iter] * (decimal)cfg.factor + (decimal)cfg.offset;
-                                            str = str + ",  转换值=" + jihao.ToString(cfg.format) + cfg.unit + "\r\n";
+                                            decimal convertedValue = (decimal)this.data[iter] * (decimal)cfg.factor + (decimal)cfg.offset;
+                                            str = str + ",  转换值=" + convertedValue.ToString(cfg.format) + cfg.unit + "\r\n";
                                         }
                                         else
                                         {
@@ -626,8 +626,8 @@ namespace BMSTool.Communication
                                         {
                                             // Two-byte values are big-endian. For example, 0x01
                                             // 0x2C is 300 before scaling.
-                                            decimal jihao = (decimal)((this.data[iter] * 0x100) + this.data[iter + 1]) * (decimal)cfg.factor + (decimal)cfg.offset;
-                                            str = str + ",  转换值=" + jihao.ToString(cfg.format) + cfg.unit + "\r\n";
+                                            decimal convertedValue = (decimal)((this.data[iter] * 0x100) + this.data[iter + 1]) * (decimal)cfg.factor + (decimal)cfg.offset;
+                                            str = str + ",  转换值=" + convertedValue.ToString(cfg.format) + cfg.unit + "\r\n";
                                         }
                                         else
                                         {
@@ -702,8 +702,8 @@ namespace BMSTool.Communication
                     {
                         // Only the first two data bytes are scaled, whatever data_length the ini
                         // entry gives.
-                        decimal jihao = (decimal)((this.data[iter] * 0x100) + this.data[iter + 1]) * (decimal)cfg.factor + (decimal)cfg.offset;
-                        str = str + ",  转换值=" + jihao.ToString(cfg.format) + cfg.unit + "\r\n";
+                        decimal convertedValue = (decimal)((this.data[iter] * 0x100) + this.data[iter + 1]) * (decimal)cfg.factor + (decimal)cfg.offset;
+                        str = str + ",  转换值=" + convertedValue.ToString(cfg.format) + cfg.unit + "\r\n";
                     }
                     else
                     {

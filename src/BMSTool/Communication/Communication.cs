@@ -300,7 +300,7 @@ namespace BMSTool.Communication
             UInt16 endAddr;
             UInt16 startAddr;
             UInt16 registerAmount;
-            bool error = true;
+            bool ok = true;
             List<UART_TX_MSG_INFO> queryInfoList = new List<UART_TX_MSG_INFO>();
             // With both query lists null there is nothing to poll; only the main list is used, so
             // a null main list with a balance list set would throw.
@@ -323,7 +323,7 @@ namespace BMSTool.Communication
 
                     // A failed or empty reply marks the pass as failed but the remaining query
                     // ranges are still tried.
-                    if (uartRxMsg == null || uartRxMsg.Length <= 0) { error = false; continue; }
+                    if (uartRxMsg == null || uartRxMsg.Length <= 0) { ok = false; continue; }
                     /*****************电压数据*****************/
                     if (startAddr >= G.GetDbValue("SlaveVolStart") && startAddr <= G.GetDbValue("SlaveVolEnd"))
                     {
@@ -331,7 +331,7 @@ namespace BMSTool.Communication
                         {
                             // Each register takes two bytes, big-endian; a short reply stops the
                             // copy and leaves the rest of the values from the previous poll.
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             DataApiClass.DataApi.Dict_Bcu_Data[DataApi.Bcu_Id].Cell_Vol[j].Value = (ushort)((uartRxMsg[j * 2] << 8) | uartRxMsg[j * 2 + 1]);
                         }
                     }
@@ -340,7 +340,7 @@ namespace BMSTool.Communication
                     {
                         for (int j = 0; j < registerAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             ushort tempData = (ushort)((uartRxMsg[j * 2] << 8) | uartRxMsg[j * 2 + 1]);  //High low transition
                             // Temperatures are signed 16-bit, so the raw value is reinterpreted
                             // before scaling; 0xFFF6 becomes -10 and prints -1.0 with a resolution
@@ -355,7 +355,7 @@ namespace BMSTool.Communication
                         ushort[] warnRankValue = new ushort[warnRegisterAmount];
                         for (int j = 0; j < warnRegisterAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             // 设定值的高低位交换，命令全部执行完毕后，再将值取出同时对降序的reg_index索引，将ColueNum的第一列的变量值赋值到上位机变量
                             warnRankValue[j] = (ushort)((uartRxMsg[j * 2]) << 8 | uartRxMsg[j * 2 + 1]);
                         }
@@ -371,7 +371,7 @@ namespace BMSTool.Communication
                         ushort[] warnDataArr = new ushort[registerAmount];
                         for (int j = 0; j < registerAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             // 设定值的高低位交换，命令全部执行完毕后，再将值取出同时对降序的reg_index索引，将ColueNum的第一列的变量值赋值到上位机变量
                             warnDataArr[j] = (ushort)((uartRxMsg[j * 2]) << 8 | uartRxMsg[j * 2 + 1]);
                         }
@@ -393,7 +393,7 @@ namespace BMSTool.Communication
                         ushort[] DataArr = new ushort[registerAmount];
                         for (int j = 0; j < registerAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             DataArr[j] = (ushort)((uartRxMsg[j * 2]) << 8 | uartRxMsg[j * 2 + 1]);
                         }
                         Parameter[] SummaryParaArr = DataApiClass.DataApi.Dict_Bcu_Data[DataApiClass.DataApi.Bcu_Id].summaryPara;
@@ -432,7 +432,7 @@ namespace BMSTool.Communication
                         ushort[] DataArr = new ushort[registerAmount];
                         for (int j = 0; j < registerAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             DataArr[j] = (ushort)((uartRxMsg[j * 2]) << 8 | uartRxMsg[j * 2 + 1]);
                         }
                         // The first register is a bitmap of balance switch states and the second
@@ -452,7 +452,7 @@ namespace BMSTool.Communication
                     {
                         for (int j = 0; j < registerAmount; j++)
                         {
-                            if (j * 2 + 1 >= uartRxMsg.Length) { error = false; break; }
+                            if (j * 2 + 1 >= uartRxMsg.Length) { ok = false; break; }
                             ushort tempData = (ushort)((uartRxMsg[j * 2] << 8) | uartRxMsg[j * 2 + 1]);  //High low transition
                             short Temp = (short)tempData;    //char to short  for sign
                             DataApiClass.DataApi.Dict_Bcu_Data[DataApi.Bcu_Id].PassiveBalanceTemp[j].Value = ((decimal)Temp / G.BMU_TEMP_RESOLUTION).ToString("0.0");
@@ -462,11 +462,11 @@ namespace BMSTool.Communication
                 }
                 catch
                 {
-                    error = false;
+                    ok = false;
                     break;
                 }
             }
-            return error;
+            return ok;
         }
 
         /*
@@ -535,18 +535,18 @@ namespace BMSTool.Communication
                     // The timeout scales with both the request and the expected reply size, two
                     // bytes per register.
                     int closeOutTime = (int)(comm.sendOneByteWaitTime * (tempByteArr.Length + registerAmount * 2));
-                    byte[] closeOutTime_temp = comm.TxRx(tempByteArr, closeOutTime);
+                    byte[] chunkReply = comm.TxRx(tempByteArr, closeOutTime);
                     // A reply of five bytes or fewer holds no data; any failed chunk stops the
                     // loop, so the result holds only the chunks that came back before the first
                     // failure.
-                    if (closeOutTime_temp == null || closeOutTime_temp.Length - 5 <= 0 || !RecvMsg_Check(closeOutTime_temp, masterDeviceAddr, cmd_Code, registerAmount))
+                    if (chunkReply == null || chunkReply.Length - 5 <= 0 || !RecvMsg_Check(chunkReply, masterDeviceAddr, cmd_Code, registerAmount))
                     {
                         break;
                     }
                     // The address, command and byte count in front and the two CRC bytes behind
                     // are stripped, leaving only the register bytes to merge.
-                    byte[] tempByteDataArr = new byte[closeOutTime_temp.Length - 5];
-                    Array.Copy(closeOutTime_temp, 3, tempByteDataArr, 0, tempByteDataArr.Length);
+                    byte[] tempByteDataArr = new byte[chunkReply.Length - 5];
+                    Array.Copy(chunkReply, 3, tempByteDataArr, 0, tempByteDataArr.Length);
                     uartRxMsg = CSharpArray.MergerArray(uartRxMsg, tempByteDataArr);
                 }
                 else if (cmd_Code == MODBUS_MULTI_WRITE_CMD_CODE)
@@ -556,8 +556,8 @@ namespace BMSTool.Communication
                     Array.Copy(writeValue, i * G.MAX_OPERATE_REGISTER_NUM, chunkValue, 0, registerAmount);
                     tempByteArr = CreateModbusSendMsg(masterDeviceAddr, cmd_Code, CANRBUS_DEBUG_DATA_FLAG, startAddr, registerAmount, (byte)(registerAmount * 2), chunkValue);
                     int closeOutTime = (int)(comm.sendOneByteWaitTime * tempByteArr.Length);
-                    byte[] closeOutTime_temp = comm.TxRx(tempByteArr, closeOutTime);
-                    if (closeOutTime_temp == null || closeOutTime_temp.Length <= 0 || !RecvMsg_Check(closeOutTime_temp, masterDeviceAddr, cmd_Code, startAddr))
+                    byte[] chunkReply = comm.TxRx(tempByteArr, closeOutTime);
+                    if (chunkReply == null || chunkReply.Length <= 0 || !RecvMsg_Check(chunkReply, masterDeviceAddr, cmd_Code, startAddr))
                     {
                         break;
                     }
@@ -565,7 +565,7 @@ namespace BMSTool.Communication
                     // count at bytes 4..5; only the count is kept, and the caller sums these
                     // bytes.
                     byte[] tempByteDataArr = new byte[2];
-                    Array.Copy(closeOutTime_temp, 4, tempByteDataArr, 0, tempByteDataArr.Length);
+                    Array.Copy(chunkReply, 4, tempByteDataArr, 0, tempByteDataArr.Length);
                     uartRxMsg = CSharpArray.MergerArray(uartRxMsg, tempByteDataArr);
                 }
             }
