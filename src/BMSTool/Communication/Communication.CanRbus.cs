@@ -115,16 +115,16 @@ namespace BMSTool.Communication
             uint cmd = Get_CmdMode_From_CanId(msg.ID);
             switch (cmd)
             {
-                case 4:
+                case (uint)CMD_MODE.READ_REG_RESP:
                     if (G.DB == FILE_STRING.DB_SE_MAIN)
                         CANRBUS_ReadRegResp_SeMain(msg);
                     else
                         CANRBUS_ReadRegRespProcess(msg);
                     break;
-                case 2:
+                case (uint)CMD_MODE.WRITE_REG_RESP:
                     CANRBUS_WriteRegRespProcess(msg);
                     break;
-                case 7:
+                case (uint)CMD_MODE.DEBUG_RESP:
                     Debug_RxMsgProcess(raw, msg, tunnel);
                     break;
             }

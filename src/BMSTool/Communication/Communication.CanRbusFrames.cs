@@ -290,7 +290,7 @@ namespace BMSTool.Communication
 
             foreach (var item in dict)
             {
-                if (item.Value.FlagBuf == 0x1000)
+                if (item.Value.FlagBuf == CANRBUS_DEBUG_HEADER_FLAG)
                 {
                     ret = (int)item.Key;
                     UInt32 i = item.Key;
@@ -313,9 +313,9 @@ namespace BMSTool.Communication
                     do
                     {
                         i += 1;
-                        if (dict.ContainsKey(i) && dict[i].FlagBuf == 0x2000)
+                        if (dict.ContainsKey(i) && dict[i].FlagBuf == CANRBUS_DEBUG_DATA_FLAG)
                             count += 1;
-                        else if (temp_flag && dict.ContainsKey(0x00) && dict[0x00].FlagBuf == 0x2000)
+                        else if (temp_flag && dict.ContainsKey(0x00) && dict[0x00].FlagBuf == CANRBUS_DEBUG_DATA_FLAG)
                         {
                             temp_flag = false;
                             i = 0x00;
@@ -466,7 +466,7 @@ namespace BMSTool.Communication
              i = headerIndex + 1;
 
             CAN_RBUS_DEBUS_RECV debug_recv = dict[headerIndex];
-            debug_recv.FlagBuf = 0x3000;
+            debug_recv.FlagBuf = CANRBUS_DEBUG_INVALID_FLAG;
             dict[headerIndex] = debug_recv;
 
             for (Int32 j = 0; j < count; j++)
@@ -474,7 +474,7 @@ namespace BMSTool.Communication
                 if (dict.ContainsKey(i))
                 {
                     debug_recv = dict[i];
-                    debug_recv.FlagBuf = 0x3000;
+                    debug_recv.FlagBuf = CANRBUS_DEBUG_INVALID_FLAG;
                     dict[i] = debug_recv;
 
                 }
@@ -482,7 +482,7 @@ namespace BMSTool.Communication
                 {
                     i = 0x0;
                     debug_recv = dict[i];
-                    debug_recv.FlagBuf = 0x3000;
+                    debug_recv.FlagBuf = CANRBUS_DEBUG_INVALID_FLAG;
                     dict[i] = debug_recv;
                 }
 
@@ -511,7 +511,7 @@ namespace BMSTool.Communication
             UInt16 indx = 0;
             tunnel_addr = dev_id;
 
-            id = CanRBus_Can_ID(tunnel_addr, 6, (UInt32)(indx | 0x1000));
+            id = CanRBus_Can_ID(tunnel_addr, (uint)CMD_MODE.DEBUG, (UInt32)(indx | CANRBUS_DEBUG_HEADER_FLAG));
 
             if (!R_Obj.TunnelFlag)
             {
@@ -563,7 +563,7 @@ namespace BMSTool.Communication
             {
                 indx += 1;
 
-                id = CanRBus_Can_ID(tunnel_addr, 6, (UInt32)(indx | 0x2000));
+                id = CanRBus_Can_ID(tunnel_addr, (uint)CMD_MODE.DEBUG, (UInt32)(indx | CANRBUS_DEBUG_DATA_FLAG));
 
                 snd_len = (UInt32)DT.MIN((int)R_Obj.DATA_LENGTH, (int)(buf_len));
 
@@ -813,7 +813,7 @@ namespace BMSTool.Communication
 
             // Only a reply whose index, taken modulo 28656, equals the requested readIndex is
             // accepted. Other replies are ignored.
-            if ((indexShift % 28656) ==FlashDataClass.Data.readIndex)
+            if ((indexShift % FLASH_MAX_SAVE_AMOUNT) ==FlashDataClass.Data.readIndex)
             {
                 //空白缓存补0xff
                 byte[] flashReceiveBuf = new byte[256];
