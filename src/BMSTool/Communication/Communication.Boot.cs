@@ -61,7 +61,7 @@ namespace BMSTool.Communication
             while ((false == Exit) && (EXPROT_LOG_STATE.EXPOTRING == exportState))
             {
                 byte error = 0;
-                while (error < 5)
+                while (error < MAX_SEND_TIMES)
                 {
                     byte[] rxMsg;
                     // The request is addressed to board Bcu_Id + 1, not to Bcu_Id itself.
@@ -78,7 +78,7 @@ namespace BMSTool.Communication
                         continue;
                     }
                 }
-                if (error == 5)
+                if (error == MAX_SEND_TIMES)
                     break;
             }
             ExportLog_Save();
@@ -108,22 +108,22 @@ namespace BMSTool.Communication
             {
                 switch (msg.ID)
                 {
-                    case 0x721:
+                    case CAN_ID.DORREDEX_RX_CONTROL_RESPONSE:
                         BalanceV15_RxControlResponseMsgProcess(msg);
                         break;
-                    case 0x731:
+                    case CAN_ID.DORREDEX_RX_BALANCE:
                         BalanceV15_RxBalanceMsgProcess(msg);
                         break;
-                    case 0x732:
+                    case CAN_ID.DORREDEX_RX_DISCONNECTION:
                         BalanceV15_RxDisconnectionMsgProcess(msg);
                         break;
-                    case 0x733:
+                    case CAN_ID.DORREDEX_RX_BOX:
                         BalanceV15_RxBoxMsgProcess(msg);
                         break;
-                    case 0x734:
+                    case CAN_ID.DORREDEX_RX_THRESHOLD:
                         BalanceV15_RxThresholdMsgProcess(msg);
                         break;
-                    case 0x735:
+                    case CAN_ID.DORREDEX_RX_SUMMARY:
                         BalanceV15_RxErrMsgProcess(msg);
                         break;
                 }
@@ -283,7 +283,7 @@ namespace BMSTool.Communication
                 }
                 for (Int32 i = 0; i < UI.Balance_V1_5.BalanceV15_Info_Show.ERROR_NUMBER; i++)
                 {
-                    if (UI.Balance_V1_5.BalanceInfoMap.balance_errors[i].Addr == 0x735 &&
+                    if (UI.Balance_V1_5.BalanceInfoMap.balance_errors[i].Addr == CAN_ID.DORREDEX_RX_SUMMARY &&
                         msg.ByteData[1] == UI.Balance_V1_5.BalanceInfoMap.balance_errors[i].Cluster)
                     {
                         UI.Balance_V1_5.BalanceV15_Info_Show.MODULE_RECV_WARN_FLAG[i] = true;
