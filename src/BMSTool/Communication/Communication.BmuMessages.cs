@@ -27,7 +27,7 @@ namespace BMSTool.Communication
             data = CRC.CanCheck(data);
 
             CAN_MSG msg;
-            msg = new CAN_MSG(0x101, 0, 0, 8, data);
+            msg = new CAN_MSG(CAN_ID.KD_TX_RELAY, 0, 0, 8, data);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, msg);
         }
         /// <summary>
@@ -47,7 +47,7 @@ namespace BMSTool.Communication
             data = CRC.CanCheck(data);
 
             CAN_MSG msg;
-            msg = new CAN_MSG(0x101, 0, 0, 8, data);
+            msg = new CAN_MSG(CAN_ID.KD_TX_RELAY, 0, 0, 8, data);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, msg);
         }
 
@@ -61,7 +61,7 @@ namespace BMSTool.Communication
             temp[0] = slaveId;
             temp[1] = switchNum;
             temp[2] = (byte)lowSideSwitchState;
-            CAN_MSG msg = new CAN_MSG(0x144, 0, 0, (byte)temp.Length, temp);
+            CAN_MSG msg = new CAN_MSG(CAN_ID.TX_SLAVE_LOW_SIDE_SWITCH_CTRL, 0, 0, (byte)temp.Length, temp);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, msg);
         }
 
@@ -75,9 +75,9 @@ namespace BMSTool.Communication
             BATTERY_BOX_MODULE_SUMMARY str_tmp = (BATTERY_BOX_MODULE_SUMMARY)StructAndByteHandle.ByteToStruct(rx_msg.ByteData, typeof(BATTERY_BOX_MODULE_SUMMARY));
             int index = (int)rx_msg.ID & 0xFF;
             DataApi.Create_Bmu_Data(index);
-            DataApi.Dict_Bmu_Data[index].ModuleTotalVol.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleTotalVoltageValue) & 0x7FFF)).ToString();
-            DataApi.Dict_Bmu_Data[index].ModuleSocValue.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleSocValue) & 0x7FFF)).ToString();
-            DataApi.Dict_Bmu_Data[index].ModuleSohValue.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleSohValue) & 0x7FFF)).ToString();
+            DataApi.Dict_Bmu_Data[index].ModuleTotalVol.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleTotalVoltageValue) & FIFTEEN_BITS_MASK)).ToString();
+            DataApi.Dict_Bmu_Data[index].ModuleSocValue.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleSocValue) & FIFTEEN_BITS_MASK)).ToString();
+            DataApi.Dict_Bmu_Data[index].ModuleSohValue.Value = ((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.moduleSohValue) & FIFTEEN_BITS_MASK)).ToString();
             return RETURN._OK;
         }
         /// <summary>
@@ -93,13 +93,13 @@ namespace BMSTool.Communication
             byte maxVolNum = 0;
             byte minVolNum = 0;
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & (0x8000)) > 0)
-                maxVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & 0x7FFF);
+                maxVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & FIFTEEN_BITS_MASK);
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & (0x8000)) > 0)
-                minVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & 0x7FFF);
+                minVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & FIFTEEN_BITS_MASK);
             if ((str_tmp.maxSingleValueNumber & (0x80)) > 0)
-                maxVolNum = (byte)(str_tmp.maxSingleValueNumber & 0x7F);
+                maxVolNum = (byte)(str_tmp.maxSingleValueNumber & SEVENTH_BITS_MASK);
             if ((str_tmp.minSingleValueNumber & (0x80)) > 0)
-                minVolNum = (byte)(str_tmp.minSingleValueNumber & 0x7F);
+                minVolNum = (byte)(str_tmp.minSingleValueNumber & SEVENTH_BITS_MASK);
             DataApi.Create_Bmu_Data(index);
             DataApi.Dict_Bmu_Data[index].MaxSingleVoltage.Value = maxVol.ToString();
             DataApi.Dict_Bmu_Data[index].MaxSingleVolNum.Value = maxVolNum.ToString();
@@ -126,13 +126,13 @@ namespace BMSTool.Communication
             byte maxTempNum = 0;
             byte minTempNum = 0;
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & (0x8000)) > 0)
-                maxTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & 0x7FFF);
+                maxTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMaxValue) & FIFTEEN_BITS_MASK);
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & (0x8000)) > 0)
-                minTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & 0x7FFF);
+                minTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleMinValue) & FIFTEEN_BITS_MASK);
             if ((str_tmp.maxSingleValueNumber & (0x80)) > 0)
-                maxTempNum = (byte)(str_tmp.maxSingleValueNumber & 0x7F);
+                maxTempNum = (byte)(str_tmp.maxSingleValueNumber & SEVENTH_BITS_MASK);
             if ((str_tmp.minSingleValueNumber & (0x80)) > 0)
-                minTempNum = (byte)(str_tmp.minSingleValueNumber & 0x7F);
+                minTempNum = (byte)(str_tmp.minSingleValueNumber & SEVENTH_BITS_MASK);
             DataApi.Create_Bmu_Data(index);
             DataApi.Dict_Bmu_Data[index].MaxSingleTemp.Value = get_decimal_temp(maxTemp).ToString();
             DataApi.Dict_Bmu_Data[index].MaxSingleTempNum.Value = maxTempNum.ToString();
@@ -152,11 +152,11 @@ namespace BMSTool.Communication
             ushort averageVol = 0;
             ushort lecuInTemp = 0;
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.batteryTemperatureAverageValue) & (0x8000)) > 0)
-                averageTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.batteryTemperatureAverageValue) & 0x7FFF);
+                averageTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.batteryTemperatureAverageValue) & FIFTEEN_BITS_MASK);
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleBatteryVoltageAverageValue) & (0x8000)) > 0)
-                averageVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleBatteryVoltageAverageValue) & 0x7FFF);
+                averageVol = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.singleBatteryVoltageAverageValue) & FIFTEEN_BITS_MASK);
             if ((Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.lecuInteriorTemperatureValue) & (0x8000)) > 0)
-                lecuInTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.lecuInteriorTemperatureValue) & 0x7FFF);
+                lecuInTemp = (ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.lecuInteriorTemperatureValue) & FIFTEEN_BITS_MASK);
             DataApi.Create_Bmu_Data(index);
             DataApi.Dict_Bmu_Data[index].TempAverageValue.Value = get_decimal_temp(averageTemp).ToString();
             DataApi.Dict_Bmu_Data[index].VolAverageValue.Value = averageVol.ToString();
@@ -231,10 +231,10 @@ namespace BMSTool.Communication
             PASSIVE_BALANCE_INFO str_tmp = (PASSIVE_BALANCE_INFO)StructAndByteHandle.ByteToStruct(rx_msg.ByteData, typeof(PASSIVE_BALANCE_INFO));
             int index = (int)rx_msg.ID & 0xFF;
             DataApi.Create_Bmu_Data(index);
-            DataApi.Dict_Bmu_Data[index].PassiveBalanceMaxTem = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.PassiveBalanceMaxTemp) & 0x7FFF));
-            DataApi.Dict_Bmu_Data[index].PassiveBalanceMaxTemNum = (byte)(str_tmp.PassiveBalanceMaxTemNum & 0x7F);
-            DataApi.Dict_Bmu_Data[index].PassiveBalanceMinTem = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.PassiveBalanceMinTemp) & 0x7FFF));
-            DataApi.Dict_Bmu_Data[index].PassiveBalanceMinTemNum = (byte)(str_tmp.PassiveBalanceMinTempNum & 0x7F);
+            DataApi.Dict_Bmu_Data[index].PassiveBalanceMaxTem = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.PassiveBalanceMaxTemp) & FIFTEEN_BITS_MASK));
+            DataApi.Dict_Bmu_Data[index].PassiveBalanceMaxTemNum = (byte)(str_tmp.PassiveBalanceMaxTemNum & SEVENTH_BITS_MASK);
+            DataApi.Dict_Bmu_Data[index].PassiveBalanceMinTem = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.PassiveBalanceMinTemp) & FIFTEEN_BITS_MASK));
+            DataApi.Dict_Bmu_Data[index].PassiveBalanceMinTemNum = (byte)(str_tmp.PassiveBalanceMinTempNum & SEVENTH_BITS_MASK);
             return RETURN._OK;
         }
         /// <summary>
@@ -253,21 +253,21 @@ namespace BMSTool.Communication
                 uint volNum = (uint)((str_tmp.frameNumber - 1) * 3);
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
                 // The limit of 300 keeps writes inside the cell array.
-                if (volNum < 300 && (dat & (0x8000)) > 0)
+                if (volNum < DATA_CONST_INFO.BMU_CELL_VOL_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & 0x7FFF);
+                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & FIFTEEN_BITS_MASK);
                     volNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.secondU16value);
-                if (volNum < 300 && (dat & (0x8000)) > 0)
+                if (volNum < DATA_CONST_INFO.BMU_CELL_VOL_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & 0x7FFF);
+                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & FIFTEEN_BITS_MASK);
                     volNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.thirdU16value);
-                if (volNum < 300 && (dat & (0x8000)) > 0)
+                if (volNum < DATA_CONST_INFO.BMU_CELL_VOL_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & 0x7FFF);
+                    DataApi.Dict_Bmu_Data[index].Cell_Vol[volNum].Value = (ushort)(dat & FIFTEEN_BITS_MASK);
                     volNum++;
                 }
                 // Slave boards are numbered from 1 here, so board N is at position N-1. When a
@@ -289,8 +289,8 @@ namespace BMSTool.Communication
             int index = (int)rx_msg.ID & 0xFF;
             DataApi.Create_Bmu_Data(index);
             // The anode and cathode words have bit 15 cleared. The PTC word is passed whole.
-            DataApi.Dict_Bmu_Data[index].AnodeTemp.Value = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value) & 0x7FFF)).ToString();
-            DataApi.Dict_Bmu_Data[index].CathodeTemp.Value = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.secondU16value) & 0x7FFF)).ToString();
+            DataApi.Dict_Bmu_Data[index].AnodeTemp.Value = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value) & FIFTEEN_BITS_MASK)).ToString();
+            DataApi.Dict_Bmu_Data[index].CathodeTemp.Value = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.secondU16value) & FIFTEEN_BITS_MASK)).ToString();
             DataApi.Dict_Bmu_Data[index].PtcTemp = get_decimal_temp((ushort)(Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.thirdU16value)));
             return RETURN._OK;
         }
@@ -308,21 +308,21 @@ namespace BMSTool.Communication
             try
             {
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
-                if (TempNum < 300 && (dat & (0x8000)) > 0)
+                if (TempNum < DATA_CONST_INFO.BMU_TEMP_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     TempNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.secondU16value);
-                if (TempNum < 300 && (dat & (0x8000)) > 0)
+                if (TempNum < DATA_CONST_INFO.BMU_TEMP_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     TempNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.thirdU16value);
-                if (TempNum < 300 && (dat & (0x8000)) > 0)
+                if (TempNum < DATA_CONST_INFO.BMU_TEMP_NUMBER_MAX && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].Cell_Temp[TempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     TempNum++;
                 }
                 if ((SLAVE_GLOBAL_INFO.slaveBoard[index - 1].tempNumber < TempNum))
@@ -399,21 +399,21 @@ namespace BMSTool.Communication
                 // and 0xCF fills 3..5. Writes stop at slot 24.
                 uint BalanceTempNum = (uint)((str_tmp.frameNumber - 0xCE) * 3);
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.firstU16value);
-                if (BalanceTempNum < 25 && (dat & (0x8000)) > 0)
+                if (BalanceTempNum < DATA_CONST_INFO.BMU_PASSIVE_BALANCE_TEMP_NUM && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     BalanceTempNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.secondU16value);
-                if (BalanceTempNum < 25 && (dat & (0x8000)) > 0)
+                if (BalanceTempNum < DATA_CONST_INFO.BMU_PASSIVE_BALANCE_TEMP_NUM && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     BalanceTempNum++;
                 }
                 dat = Reverse.BIG_ENDIAN_TO_HOST_16(str_tmp.thirdU16value);
-                if (BalanceTempNum < 25 && (dat & (0x8000)) > 0)
+                if (BalanceTempNum < DATA_CONST_INFO.BMU_PASSIVE_BALANCE_TEMP_NUM && (dat & (0x8000)) > 0)
                 {
-                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & 0x7FFF)).ToString();
+                    DataApi.Dict_Bmu_Data[index].PassiveBalanceTemp[BalanceTempNum].Value = get_decimal_temp((ushort)(dat & FIFTEEN_BITS_MASK)).ToString();
                     BalanceTempNum++;
                 }
             }
