@@ -185,8 +185,8 @@ namespace BMSTool
             }
         }
         //单体电压载入变量
-        int _cellNum = 300;
-        int _tempNum = 300;
+        int _cellNum = DATA_CONST_INFO.BMU_CELL_VOL_NUMBER_MAX;
+        int _tempNum = DATA_CONST_INFO.BMU_TEMP_NUMBER_MAX;
         int _balaNum = 25;
         int _balanTemNum = 56;
         public int CellNum
@@ -209,25 +209,25 @@ namespace BMSTool
             get { return _balanTemNum; }
             set { _balanTemNum = value; }
         }
-        byte _activeBalncModuleNum = 9;
+        byte _activeBalncModuleNum = DATA_CONST_INFO.ACTIVE_BALANCE_MODULE_NUM;
         public byte ActiveBalncModuleNum
         {
             get { return _activeBalncModuleNum; }
             set { _activeBalncModuleNum = value; }
         }
-        byte _activeBalncCellNum = 12;
+        byte _activeBalncCellNum = DATA_CONST_INFO.ACTIVE_BALANCE_CELL_NUM;
         public byte ActiveBalncCellNum
         {
             get { return _activeBalncCellNum; }
             set { _activeBalncCellNum = value; }
         }
-        byte _activeBalncTempNum = 4;
+        byte _activeBalncTempNum = DATA_CONST_INFO.ACTIVE_BALANCE_TEMP_NUM;
         public byte ActiveBalncTempNum
         {
             get { return _activeBalncTempNum; }
             set { _activeBalncTempNum = value; }
         }
-        byte _matrixSwitchNum = 3;
+        byte _matrixSwitchNum = DATA_CONST_INFO.MATRIX_SWITCH_NUMBER;
         public byte MatrixSwitchNum
         {
             get { return _matrixSwitchNum; }
