@@ -315,7 +315,7 @@ namespace BMSTool.Communication
                     // 0x100 frames are dropped unless G.SEND_0x100 is set; kept ones get their CRC
                     // recomputed and ByteData rebuilt from the byte-reversed Data, which keeps the two
                     // forms in step.
-                    if (list[i].ID == 0x100)
+                    if (list[i].ID == CAN_ID.KD_TX_GET_DATA)
                     {
                         if (!G.SEND_0x100)
                             continue;
@@ -376,7 +376,7 @@ namespace BMSTool.Communication
                 return;
             foreach (CAN_MSG item in CanTxQryList)
             {
-                if (item.ID == 0x100)
+                if (item.ID == CAN_ID.KD_TX_GET_DATA)
                     msg = item;
             }
             // comd chooses which field to patch: 0, 2 and 4 set bit 0, 2 and 4 of byte 0 from
@@ -411,7 +411,7 @@ namespace BMSTool.Communication
             // The patched bytes are copied to every 0x100 entry, not only to the one found above.
             foreach (CAN_MSG item in CanTxQryList)
             {
-                if (item.ID == 0x100)
+                if (item.ID == CAN_ID.KD_TX_GET_DATA)
                 {
                     item.ByteData = msg.ByteData;
                     item.Data = msg.Data;
@@ -523,7 +523,7 @@ namespace BMSTool.Communication
                             // the interval and at the full interval.
                             if (cycleCount == G.CYCLE_QUERY_INTERVAL / 2 || cycleCount == G.CYCLE_QUERY_INTERVAL)
                             {
-                                LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, comm.CANRBUS_Create_Msg((uint)(SLAVE_GLOBAL_INFO.present_BmuId + 3), 3, R_Cluster_From_BmuId((uint)SLAVE_GLOBAL_INFO.present_BmuId), G.db["SlaveHardVersion"], 1));
+                                LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, comm.CANRBUS_Create_Msg((uint)(SLAVE_GLOBAL_INFO.present_BmuId + 3), (uint)CMD_MODE.READ_REG, R_Cluster_From_BmuId((uint)SLAVE_GLOBAL_INFO.present_BmuId), G.db["SlaveHardVersion"], 1));
                             }
                         }
                     }
@@ -779,11 +779,11 @@ namespace BMSTool.Communication
                     DRS_Process_Msg(msg);
                 else if (msg.ID == CAN_ID.ERROR_CODE_RX)
                     ERROR_CODE_Process_Msg(msg);
-                else if (msg.ID >= 0x710 && msg.ID <= 0x73F)
+                else if (msg.ID >= CAN_ID.DORREDEX_RX_MIN && msg.ID <= CAN_ID.DORREDEX_RX_MAX)
                     BalanceV15_RxMsgProcess(msg);
-                else if (msg.ID == 0x7FC)
+                else if (msg.ID == CAN_ID.DISTRIBUTE_SLAVE_ID)
                     distrubteSlaveId_RxMsgProcess(msg);
-                else if (msg.ID == 0x7EA || msg.ID == 0x7F4)
+                else if (msg.ID == CAN_ID.TEMP_PLATE_HEART || msg.ID == CAN_ID.TEMP_PLATE_RESPON)
                     TempPlate_ProtocolMsg(msg);
                 else
                 {
