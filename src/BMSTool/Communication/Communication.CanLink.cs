@@ -9,7 +9,6 @@ using SharpConfig;
 using System.Diagnostics;
 using Microsoft.VisualBasic.Devices;
 using System.Numerics;
-using System.Collections.Generic;
 using System.Collections;
 using BMSTool.UI;
 
