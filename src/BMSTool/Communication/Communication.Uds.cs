@@ -31,7 +31,7 @@ namespace BMSTool.Communication
                 switch (data[0] >> 4)
                 {
                     // 单帧
-                    case 0x0:
+                    case SF:
                         // A negative response has 0x7F at byte 1, the rejected service at byte 2
                         // and the reason code at byte 3. It is printed and not stored in
                         // this.data.
@@ -61,7 +61,7 @@ namespace BMSTool.Communication
                         }
                         break;
                     // 多帧
-                    case 0x1:
+                    case FF:
 
 
                         // 0x59 is the positive response to a fault-code read. data[3] is its
@@ -104,7 +104,7 @@ namespace BMSTool.Communication
 
                         break;
                     // 连续帧
-                    case 0x2:
+                    case CF:
                         // The sequence number wraps after 15, so index only covers payloads up to
                         // 6 + 15*7 = 111 bytes. Past that, later frames overwrite earlier data.
                         int index = data[0] & 0x0F;
@@ -135,7 +135,7 @@ namespace BMSTool.Communication
                         }
                         break;
                     // zhenkong
-                    case 0x3:
+                    case FC:
                         break;
                     default:
                         break;
@@ -147,16 +147,16 @@ namespace BMSTool.Communication
             switch (data[0] >> 4)
             {
                 // 单帧
-                case 0x0:
+                case SF:
                     process_sf_data(rx_msg); // 更新变量，指示接收到的响应是正响应还是负响应
                     break;
                 // 多帧
-                case 0x1:
+                case FF:
                     break;
-                case 0x2:
+                case CF:
                     break;
                 // 流控帧
-                case 0x3:
+                case FC:
                     // Flow control from the controller gives the block size and minimum separation
                     // time that multi-frame sending must follow.
                     FC_BLOCK_SIZE = data[1];
@@ -1106,11 +1106,11 @@ namespace BMSTool.Communication
 
             switch (buf[1])
             {
-                case 0x03:
+                case MODBUS_READ_CMD_CODE:
                     this.Modbus_HvBoardReadRespMsgProcess(buf);
                     break;
 
-                case 0x06:
+                case MODBUS_SINGLE_WRITE_CMD_CODE:
                     this.Modbus_HvBoardWriteSingleRespMsgProcess(buf);
                     break;
             }
@@ -1120,7 +1120,7 @@ namespace BMSTool.Communication
         {
             var sendmsg = new MODBUS_MSG_READ_MSG_STRU();
             sendmsg.addr = addr;
-            sendmsg.cmdCode = 0x03;
+            sendmsg.cmdCode = MODBUS_READ_CMD_CODE;
             sendmsg.startAddr = Reverse.Reverse16(startAddr);   // Modbus fields are big-endian
 
             // The reply does not carry the register address, so the address read last is stored
@@ -1142,7 +1142,7 @@ namespace BMSTool.Communication
         {
             var msg = new MODBUS_MSG_SINGlE_WRITE_MSG_STRU();
             msg.addr = addr;
-            msg.cmdCode = 0x06;     // 写单个寄存器功能码
+            msg.cmdCode = MODBUS_SINGLE_WRITE_CMD_CODE;     // 写单个寄存器功能码
             msg.regAddr = Reverse.Reverse16(regAddr);
             msg.regValue = Reverse.Reverse16(regValue); // 要写入的值
 
