@@ -554,10 +554,8 @@ namespace BMSTool.Communication
 
         private void TTE_Process_Msg_Temp(CAN_MSG rx_msg)
         {
-            const ushort TMERP15_BITS_MASK = 0x7FFF;
-
             // The temperature is the 15 bits starting at bit 16 of the 64-bit data word.
-            ushort temp15b = (ushort)((rx_msg.Data>>16) & TMERP15_BITS_MASK);
+            ushort temp15b = (ushort)((rx_msg.Data>>16) & FIFTEEN_BITS_MASK);
 
             TTE_Env_Temp = get_decimal_temp(temp15b);
            
