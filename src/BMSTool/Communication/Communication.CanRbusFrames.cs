@@ -1038,7 +1038,7 @@ namespace BMSTool.Communication
 
         private RETURN KD_Process_RxMsgGeneralInfo(CAN_MSG rx_msg)
         {
-            UInt32 dataType = (UInt32)(rx_msg.ByteData[0]);
+            UInt32 dataType = rx_msg.ByteData[0];
 
             switch (dataType)
             {
@@ -1125,7 +1125,7 @@ namespace BMSTool.Communication
             // Body byte 0 selects the data area: 1..100 voltages, 101 ESP temperature, 102..201
             // temperatures, 202/204 and 203/205 passive balance switch and state, 206..215 passive
             // balance temperature. Any other value is an error.
-            UInt32 dataArea = (UInt32)(rx_msg.ByteData[0]);
+            UInt32 dataArea = rx_msg.ByteData[0];
             if (1 <= dataArea && dataArea <= 100)
             {
                 return KD_Process_RxMsgTotalDetail_Vol(rx_msg);
@@ -1158,7 +1158,7 @@ namespace BMSTool.Communication
 
         private RETURN KD_Process_RxMsgTotalConfig(CAN_MSG rx_msg)
         {
-            UInt32 dataType = (UInt32)(rx_msg.ByteData[0]);
+            UInt32 dataType = rx_msg.ByteData[0];
 
             switch (dataType)
             {
@@ -1191,7 +1191,7 @@ namespace BMSTool.Communication
 
         private RETURN KD_Process_RxMsgChargingCurrent(CAN_MSG rx_msg)
         {
-            UInt32 dataType = (UInt32)(rx_msg.ByteData[0]);
+            UInt32 dataType = rx_msg.ByteData[0];
 
             switch (dataType)
             {

@@ -120,9 +120,9 @@ namespace BMSTool.Communication
                 // Data is reduced to a flag: 1 for any non-zero fault code, 0 for none. Value
                 // keeps the raw code.
                 if (temp > 0)
-                    DataApi.Dict_Bmu_Data[bmu_id].balance_status[i].Data = (ushort)1;
+                    DataApi.Dict_Bmu_Data[bmu_id].balance_status[i].Data = 1;
                 else
-                    DataApi.Dict_Bmu_Data[bmu_id].balance_status[i].Data = (ushort)0;
+                    DataApi.Dict_Bmu_Data[bmu_id].balance_status[i].Data = 0;
             }
         }
 
@@ -136,9 +136,9 @@ namespace BMSTool.Communication
             // ActiveBalncModuleNum.
             DataApi.Dict_Bmu_Data[bmu_id].balance_status[DataApi.ActiveBalncModuleNum].Value = temp;
             if (temp > 0)
-                DataApi.Dict_Bmu_Data[bmu_id].balance_status[DataApi.ActiveBalncModuleNum].Data = (ushort)1;
+                DataApi.Dict_Bmu_Data[bmu_id].balance_status[DataApi.ActiveBalncModuleNum].Data = 1;
             else
-                DataApi.Dict_Bmu_Data[bmu_id].balance_status[DataApi.ActiveBalncModuleNum].Data = (ushort)0;
+                DataApi.Dict_Bmu_Data[bmu_id].balance_status[DataApi.ActiveBalncModuleNum].Data = 0;
         }
 
         private void ReadResp_Balance20_DisconnectState(int bmu_id, uint addr, CAN_MSG msg)

@@ -343,7 +343,7 @@ namespace BMSTool.Communication
         private RETURN TempPlate_ProtocolMsg(CAN_MSG rx_msg)
         {
             // Any ID other than the reply ID is handled as a heartbeat.
-            if (rx_msg.ID == (uint)CAN_ID.TEMPPLATE_REPLY_RX_ID)
+            if (rx_msg.ID == CAN_ID.TEMPPLATE_REPLY_RX_ID)
                 return RxMsgGeneralInfo_Temp(rx_msg);//接收温度数据
             else
                 return RxMsgHeartFrameInfo_ID(rx_msg);//收到回应响应
@@ -401,10 +401,10 @@ namespace BMSTool.Communication
 
             byte[] temp_byte = new byte[8];
             temp_byte[0] = (byte)(presentId + 3);
-            temp_byte[1] = (byte)(0x13);
+            temp_byte[1] = 0x13;
             temp_byte[2] = (byte)(configId + 3);
 
-            CAN_MSG temp_can = new CAN_MSG((uint)CAN_ID.TEMPPLATE_CONFIG_TX_ID, 0, 0, (byte)temp_byte.Length, temp_byte);
+            CAN_MSG temp_can = new CAN_MSG(CAN_ID.TEMPPLATE_CONFIG_TX_ID, 0, 0, (byte)temp_byte.Length, temp_byte);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, temp_can);
 
         }
@@ -614,11 +614,11 @@ namespace BMSTool.Communication
         {
             byte diag = 2;
             // Sent with a +40 offset in tenths of a degree: 25.0 °C gives 650 and -40 °C gives 0.
-            ushort temp_int_value = (ushort)((temp_value + (decimal)40) * (decimal)10);
+            ushort temp_int_value = (ushort)((temp_value + 40) * 10);
 
             // Layout from the top byte down: mode 2, probe ID, temperature (2 bytes), 0xFFFF,
             // module voltage (2 bytes).
-            ulong output_item = (ulong)diag;
+            ulong output_item = diag;
             output_item <<= 8;
             output_item |= temp_id; //Temp values 测温探头id
             output_item <<= 16;
@@ -638,7 +638,7 @@ namespace BMSTool.Communication
         /// </summary>
         public void TTE_Slave_Universal(byte module_id, byte frame_id, byte[] function)
         {
-            ulong output_item = (ulong)module_id;
+            ulong output_item = module_id;
             output_item <<= 8;
             output_item |= frame_id; 
             int len = function.Length;
@@ -648,7 +648,7 @@ namespace BMSTool.Communication
             while (i < len)
             {
                 output_item <<= 8;
-                output_item |= (byte)function[i++];
+                output_item |= function[i++];
             }
             for (i = 0; i < 6 - len; i++)
             {
@@ -678,7 +678,7 @@ namespace BMSTool.Communication
                 (byte)0,
             };
             // Only the first two bytes are sent: the parameter code and the value byte.
-            CAN_MSG temp_can = new CAN_MSG((uint)CAN_ID.DIAGNOSISSTANDARDTXID, 0, 0, 2, DataBuffer1);
+            CAN_MSG temp_can = new CAN_MSG(CAN_ID.DIAGNOSISSTANDARDTXID, 0, 0, 2, DataBuffer1);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, temp_can);
            
         }
@@ -726,7 +726,7 @@ namespace BMSTool.Communication
                 DataBuffer1[1] = 0x80;
                   
             // The length of 6 leaves bytes 6 and 7 out of the frame.
-            CAN_MSG temp_can = new CAN_MSG((uint)CAN_ID.DIAGNOSISSTANDARDTXID, 0, 0, 6, DataBuffer1);
+            CAN_MSG temp_can = new CAN_MSG(CAN_ID.DIAGNOSISSTANDARDTXID, 0, 0, 6, DataBuffer1);
             LOCK_QUEUE.ENQUEUE(ref CanTxCfgFifo, temp_can);
 
         }
