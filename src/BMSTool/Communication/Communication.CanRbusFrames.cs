@@ -501,7 +501,7 @@ namespace BMSTool.Communication
         {
             UInt32 id;
             UInt32 snd_len;
-            UInt32 tunnel_addr = 3;
+            UInt32 tunnel_addr;
             byte[] data = new byte[8];
 
             UInt32 buf_len = (UInt32)buf.Length;

@@ -808,7 +808,6 @@ namespace BMSTool.Communication
             // This flag is set for every write reply, whether or not any entry matches.
             WriteResPosFlag = true;
 
-            uint uid = msg.ID & G.CLUSTER_MASK;
             uint addr = msg.ID & G.ADDR_MASK;
             // Calibration write acknowledgements come from devices above SLAVE_2 on the
             // SlaveAdjust address, or from IBU_V15 at that address.

@@ -354,9 +354,7 @@ namespace BMSTool.Communication
         /// </summary>
         private decimal get_temp(short temp)
         {
-            decimal temp2 = -1;
-            temp2 = (decimal)((double)temp * 0.1);
-            return temp2;
+            return (decimal)((double)temp * 0.1);
         }
 
         /// <summary>
