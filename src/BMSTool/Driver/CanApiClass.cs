@@ -559,7 +559,7 @@ namespace BMSTool.Driver
             FileStream fs = null;
 
             int pos = 0;
-            byte[] data = new byte[16];
+            byte[] data = new byte[CAN_MSG_LENGTH];
             // The reader relies on this marker to skip its own frames.
             data[pos++] = LOCAL_DEV_ID_FOR_DEBUG;
             data[pos++] = (byte)G.DEBUG_CAN_PORT;
