@@ -346,7 +346,7 @@ namespace BMSTool.Driver
             {
                 Len = VCI_Receive(m_WinUsbCan.m_devtype,
                     m_WinUsbCan.m_devind,
-                    m_WinUsbCan.m_cannum, pt_rx_batch, buffer_num_batch, (int)100);
+                    m_WinUsbCan.m_cannum, pt_rx_batch, buffer_num_batch, 100);
                 
                 // 0xFFFFFFFF from VCI_Receive marks a device error rather than a frame count.
                 if (Len == 0xffffffff)
@@ -379,7 +379,7 @@ namespace BMSTool.Driver
                     msgRet.RemoteFlag = m.RemoteFlag;
                     msgRet.ExternFlag = m.ExternFlag;
                     msgRet.DataLen = m.DataLen;
-                    msgRet.Data = (UInt64)0;
+                    msgRet.Data = 0;
                     // A frame reporting more than 8 bytes stops the batch early and returns what
                     // was converted so far. The unmanaged buffer is then left unfreed.
                     if (m.DataLen > 8)
@@ -507,7 +507,7 @@ namespace BMSTool.Driver
 
 
             sendMsg.ID = msg.ID;
-            sendMsg.TimeFlag = (byte)(0);   //1 启用，此时为时间帧，0，不启用此时为非时间帧
+            sendMsg.TimeFlag = 0;   //1 启用，此时为时间帧，0，不启用此时为非时间帧
             sendMsg.SendType = 0;    //发送类型 = 0时为正常发送，=1时为单次发送（不自动重发），= 2时为自发自收（用于测试CAN卡是否损坏），= 3时为单次自发自收（只发送一次，用于自测试），只在此帧为发送帧时有意义。
             sendMsg.RemoteFlag = msg.RemoteFlag;      //是否是远程帧
             sendMsg.ExternFlag = msg.ExternFlag;      //是否是扩展帧
@@ -616,7 +616,7 @@ namespace BMSTool.Driver
             //配置CAN发送帧
 
             sendMsg.ID = msg.ID;
-            sendMsg.TimeFlag = (byte)(0);   //1 启用，此时为时间帧，0，不启用此时为非时间帧
+            sendMsg.TimeFlag = 0;   //1 启用，此时为时间帧，0，不启用此时为非时间帧
             sendMsg.SendType = 0;    //发送类型 = 0时为正常发送，=1时为单次发送（不自动重发），= 2时为自发自收（用于测试CAN卡是否损坏），= 3时为单次自发自收（只发送一次，用于自测试），只在此帧为发送帧时有意义。
             sendMsg.RemoteFlag = msg.RemoteFlag;      //是否是远程帧
             sendMsg.ExternFlag = msg.ExternFlag;      //是否是扩展帧
@@ -658,8 +658,8 @@ namespace BMSTool.Driver
 
             VCI_INIT_CONFIG initConfig = new VCI_INIT_CONFIG();
 
-            initConfig.AccCode = (uint)G.CAN_ACC_CODE;     //验收码，数据类型为UInt32，曾用别名：dwAccCode，结构体成员，对应滤波寄存器的验收滤波寄存器，用于设置CAN控制器的验收代码。
-            initConfig.AccMask = (uint)G.CAN_ACC_MASK;     //屏蔽码，数据类型为UInt32，曾用别名：dwAccMask，结构体成员，对应滤波寄存器的屏蔽滤波寄存器，用于设置CAN控制器的屏蔽代码。
+            initConfig.AccCode = G.CAN_ACC_CODE;     //验收码，数据类型为UInt32，曾用别名：dwAccCode，结构体成员，对应滤波寄存器的验收滤波寄存器，用于设置CAN控制器的验收代码。
+            initConfig.AccMask = G.CAN_ACC_MASK;     //屏蔽码，数据类型为UInt32，曾用别名：dwAccMask，结构体成员，对应滤波寄存器的屏蔽滤波寄存器，用于设置CAN控制器的屏蔽代码。
             initConfig.Filter = 1;   //接收滤波方式，数据类型为UInt8，曾用别名：ucFilter，结构体成员，设置接收滤波方式。
             //= 0或1时为双滤波。收到的帧ID与两个滤波ID(标准帧对应Filter_ID,扩展帧对应Filter_ID，Extend_Mode)中的任何一个相等，则接收该帧。
             //= 2为单滤波。收到的帧ID与所设置的标准帧滤波ID相等且帧格式也要求为标准帧，或收到的帧ID与扩展帧滤波ID相等且帧格式也要求为扩展帧时，才接收此帧。

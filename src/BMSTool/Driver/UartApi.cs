@@ -93,7 +93,7 @@ namespace BMSTool.Driver
             int wait_time = USART_MSG_TIME_OUT_STEP;
             // Poll interval in ms that scales inversely with baud rate. For example, 9600 gives
             // 100000/9600 + 1 = 11 ms and 115200 gives 1 ms.
-            int step = (int)(100000 / BaudRate) + 1;
+            int step = (100000 / BaudRate) + 1;
             int length = 0;
             int bytesToRead = 0;
             int lastBytesToRead = 0;
