@@ -179,7 +179,7 @@ namespace BMSTool
 						{
 							// Little-endian merge. For example, bytes 34 12 give 0x1234. Beyond 4
 							// bytes, the higher bytes are shifted out of the uint.
-							v = (uint)(v << 8 | ba[j]);
+							v = v << 8 | ba[j];
 						}
 						// Removes the trailing space after the last byte of the text.
 						sba = sba.TrimEnd();
@@ -213,7 +213,7 @@ namespace BMSTool
 						// 低字节在前合并为数值
 						for (int j = num - 1; j >= 0; j--)
 						{
-							v = (uint)(v << 8 | ba[j]);
+							v = v << 8 | ba[j];
 						}
 						// .value 格式需要使用字节合并以后的数据
 						if (var.EndsWith(".value"))

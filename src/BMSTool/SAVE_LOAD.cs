@@ -187,7 +187,7 @@ namespace BMSTool
             tvalue = "";
             for (int i = 0; i < tarray.Length; ++i)
             {
-                tvalue += ((String)tarray[i]).Trim() + "\r\n";
+                tvalue += tarray[i].Trim() + "\r\n";
             }
             obj.Text = tvalue.Trim();
             return tarray;
