@@ -497,10 +497,8 @@ namespace BMSTool.Driver
         /// </summary>
         private bool CanTransmit_Normal(CAN_MSG msg)
         {
-            bool ret = false;
             VCI_CAN_OBJ sendMsg = new VCI_CAN_OBJ();
             sendMsg.Data = new byte[8];
-            int times = 0;
             bool res = false;
             //如果是其他CAN卡，则在此处改为相应的初始化方法
             //配置CAN发送帧
@@ -520,7 +518,6 @@ namespace BMSTool.Driver
                 sendMsg.Data[i] = (byte)((msg.Data >> (8 * (7 - i))) & 0x00000000000000FF);
             }
 
-            times = 0;
             if (m_WinUsbCan.m_devtype == VCI_USBCAN_2E_U)
             {
 
@@ -607,7 +604,6 @@ namespace BMSTool.Driver
         /// </summary>
         public bool CanTransmit_Rescue_Command(CAN_MSG msg)
         {
-            bool ret = false;
             VCI_CAN_OBJ sendMsg = new VCI_CAN_OBJ();
             sendMsg.Data = new byte[8];
             int times = 0;

@@ -99,7 +99,6 @@ namespace BMSTool.Driver
             // The free space is read before the lock is taken. The copy below relies on no other
             // writer running at the same time.
             uint freeNum = Fifo_GetEmptyNum();
-            uint addMemberNum;
             uint maxMemberNum;
             uint memberSize;
             uint writePos;
