@@ -290,33 +290,33 @@ namespace BMSTool.UI.Balance_V1_5 {
 			List<Parameter>[] resultPara = CONFIG_FILE.Master_Config_load_MainUiPara(ini_file, catalog_dict);
 			Dictionary<string, uint> catalog_dict2 = CONFIG_FILE.Master_Config_Load_MainUiWarnCatalog(ini_file2);
 			List<Parameter>[] resultPara2 = CONFIG_FILE.Master_Config_load_MainUiParaBitMap(ini_file2, catalog_dict2);
-			List<Parameter> list = resultPara[1];
-			List<Parameter> list2 = resultPara2[1];
+			List<Parameter> warnParaList = resultPara[1];
+			List<Parameter> warnBitList = resultPara2[1];
 			// Static, so each new instance replaces the errors shared by all instances.
-			BalanceInfoMap.balance_errors = new Parameter[list.Count];
-			this.warn = new UiWarnRankParameter[list2.Count];
-			for(int i = 0; i < list.Count; i++) {
+			BalanceInfoMap.balance_errors = new Parameter[warnParaList.Count];
+			this.warn = new UiWarnRankParameter[warnBitList.Count];
+			for(int i = 0; i < warnParaList.Count; i++) {
 				BalanceInfoMap.balance_errors[i] = new Parameter();
 				BalanceInfoMap.balance_errors[i].Data = new Variable<string>();
 				// Every error entry starts as "NO_RECV", including entries beyond WarnRegister,
 				// which the loop below never fills.
 				BalanceInfoMap.balance_errors[i].Data.Value = "NO_RECV";
 			}
-			int num = 0;
+			int warnTitleIndex = 0;
 			int j = 0;
 			// WarnRegister must not exceed the number of query entries, because j indexes both
-			// balance_errors and list.
+			// balance_errors and warnParaList.
 			while((long)j < (long)((ulong)catalog_dict2["WarnRegister"])) {
-				BalanceInfoMap.balance_errors[j].Addr = list[j].Addr;
-				BalanceInfoMap.balance_errors[j].Cluster = list[j].Cluster;
-				BalanceInfoMap.balance_errors[j].Value = list[j].Value;
+				BalanceInfoMap.balance_errors[j].Addr = warnParaList[j].Addr;
+				BalanceInfoMap.balance_errors[j].Cluster = warnParaList[j].Cluster;
+				BalanceInfoMap.balance_errors[j].Value = warnParaList[j].Value;
 				if(catalog_dict2.ContainsKey("WarnGroup" + j.ToString() + "NUM")) {
-					// num runs across all groups, so the NUM values together must not exceed the
-					// bit-map entries. A group without a NUM key gets no warnings but still copies
+					// warnTitleIndex runs across all groups, so the NUM values together must not exceed
+					// the bit-map entries. A group without a NUM key gets no warnings but still copies
 					// Addr, Cluster and Value.
 					for(int k = 0; k < (long)((ulong)catalog_dict2["WarnGroup" + j.ToString() + "NUM"]); k++) {
-						REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(list2[num].Title, ref this.warn[num], Convert.ToUInt32(list2[num].Value), ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data);
-						num++;
+						REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(warnBitList[warnTitleIndex].Title, ref this.warn[warnTitleIndex], Convert.ToUInt32(warnBitList[warnTitleIndex].Value), ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data);
+						warnTitleIndex++;
 					}
 				}
 				j++;
@@ -329,9 +329,9 @@ namespace BMSTool.UI.Balance_V1_5 {
 			try {
 				ulong num = 0uL;
 				while(num < (ulong)((long)this.cell.Length)) {
-					string text = "电池" + (num + 1uL).ToString();
+					string title = "电池" + (num + 1uL).ToString();
 					// Module data is keyed by the module id plus one. Cell names count from 1.
-					REGIST_DATABASEDATA_VARIABLE<ushort>.REGISTER_MAP_PARAMETER(text, "", ref this.cell[(int)num], ref DataApiClass.DataApi.Dict_Bmu_Data[(int)BalanceV15_Info_Show.SELECTED_MODULE_ID + 1].Cell_Vol[(int)num]);
+					REGIST_DATABASEDATA_VARIABLE<ushort>.REGISTER_MAP_PARAMETER(title, "", ref this.cell[(int)num], ref DataApiClass.DataApi.Dict_Bmu_Data[(int)BalanceV15_Info_Show.SELECTED_MODULE_ID + 1].Cell_Vol[(int)num]);
 					num += 1uL;
 				}
 			}
