@@ -1,10 +1,6 @@
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 namespace BMSTool.UI.Balance_V1_5 {
 	public class BalanceStatus : INotifyPropertyChanged {
 		public short Data {
@@ -189,8 +185,8 @@ namespace BMSTool.UI.Balance_V1_5 {
 				// Bits 4–6 (mask 112) hold fault flags and bits 0–1 hold the balancing mode. For
 				// example, 0x35 gives fault 3 (charge and discharge) and mode 1; bits 2, 3 and 7
 				// are ignored.
-				this.faultValue = (byte)(((int)this._data & 112) >> 4);
-				this.normalValue = (byte)((int)this._data & 3);
+				this.faultValue = (byte)((this._data & 112) >> 4);
+				this.normalValue = (byte)(this._data & 3);
 				PropertyChangedEventHandler propertyChangedEventHandler = this.PropertyChanged;
 				if(propertyChangedEventHandler != null) {
 					propertyChangedEventHandler(this, new PropertyChangedEventArgs("Color"));
@@ -306,7 +302,7 @@ namespace BMSTool.UI.Balance_V1_5 {
 			int j = 0;
 			// WarnRegister must not exceed the number of query entries, because j indexes both
 			// balance_errors and warnParaList.
-			while((long)j < (long)((ulong)catalog_dict2["WarnRegister"])) {
+			while(j < catalog_dict2["WarnRegister"]) {
 				BalanceInfoMap.balance_errors[j].Addr = warnParaList[j].Addr;
 				BalanceInfoMap.balance_errors[j].Cluster = warnParaList[j].Cluster;
 				BalanceInfoMap.balance_errors[j].Value = warnParaList[j].Value;
@@ -314,7 +310,7 @@ namespace BMSTool.UI.Balance_V1_5 {
 					// warnTitleIndex runs across all groups, so the NUM values together must not exceed
 					// the bit-map entries. A group without a NUM key gets no warnings but still copies
 					// Addr, Cluster and Value.
-					for(int k = 0; k < (long)((ulong)catalog_dict2["WarnGroup" + j.ToString() + "NUM"]); k++) {
+					for(int k = 0; k < catalog_dict2["WarnGroup" + j.ToString() + "NUM"]; k++) {
 						REGIST_DATABASEDATA_VARIABLE<decimal>.REGISTER_MAP_PARAMETER(warnBitList[warnTitleIndex].Title, ref this.warn[warnTitleIndex], Convert.ToUInt32(warnBitList[warnTitleIndex].Value), ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data, ref BalanceInfoMap.balance_errors[j].Data);
 						warnTitleIndex++;
 					}
@@ -325,13 +321,13 @@ namespace BMSTool.UI.Balance_V1_5 {
 		public void Initail_Voltage() {
 			// The size comes from the selected module's cellNumber. This lookup sits outside the
 			// try, so its failure reaches the caller.
-			this.cell = new UiParameter<ushort>[(int)SLAVE_GLOBAL_INFO.slaveBoard[(int)BalanceV15_Info_Show.SELECTED_MODULE_ID].cellNumber];
+			this.cell = new UiParameter<ushort>[SLAVE_GLOBAL_INFO.slaveBoard[BalanceV15_Info_Show.SELECTED_MODULE_ID].cellNumber];
 			try {
 				ulong num = 0uL;
-				while(num < (ulong)((long)this.cell.Length)) {
+				while(num < (ulong)this.cell.Length) {
 					string title = "电池" + (num + 1uL).ToString();
 					// Module data is keyed by the module id plus one. Cell names count from 1.
-					REGIST_DATABASEDATA_VARIABLE<ushort>.REGISTER_MAP_PARAMETER(title, "", ref this.cell[(int)num], ref DataApiClass.DataApi.Dict_Bmu_Data[(int)BalanceV15_Info_Show.SELECTED_MODULE_ID + 1].Cell_Vol[(int)num]);
+					REGIST_DATABASEDATA_VARIABLE<ushort>.REGISTER_MAP_PARAMETER(title, "", ref this.cell[(int)num], ref DataApiClass.DataApi.Dict_Bmu_Data[BalanceV15_Info_Show.SELECTED_MODULE_ID + 1].Cell_Vol[(int)num]);
 					num += 1uL;
 				}
 			}
@@ -346,7 +342,7 @@ namespace BMSTool.UI.Balance_V1_5 {
 		/// </summary>
 		public static volatile InterBalanceStatus[] inter_balance_statues = new InterBalanceStatus[2];
 		public static volatile Parameter[] balance_errors;
-		public static volatile Disconnection[] balance_disconnections = new Disconnection[(int)BalanceV15_Info_Show.DISCONNECTION_NUMBER];
+		public static volatile Disconnection[] balance_disconnections = new Disconnection[BalanceV15_Info_Show.DISCONNECTION_NUMBER];
 		public static volatile ModuleTemp[] balance_temps;
 		public static volatile BalanceStatus[] balance_status;
 	}
