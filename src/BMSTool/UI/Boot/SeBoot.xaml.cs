@@ -858,27 +858,27 @@ namespace BMSTool.UI.Boot
         {
             string name_path = G.SOFTWARE_DIR + "Name.ini";
             var name_config = Configuration.LoadFromFile(name_path);
-            string seget = "NamePrefix";
+            string section = "NamePrefix";
 
-            string URC = SE_MASTER;
-            if (prefix == name_config[seget][URC].Value)
-                return URC;
+            string key = SE_MASTER;
+            if (prefix == name_config[section][key].Value)
+                return key;
 
-            URC = SE_MAIN;
-            if (prefix == name_config[seget][URC].Value)
-                return URC;
+            key = SE_MAIN;
+            if (prefix == name_config[section][key].Value)
+                return key;
 
-            URC = SE_SLAVE;
-            if (prefix == name_config[seget][URC].Value)
-                return URC;
+            key = SE_SLAVE;
+            if (prefix == name_config[section][key].Value)
+                return key;
 
-            URC = SE_HMU;
-            if (prefix == name_config[seget][URC].Value)
-                return URC;
+            key = SE_HMU;
+            if (prefix == name_config[section][key].Value)
+                return key;
 
-            URC = SE_CURRENT;
-            if (prefix == name_config[seget][URC].Value)
-                return URC;
+            key = SE_CURRENT;
+            if (prefix == name_config[section][key].Value)
+                return key;
 
             return "";
         }
