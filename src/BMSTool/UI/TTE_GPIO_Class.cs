@@ -77,8 +77,8 @@ namespace BMSTool.UI
         public WORKING_FLOW_RET TTE_GPIO_START(ref int loopCount)
         {
             // A run begins with the outputs switched on; after the on check passes, the value
-            // becomes 2 and the same steps run again for the off state.
-            SettingValue = 1;
+            // becomes TTE_SWITCH_OFF and the same steps run again for the off state.
+            SettingValue = TTE_SWITCH_ON;
             ret = new WORKING_FLOW_RET();
             Switch_Step(WORKING_FLOW.WORK_SETTING, ref loopCount);
             return ret;
@@ -91,8 +91,8 @@ namespace BMSTool.UI
         public WORKING_FLOW_RET TTE_GPIO_SETTING(ref int loopCount)
         {
             pass_count = 0;
-            // Leaves 1 as 1 and turns any other value into 2.
-            SettingValue = SettingValue == 1 ? (short)1 : (short)2;
+            // Leaves TTE_SWITCH_ON as it is and turns any other value into TTE_SWITCH_OFF.
+            SettingValue = SettingValue == TTE_SWITCH_ON ? TTE_SWITCH_ON : TTE_SWITCH_OFF;
             TTE_COMMAND_MOS_RELAY(SettingValue);
             Switch_Step(WORKING_FLOW.WORK_WAITING, ref loopCount);
             return ret;
@@ -127,10 +127,10 @@ namespace BMSTool.UI
             // the step moves on.
             if (Keep_Pass(TTE_GPIO_CheckMosRelaySwitchAnalog().Length == 0, 1))
             {
-                // The flag is cast from a number: 1 after the on check and 5 after the off check;
-                // these must match the values of WORKING_FLOW.
-                WORKING_FLOW work = (WORKING_FLOW)(SettingValue == 1 ? 1 : 5);
-                SettingValue = 2;
+                // After the on check the steps run again from WORK_SETTING; after the off check the
+                // test passes.
+                WORKING_FLOW work = SettingValue == TTE_SWITCH_ON ? WORKING_FLOW.WORK_SETTING : WORKING_FLOW.WORK_PASS;
+                SettingValue = TTE_SWITCH_OFF;
                 Switch_Step(work, ref loopCount);
             }
             // This check runs even in a tick that has just passed, but Switch_Step has already set
@@ -140,7 +140,7 @@ namespace BMSTool.UI
                 Switch_Step(WORKING_FLOW.WORK_FAIL, ref loopCount);
                 ret.ResultString = TTE_GPIO_CheckMosRelaySwitchAnalog();
                 // On failure every output is switched off so the board is not left driven.
-                TTE_COMMAND_MOS_RELAY(2);//关闭设备取消输出
+                TTE_COMMAND_MOS_RELAY(TTE_SWITCH_OFF);//关闭设备取消输出
             }
             return ret;
         }
@@ -186,7 +186,7 @@ namespace BMSTool.UI
             string result = "";
             // An on command is compared with the closed voltage and an off command with the open
             // voltage, and both use the same range.
-            uint vol_standard = SettingValue == 1 ? RelayVol : RelayOpenVol;
+            uint vol_standard = SettingValue == TTE_SWITCH_ON ? RelayVol : RelayOpenVol;
             for (uint i = 0; i < DataApiClass.DataApi.TTE_RelayValue.Length; i++)
             {
                 // Only channels selected in RELAY_MODE are checked; the loop uses the length of
