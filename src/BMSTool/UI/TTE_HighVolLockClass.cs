@@ -89,9 +89,9 @@ namespace BMSTool.UI
         public WORKING_FLOW_RET TTE_HIGH_VOL_SETTING(ref int loopCount)
         {
             pass_count = 0;
-            // The first pass sends 1 (high or on), and later passes send 2 until START sets these
-            // back to 0.
-            MainBSend = MainBSend == 0 ? (short)1 : (short)2;
+            // The first pass sends high (HIGH_VOL_HIG, and 1 to the module), and later passes send
+            // low (HIGH_VOL_LOW, and 2) until START sets these back to 0.
+            MainBSend = MainBSend == 0 ? HIGH_VOL_HIG : HIGH_VOL_LOW;
             TTE_Send = TTE_Send == 0 ? (byte)1 : (byte)2;
             TTE_HIGH_VOL_SETTING(MainBSend);
             TTE_HIGH_VOL_SendCommand(TTE_Send);
@@ -124,10 +124,10 @@ namespace BMSTool.UI
             ret.LoopNum = HIGH_VOL_COMPARING;
             if (Keep_Pass(TTE_HIGH_VOL_Compara().Length == 0, 1))
             {
-                // After the high check passes, the low check runs through setting (1); after the
-                // low check, the run passes (5).
-                WORKING_FLOW work = (WORKING_FLOW)(MainBSend == HIGH_VOL_HIG ? 1 : 5);
-                MainBSend = 2; TTE_Send = 2;
+                // After the high check passes, the low check runs through WORK_SETTING; after the
+                // low check, the run passes.
+                WORKING_FLOW work = MainBSend == HIGH_VOL_HIG ? WORKING_FLOW.WORK_SETTING : WORKING_FLOW.WORK_PASS;
+                MainBSend = HIGH_VOL_LOW; TTE_Send = 2;
                 Switch_Step(work, ref loopCount);
             }
             if (loopCount > ret.LoopNum)
