@@ -25,9 +25,6 @@ namespace BMSTool.UI
         /// </summary>
         private const uint CAN_ID_TTE = 2045;
         private const ushort ZERO_CURRENT = 0;
-        /// <summary>
-        /// These constants are not used here; the steps set their limits in LoopNum directly.
-        /// </summary>
         private const int TTE_CALIBRATION_WAITTING = 500;       //校准
         private const int TTE_CALIBRATION_COMPARING_TIME = 500;
         private const int TTE_CALIBRATION_AF_WAITTING = 500;
@@ -96,7 +93,7 @@ namespace BMSTool.UI
         public WORKING_FLOW_RET TTE_HALL_CAL_WAITTING(ref int loopCount)
         {
             // Waits about 5 s (500 ticks at 10 ms) for the current to settle before comparing.
-            ret.LoopNum = 500;
+            ret.LoopNum = TTE_CALIBRATION_WAITTING;
             if (loopCount > ret.LoopNum)
             {
                 Switch_Step(WORKING_FLOW.WORK_CALIBRATION_COMPARING, ref loopCount);
@@ -111,7 +108,7 @@ namespace BMSTool.UI
         /// <returns></returns>
         public WORKING_FLOW_RET TTE_HALL_CAL_COMPARING(ref int loopCount)
         {
-            ret.LoopNum = 500;
+            ret.LoopNum = TTE_CALIBRATION_COMPARING_TIME;
             // A pass count above 0 means one reading within TTE_DiverterOffset is enough to start
             // calibration.
             if (Keep_Pass(TTE_HALL_VOL_Compara().Length == 0, 0))
@@ -136,7 +133,7 @@ namespace BMSTool.UI
         /// <returns></returns>
         public WORKING_FLOW_RET TTE_HALL_CAL_AF_WAITTING(ref int loopCount)
         {
-            ret.LoopNum = 500;
+            ret.LoopNum = TTE_CALIBRATION_AF_WAITTING;
             // Both checks share one pass counter, so each good tick raises it twice; the && skips
             // the second check, and its reset, when the first one fails.
             if (Keep_Pass(TTE_HALL_CAL_COMPARA().Length == 0, 1) && Keep_Pass(TTE_HALL_PASS_REASULT().Length == 0, 0))
