@@ -203,9 +203,9 @@ namespace BMSTool.UI
             if (Keep_Pass(TTE_HALL_VOL_Compara().Length == 0, 1))
             {
                 // Moves to the next entry. Example with 3 entries: after entry 1 the index becomes
-                // 2 and 2+1 is not more than 3, so it returns to setting (1); after entry 2 the
-                // index becomes 3, which passes (5).
-                WORKING_FLOW work = (WORKING_FLOW)(((++SendIndex) + 1) > current_table.Count ? 5 : 1);
+                // 2 and 2+1 is not more than 3, so it returns to WORK_SETTING; after entry 2 the
+                // index becomes 3, which passes.
+                WORKING_FLOW work = ((++SendIndex) + 1) > current_table.Count ? WORKING_FLOW.WORK_PASS : WORKING_FLOW.WORK_SETTING;
                 Switch_Step(work, ref loopCount);
             }
             if (loopCount > ret.LoopNum)
