@@ -117,8 +117,8 @@ namespace BMSTool.UI
         /// </summary>
         private void TTE_OUT_GPIO_Setting()
         {
-            // Any value other than 0x01 is forced to 0x00.
-            SettingValue = SettingValue == 0x01 ? (byte)0x01 : (byte)0x00;
+            // Any value other than HV is forced to LV.
+            SettingValue = SettingValue == HV ? HV : LV;
             //切换到MOS
             byte[] sendData = new byte[] { TTE_SWITCH_MODE_ID, (byte)TTE_MOS_MODE, SettingValue };
             // The same level is sent first in MOS mode and then in three-switch mode.
