@@ -284,38 +284,38 @@ namespace BMSTool.UI.Boot
             string[,] tips = new string[2, 1] { { "' 或者 '" }, { "' or '" } };
             if (devName == "总控" || devName == "Master")
             {
-                int i = 0;
+                int i = (int)BOOT_NAME.MASTER;
                 FileNamePrefix = "'" + BootPackNames[i] + tips[G.LANG_ID, 0] + BootPackNames[i + start] + "'";
                 prefixs = new string[2] { BootPackNames[i], BootPackNames[i + start] };
             }// MAIN
             else if (devName == "主控" || devName == "Main")
             {
-                int i = 1;
+                int i = (int)BOOT_NAME.MAIN;
                 FileNamePrefix = "'" + BootPackNames[i] + tips[G.LANG_ID,0] + BootPackNames[i + start] + "'";
                 prefixs = new string[2] { BootPackNames[i],  BootPackNames[i + start] };
             }// IBU
             else if (devName == "一体机" || devName == "Ibu")
             {
-                int i = 2;
+                int i = (int)BOOT_NAME.IBU;
                 FileNamePrefix = "'" + BootPackNames[i] +  tips[G.LANG_ID, 0] +  BootPackNames[i + start] + "'";
                 prefixs = new string[2] { BootPackNames[i], BootPackNames[i + start] };
             }// SLAVE
             else if (devName == "从控" || devName == "Slave")
             {
-                int i = 3;
+                int i = (int)BOOT_NAME.SLAVE;
                 FileNamePrefix = "'" +  BootPackNames[i] + tips[G.LANG_ID, 0] + BootPackNames[i + start] + "'";
                 prefixs = new string[2] { BootPackNames[i], BootPackNames[i + start] };
             }// BALANCE
             else if (devName == "均衡" || devName == "Balance")
             {
                 // Balance and TempBoard have only one package name each, at index 8 and index 10.
-                int i = 8;
+                int i = (int)BOOT_NAME.BALANCE;
                 FileNamePrefix = "'" + BootPackNames[i] + "'";
                 prefixs = new string[1] { BootPackNames[i] };
             }// TempBoard
             else if (devName == "温度板" || devName == "TempBoard")
             {
-                int i = 10;
+                int i = (int)BOOT_NAME.TEMPBOARD;
                 FileNamePrefix = "'" + BootPackNames[i] + "'";
                 prefixs = new string[1] { BootPackNames[i] };
             }
@@ -761,8 +761,7 @@ namespace BMSTool.UI.Boot
             // ids before sending.
             comm.Set_IdInfo(level1Id, level2Id, level3Id, deviceLevel, broadcastLevel);
             string debug = comm.CreatDebugCmd(cmd);
-            // 1 selects serial and 0 selects CAN, following uart_flag.
-            m_Port = (COMM_PORT_TYPE)(MainWindow.uart_flag ? 1 : 0);
+            m_Port = MainWindow.uart_flag ? COMM_PORT_TYPE.UART_TYPE : COMM_PORT_TYPE.CAN_TYPE;
             string log = comm.Send_DebugCmd(debug, m_Port, true);
             if (log != null)
                 comm.boot_info.BootRxInfo += log;
