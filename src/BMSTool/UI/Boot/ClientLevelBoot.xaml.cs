@@ -21,32 +21,32 @@ namespace BMSTool.UI.Boot
     {
         #region 枚举type定义
         // 硬件ID各级别的掩码定义
-        private const uint BMS_HWID_LEVEL_1_TAIL = 16777215u;
+        private const uint BMS_HWID_LEVEL_1_TAIL = 0x00FFFFFF;
         /// <summary>
         /// Level 1 is bits 24..27: mask 0x0F000000, shift 24, and TAIL 0x00FFFFFF keeps the bits
         /// below it. For example, id 0x03A00000 gives (id &amp; mask) &gt;&gt; 24 = 3.
         /// </summary>
-        private const uint BMS_HWID_LEVEL_1_MASK = 251658240u;
+        private const uint BMS_HWID_LEVEL_1_MASK = 0x0F000000;
         private const uint BMS_HWID_LEVEL_1_MASK_SHIFT = 24u;
         /// <summary>
         /// Level 2 is bits 20..23: mask 0x00F00000, shift 20, and TAIL 0x000FFFFF keeps the bits
         /// below it. A 4-bit field holds values 0..15.
         /// </summary>
-        private const uint BMS_HWID_LEVEL_2_TAIL = 1048575u;
-        private const uint BMS_HWID_LEVEL_2_MASK = 15728640u;
+        private const uint BMS_HWID_LEVEL_2_TAIL = 0x000FFFFF;
+        private const uint BMS_HWID_LEVEL_2_MASK = 0x00F00000;
         private const int BMS_HWID_LEVEL_2_MASK_SHIFT = 20;
         /// <summary>
         /// Level 3 is bits 15..19: mask 0x000F8000, shift 15, TAIL 0x7FFF. This field is 5 bits
         /// wide, so it holds values 0..31.
         /// </summary>
-        private const uint BMS_HWID_LEVEL_3_TAIL = 32767u;
-        private const uint BMS_HWID_LEVEL_3_MASK = 1015808u;
+        private const uint BMS_HWID_LEVEL_3_TAIL = 0x00007FFF;
+        private const uint BMS_HWID_LEVEL_3_MASK = 0x000F8000;
         private const int BMS_HWID_LEVEL_3_MASK_SHIFT = 15;
         /// <summary>
-        /// 15 is the all-ones value of a 4-bit sub-id field. 4294967295 is the all-ones 32-bit id.
+        /// 0xF is the all-ones value of a 4-bit sub-id field. 0xFFFFFFFF is the all-ones 32-bit id.
         /// </summary>
-        private const uint BMS_INVALID_HW_SUBID = 15u;
-        private const uint BMS_INVALID_HW_ID = 4294967295u;
+        private const uint BMS_INVALID_HW_SUBID = 0x0000000F;
+        private const uint BMS_INVALID_HW_ID = 0xFFFFFFFF;
         // 定义接口模式
         private const int PORT_UART = 0;                // uart 串口模式
         private const int PORT_CAN = 1;                 // CAN 主机CAN作为接口
