@@ -965,7 +965,7 @@ namespace BMSTool.UI.Boot
                         level1Id = 0x1f;
                         // Sets level1Id to 0x1F and level2Id to 15, the same value
                         // setBroadCastLevelsId uses for levels 2 and 3.
-                        level2Id = (int)BMS_HWID_LEVEL_3_MASK_SHIFT;//hack
+                        level2Id = BMS_HWID_LEVEL_3_MASK_SHIFT;//hack
                     }
                     break;
                 case "2":
@@ -1103,11 +1103,11 @@ namespace BMSTool.UI.Boot
                     break;
                 case "3":
                     level1Id = 0x1f;
-                    level2Id = (int)BMS_HWID_LEVEL_3_MASK_SHIFT;
+                    level2Id = BMS_HWID_LEVEL_3_MASK_SHIFT;
                     break;
                 default:
                     level1Id = 0x1f;
-                    level2Id = (int)BMS_HWID_LEVEL_3_MASK_SHIFT;
+                    level2Id = BMS_HWID_LEVEL_3_MASK_SHIFT;
                     break;
             }
         }
@@ -1117,8 +1117,8 @@ namespace BMSTool.UI.Boot
             // In broadcast mode level 1 comes from the per-device table read from the ini file,
             // and levels 2 and 3 are both set to 15.
             level1Id = broadcastType[cbx_DeviceType.SelectedIndex];
-            level2Id = (int)BMS_HWID_LEVEL_3_MASK_SHIFT;
-            level3Id = (int)BMS_HWID_LEVEL_3_MASK_SHIFT;
+            level2Id = BMS_HWID_LEVEL_3_MASK_SHIFT;
+            level3Id = BMS_HWID_LEVEL_3_MASK_SHIFT;
         }
 
     }
