@@ -30,8 +30,9 @@ namespace BMSTool.UI
         }
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // While this page is shown, the tunnel ID is forced to 0x7FF. Unloaded undoes this.
-            CAN_ID.TUNNEL_TXRX = 0x7FF;
+            // While this page is shown, the tunnel ID is forced to TUNNEL_TXRX_NORMAL (0x7FF).
+            // Unloaded undoes this.
+            CAN_ID.TUNNEL_TXRX = CAN_ID.TUNNEL_TXRX_NORMAL;
 
             comm.Page = "SlaveCalib";
 

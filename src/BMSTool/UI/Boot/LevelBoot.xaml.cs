@@ -1019,7 +1019,7 @@ namespace BMSTool.UI.Boot
                     }
                     else
                     {
-                        CAN_ID.TUNNEL_TXRX = 0x7FF;
+                        CAN_ID.TUNNEL_TXRX = CAN_ID.TUNNEL_TXRX_NORMAL;
                     }
                     break;
             }
