@@ -50,7 +50,7 @@ namespace BMSTool.UI
         public uint TTE_DiverterAddr = 0x13;           //节点id
        public uint TTE_DiverCluster = 0x1000;
 
-        private const uint CAN_ID_TTE = 2045;
+        private const uint CAN_ID_TTE = 0x7FD;
         const ushort TTE_CURRENT_VALUE_ZERO = 0x00;
         public decimal TTE_DiverterOffset = 0;                     // 偏移量
         public decimal TTE_DiverterCalibrationOffset = 0;

@@ -34,7 +34,7 @@ namespace BMSTool.UI
 
         #region Consulit
         public const byte TTE_SWITCH_MODE_ID = 15;              //TTE序号[GPIO继电器和MOS管控制]
-        private const uint CAN_ID_TTE = 2045;
+        private const uint CAN_ID_TTE = 0x7FD;
         public const uint TTE_RELAY_MODE = 0;                     //继电器模式
         public const uint TTE_MOS_MODE = 1;                       //mos模式
         public const uint TTE_THREE_SWITCH = 2;                   //3切换模式

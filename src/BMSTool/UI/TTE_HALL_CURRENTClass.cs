@@ -23,7 +23,7 @@ namespace BMSTool.UI
         /// <summary>
         /// All test modules are reached at this same CAN ID; the first data byte picks the module.
         /// </summary>
-        private const uint CAN_ID_TTE = 2045;
+        private const uint CAN_ID_TTE = 0x7FD;
         private const ushort ZERO_CURRENT = 0;
         private const int TTE_CALIBRATION_WAITTING = 500;       //校准
         private const int TTE_CALIBRATION_COMPARING_TIME = 500;

@@ -32,7 +32,7 @@ namespace BMSTool.UI
         #region Consult
         public const byte TTE_HIGH_VOL_LOCK_ID = 17;    //高压输出
 
-        private const uint CAN_ID_TTE = 2045;
+        private const uint CAN_ID_TTE = 0x7FD;
         /// <summary>
         /// 400 ticks is about 4 s of settling; compare retries for about 1 s.
         /// </summary>
