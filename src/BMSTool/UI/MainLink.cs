@@ -55,7 +55,7 @@ namespace BMSTool.UI
         public static string StateText(int langId)
         {
             int s = comm.ConnectionStatus.Value;
-            string can = words[langId, (s & 0x01) == 0 ? 0 : ((s & 0x02) == 0 ? 1 : 2)];
+            string can = words[langId, (s & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0 ? 0 : ((s & (int)G.CONNECTION_STATUS.CAN_LINK) == 0 ? 1 : 2)];
             return can + " | " + words[langId, comm.UartFlag ? 4 : 3];
         }
 

@@ -738,7 +738,7 @@ namespace BMSTool.UI
             // Clears every displayed value on each tick while status bit 0 is set and bit 1 is
             // clear, or while the UART status is 1. For example, a value of 0x01 clears and 0x03
             // does not.
-            if (((comm.ConnectionStatus.Value & 0x01) > 0 && (comm.ConnectionStatus.Value & 0x02) == 0) || comm.uartConnetStatus.Data ==1 )
+            if (((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) > 0 && (comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_LINK) == 0) || comm.uartConnetStatus.Data ==1 )
             {               
                 one.ClearAllParam();
             }

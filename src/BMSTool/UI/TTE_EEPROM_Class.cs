@@ -71,7 +71,7 @@ namespace BMSTool.UI
         {
             // Bit 1 of ConnectionStatus is treated as the CAN link flag; if it is clear, the test
             // fails.
-            if ((comm.ConnectionStatus.Value & 2) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_LINK) == 0)
             {
 
                 return "CAN通信已经断开";

@@ -115,7 +115,7 @@ namespace BMSTool
         public static bool PreCheck(uint cmd)
         {
             Communication.Communication comm = Communication.Communication.GetInstance;
-            if ((comm.ConnectionStatus.Value & 0x01) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 Show(tips[G.LANG_ID, 0]);
                 return false;

@@ -676,13 +676,13 @@ namespace BMSTool.UI
                 {"请先打开CAN！" },
                 {"Please Open CAN First!" }
             };
-            if ((comm.ConnectionStatus.Value & 1) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 MessageBox.Show(str[G.LANG_ID, 0]);
                 return false;
             }
 
-            if ((comm.ConnectionStatus.Value & 2) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_LINK) == 0)
             {
                 MessageBox.Show("CAN通信已经断开");
                 return false;

@@ -809,7 +809,7 @@ namespace BMSTool.UI
         private bool PreCheck(bool b_check_file)
         {
             // 直接透传的时候必须先连接
-            if ((comm.ConnectionStatus.Value & 0x01) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 string[,] temp;
                 temp = new string[2, 1] { { "请先打开CAN！" }, { "Please Open CAN First!" } };

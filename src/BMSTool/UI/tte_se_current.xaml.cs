@@ -150,7 +150,7 @@ namespace BMSTool.UI
 
             // Bit 0x01 of the connection status means the CAN device is open. Bit 0x02 is checked
             // further down and means communication is still alive.
-            if ((comm.ConnectionStatus.Value & 0x01) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 MessageBox.Show(cn_en[G.LANG_ID, 0]);
                 return false;
@@ -163,7 +163,7 @@ namespace BMSTool.UI
                 return false;
             }
 
-            if ((comm.ConnectionStatus.Value & 0x02) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_LINK) == 0)
             {
                 MessageBox.Show("CAN通信已经断开");
                 return false;

@@ -149,7 +149,7 @@ namespace BMSTool.UI.Balance_V1_5
 
             // && binds tighter than ||: CAN status bit 0 set with bit 1 clear, or UART status 1,
             // clears the ID list and every temperature.
-            if ((comm.ConnectionStatus.Value & 1) > 0 && (comm.ConnectionStatus.Value & 2) == 0 || comm.uartConnetStatus.Data == 1)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) > 0 && (comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_LINK) == 0 || comm.uartConnetStatus.Data == 1)
             {
                 tb_All_plate_Ids.Text = "";
                 one.ClearAllParam();

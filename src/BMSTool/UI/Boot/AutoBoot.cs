@@ -569,7 +569,7 @@ namespace BMSTool.UI.Boot
                 MessageBox.Show(Stringlist_report[G.LANG_ID, 3], Stringlist_error_title[G.LANG_ID, 0], MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            if ((comm.ConnectionStatus.Value & 1) == 0)
+            if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 MessageBox.Show(Stringlist_report[G.LANG_ID, 4], Stringlist_error_title[G.LANG_ID, 0], MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -638,7 +638,7 @@ namespace BMSTool.UI.Boot
             uint module_id = 0x800;
             uint mask_id = G.db["AutoMasterDebugCanId"];
             const uint hw_txrx_id = 65536;
-            if((comm.ConnectionStatus.Value & 1) == 0)
+            if((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 MessageBox.Show(Stringlist_report[G.LANG_ID, 4], Stringlist_error_title[G.LANG_ID, 0], MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -756,7 +756,7 @@ namespace BMSTool.UI.Boot
 
             // Bit 0 of ConnectionStatus is tested as "CAN open". The same test is repeated before
             // each CAN ID configuration.
-            if((comm.ConnectionStatus.Value & 1) == 0)
+            if((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0)
             {
                 MessageBox.Show(Stringlist_report[G.LANG_ID, 2]);
                 return false;

@@ -246,7 +246,7 @@ namespace BMSTool.UI.Boot
                 }
                 // Either bit 0 of ConnectionStatus (CAN open) or serial mode (uart_flag) allows
                 // the upgrade to continue.
-                if ((comm.ConnectionStatus.Value & 1) == 0 && !MainWindow.uart_flag)
+                if ((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0 && !MainWindow.uart_flag)
                 {
                     tips = new string[2, 1] { { "请先打开CAN！" }, { "Please Open CAN First!" } };
                     MessageBox.Show(tips[G.LANG_ID, 0]);

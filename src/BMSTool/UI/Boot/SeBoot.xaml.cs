@@ -756,7 +756,7 @@ namespace BMSTool.UI.Boot
             #endregion
             // Bit 0 of ConnectionStatus stands for an open CAN link here, as the message shows. An
             // open UART also passes.
-            if (((comm.ConnectionStatus.Value & 0x01) == 0) && !uart_flag)
+            if (((comm.ConnectionStatus.Value & (int)G.CONNECTION_STATUS.CAN_OPEN) == 0) && !uart_flag)
             {
                 MessageBox.Show(str[G.LANG_ID, 2]);
                 return false;
