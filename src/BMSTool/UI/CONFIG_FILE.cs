@@ -1543,7 +1543,7 @@ namespace BMSTool.UI
                     tempCanMsg.RemoteFlag = 0;
                     resultStruct.txMsg = CSharpArray.MergerArray(resultStruct.txMsg, tempCanMsg);
 
-                    sendMsg = 1;
+                    sendMsg = canTxType;
                 }
                 
                 else if (strArray[i].Contains("can_rx"))//包含can_rx的函数判断处理
@@ -1574,7 +1574,7 @@ namespace BMSTool.UI
                 {
                     string strUsart = extract_need_value(strArray[i], new string[] { "uart_tx", "=" });
                     resultStruct.uartTxMsg = CSharpArray.MergerArray(resultStruct.uartTxMsg, strUsart);
-                    sendMsg = 2;
+                    sendMsg = uartTxType;
                 }
                 else if (strArray[i].Contains("sleepTime"))//用于whilTureSendEx函数识别字符串长度
                 {
@@ -1590,7 +1590,7 @@ namespace BMSTool.UI
                     }
                     num = Convert.ToUInt32(tempStr);
 
-                    if (sendMsg == 1)
+                    if (sendMsg == canTxType)
                     {
                         byte num1 = 0;
                         // sleepTime refers to the most recent tx message. Its index is the last
@@ -1598,17 +1598,17 @@ namespace BMSTool.UI
                         if (resultStruct.txMsg != null && resultStruct.txMsg.Length > 0) num1 = (byte)(resultStruct.txMsg.Length - 1);
                         else num1 = 0;
 
-                        resultStruct.sleepMsgType = CSharpArray.MergerArray(resultStruct.sleepMsgType, new byte[1] { 1 }); //只要是Can消息，肯定取 CAN_TX_MSG结构体
+                        resultStruct.sleepMsgType = CSharpArray.MergerArray(resultStruct.sleepMsgType, new byte[1] { canTxType }); //只要是Can消息，肯定取 CAN_TX_MSG结构体
                         resultStruct.sleepMsgIndex = CSharpArray.MergerArray(resultStruct.sleepMsgIndex, new byte[1] { num1 });
                         resultStruct.sleepTime = CSharpArray.MergerArray(resultStruct.sleepTime, new uint[1] { num });
                     }
-                    else if (sendMsg == 2)
+                    else if (sendMsg == uartTxType)
                     {
                         byte num1 = 0;
                         if (resultStruct.uartTxMsg != null && resultStruct.uartTxMsg.Length > 0) num1 = (byte)(resultStruct.uartTxMsg.Length - 1);
                         else num1 = 0;
 
-                        resultStruct.sleepMsgType = CSharpArray.MergerArray(resultStruct.sleepMsgType, new byte[1] { 2 }); //只要是uart消息，肯定取BCU_COMMON_TYPEDEF结构体
+                        resultStruct.sleepMsgType = CSharpArray.MergerArray(resultStruct.sleepMsgType, new byte[1] { uartTxType }); //只要是uart消息，肯定取BCU_COMMON_TYPEDEF结构体
                         resultStruct.sleepMsgIndex = CSharpArray.MergerArray(resultStruct.sleepMsgIndex, new byte[1] { num1 });
                         resultStruct.sleepTime = CSharpArray.MergerArray(resultStruct.sleepTime, new uint[1] { num });
                     }
