@@ -441,11 +441,11 @@ namespace BMSTool.UI
                         #region  发送指令后延时
                         if (resultInfo.sleepMsgIndex != null)
                         {
-                            // sleepMsgIndex lists which command indexes are followed by a pause;
-                            // only entries with sleepMsgType 1 pause, for sleepTime milliseconds,
+                            // sleepMsgIndex lists which command indexes are followed by a pause; only
+                            // entries with sleepMsgType canTxType pause, for sleepTime milliseconds,
                             // which blocks this thread's state machine.
                             int index = Array.IndexOf(resultInfo.sleepMsgIndex, j);
-                            if (index >= 0 && resultInfo.sleepMsgType[index] == 1)
+                            if (index >= 0 && resultInfo.sleepMsgType[index] == CONFIG_FILE.canTxType)
                             {
                                 Thread.Sleep((int)resultInfo.sleepTime[index]);
                             }
@@ -468,7 +468,7 @@ namespace BMSTool.UI
                             if (resultInfo.sleepMsgIndex != null)
                             {
                                 int index = Array.IndexOf(resultInfo.sleepMsgIndex, j);
-                                if (index >= 0 && resultInfo.sleepMsgType[index] == 1)
+                                if (index >= 0 && resultInfo.sleepMsgType[index] == CONFIG_FILE.canTxType)
                                 {
                                     Thread.Sleep((int)resultInfo.sleepTime[index]);
                                 }
@@ -494,9 +494,9 @@ namespace BMSTool.UI
 
             if (rxTimeTick > rxTimeOut)
             {
-                // For CAN state checks (checkType 2) a timeout is the expected outcome being
+                // For CAN state checks (checkCanState) a timeout is the expected outcome being
                 // tested, so it goes to checking with canFail set instead of reporting a failure.
-                if (checkInfo.checkType == 2)
+                if (checkInfo.checkType == CONFIG_FILE.checkCanState)
                 {
                     canFail = true;
                     testStage = TEST_STAGE.RESULT_CHECK;
@@ -530,7 +530,7 @@ namespace BMSTool.UI
                 }
                 if (receiveTestMsg == true)
                 {
-                    if (checkInfo.checkType == 2)
+                    if (checkInfo.checkType == CONFIG_FILE.checkCanState)
                     {
                         canFail = false;
                     }
@@ -620,7 +620,7 @@ namespace BMSTool.UI
                 }
 
                 //或逻辑：前面检查失败时重新判断，前面检查通过时结束检查
-                if (checkInfo.checkDetails[i].logicType == 2)
+                if (checkInfo.checkDetails[i].logicType == CONFIG_FILE.logicOrType)
                 {
                     if (checkFail)
                         checkFail = false;
@@ -628,7 +628,7 @@ namespace BMSTool.UI
                         break;
                 }
 
-                if (checkInfo.checkType == 1) //报文检查
+                if (checkInfo.checkType == CONFIG_FILE.checkData) //报文检查
                 {
                     if (checkInfo.checkDetails[i].checkDataType == unsignedType)//带U信号
                     {
@@ -846,13 +846,13 @@ namespace BMSTool.UI
                     }
                 }
 
-                else if (checkInfo.checkType == 2)
+                else if (checkInfo.checkType == CONFIG_FILE.checkCanState)
                 {
                     //Beep就是当前can状态跳出去，就一个命令beep
                     decimal failInfo = canFail ? 1 : 0;
                     logStrArr = creatLogString(logStrArr, checkInfo.checkDetails[i].canCheckStr, failInfo, null);
 
-                    if (checkInfo.checkDetails[i].canState == 1)
+                    if (checkInfo.checkDetails[i].canState == CONFIG_FILE.CAN_FailState)
                     {
                         if (canFail == false)
                         {
@@ -860,7 +860,7 @@ namespace BMSTool.UI
                             resultCheckFail += "    Fail on:  " + checkInfo.checkDetails[i].canCheckStr + "\r\n";
                         }
                     }
-                    else if (checkInfo.checkDetails[i].canState == 0)
+                    else if (checkInfo.checkDetails[i].canState == CONFIG_FILE.CAN_NormalState)
                     {
                         if (canFail == true)
                         {
