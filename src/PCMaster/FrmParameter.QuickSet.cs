@@ -91,12 +91,12 @@ namespace PCMaster
             double disUtThreeTime = 500.0;
             // Over-current limits scale with ratedCurrent as 1.2x, 1.5x and 2.0x, for charge and
             // discharge alike. Example: ratedCurrent 100 gives 120, 150 and 200.
-            double chgOcOneValue = (double)ratedCurrent * 1.2;
-            double chgOcTwoValue = (double)ratedCurrent * 1.5;
-            double chgOcThreeValue = (double)ratedCurrent * 2.0;
-            double disOcOneValue = (double)ratedCurrent * 1.2;
-            double disOcTwoValue = (double)ratedCurrent * 1.5;
-            double disOcThreeValue = (double)ratedCurrent * 2.0;
+            double chgOcOneValue = ratedCurrent * 1.2;
+            double chgOcTwoValue = ratedCurrent * 1.5;
+            double chgOcThreeValue = ratedCurrent * 2.0;
+            double disOcOneValue = ratedCurrent * 1.2;
+            double disOcTwoValue = ratedCurrent * 1.5;
+            double disOcThreeValue = ratedCurrent * 2.0;
             int shortCurrValue = ratedCurrent * 10;
             int shortCurrTime = 320;
             // Stored before the chemistry check, so an unknown batType still changes it.
@@ -299,8 +299,8 @@ namespace PCMaster
                     sumUvTwoTime = 5000.0;
                     sumUvThreeTime = 3000.0;
                 }
-                chgOcThreeValue = (double)ratedCurrent * 2.0;
-                disOcThreeValue = (double)ratedCurrent * 2.0;
+                chgOcThreeValue = ratedCurrent * 2.0;
+                disOcThreeValue = ratedCurrent * 2.0;
                 chgOcTwoTime = 2000.0;
                 chgOcThreeTime = 1000.0;
                 disOcTwoTime = 2000.0;
@@ -408,12 +408,12 @@ namespace PCMaster
             // divided by 1000 to one decimal. The integer division by 100 drops the remainder
             // before the final /10.0, so the result is truncated, not rounded. Example: batNum 3,
             // value 2700 gives 3*2650 = 7950, then 79, shown as "7.9" rather than 7.95.
-            tB_SumOV_OneValue.Text = ((double)(batNum * (cellOvOneValue - 50) / 100) / 10.0).ToString("f1");
-            tB_SumOV_TwoValue.Text = ((double)(batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
-            tB_SumOV_TwoRestoreValue.Text = ((double)(batNum * (cellOvTwoRestoreValue - 50) / 100) / 10.0).ToString("f1");
+            tB_SumOV_OneValue.Text = ((batNum * (cellOvOneValue - 50) / 100) / 10.0).ToString("f1");
+            tB_SumOV_TwoValue.Text = ((batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
+            tB_SumOV_TwoRestoreValue.Text = ((batNum * (cellOvTwoRestoreValue - 50) / 100) / 10.0).ToString("f1");
             tB_SumOV_TwoTime.Text = sumOvTwoTime.ToString();
-            tB_SumOV_ThreeValue.Text = ((double)(batNum * (cellOvThreeValue - 50) / 100) / 10.0).ToString("f1");
-            tB_SumOV_ThreeRestoreValue.Text = ((double)(batNum * (cellOvThreeRestoreValue - 50) / 100) / 10.0).ToString("f1");
+            tB_SumOV_ThreeValue.Text = ((batNum * (cellOvThreeValue - 50) / 100) / 10.0).ToString("f1");
+            tB_SumOV_ThreeRestoreValue.Text = ((batNum * (cellOvThreeRestoreValue - 50) / 100) / 10.0).ToString("f1");
             tB_SumOV_ThreeTime.Text = sumOvThreeTime.ToString();
             tB_CellUV_OneValue.Text = cellUvOneValue.ToString();
             tB_CellUV_TwoValue.Text = cellUvTwoValue.ToString();
@@ -425,12 +425,12 @@ namespace PCMaster
             // Pack under-voltage limits add 50 per cell instead of subtracting it, then use the
             // same truncating divide. Example: batNum 16, value 2300 gives 16*2350 = 37600, then
             // 376, shown as "37.6".
-            tB_SumUV_OneValue.Text = ((double)(batNum * (cellUvOneValue + 50) / 100) / 10.0).ToString("f1");
-            tB_SumUV_TwoValue.Text = ((double)(batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
-            tB_SumUV_TwoRestoreValue.Text = ((double)(batNum * (cellUvTwoRestoreValue + 50) / 100) / 10.0).ToString("f1");
+            tB_SumUV_OneValue.Text = ((batNum * (cellUvOneValue + 50) / 100) / 10.0).ToString("f1");
+            tB_SumUV_TwoValue.Text = ((batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
+            tB_SumUV_TwoRestoreValue.Text = ((batNum * (cellUvTwoRestoreValue + 50) / 100) / 10.0).ToString("f1");
             tB_SumUV_TwoTime.Text = sumUvTwoTime.ToString();
-            tB_SumUV_ThreeValue.Text = ((double)(batNum * (cellUvThreeValue + 50) / 100) / 10.0).ToString("f1");
-            tB_SumUV_ThreeRestoreValue.Text = ((double)(batNum * (cellUvThreeRestoreValue + 50) / 100) / 10.0).ToString("f1");
+            tB_SumUV_ThreeValue.Text = ((batNum * (cellUvThreeValue + 50) / 100) / 10.0).ToString("f1");
+            tB_SumUV_ThreeRestoreValue.Text = ((batNum * (cellUvThreeRestoreValue + 50) / 100) / 10.0).ToString("f1");
             tB_SumUV_ThreeTime.Text = sumUvThreeTime.ToString();
             // Charge and discharge current limits are written as plain double.ToString(), with no
             // fixed number of decimals, unlike the "f1" voltage fields.
@@ -608,19 +608,19 @@ namespace PCMaster
                 tB_CellOV_ThreeValue.Text = cellOvThreeValue.ToString();
                 tB_CellOV_ThreeRestoreValue.Text = cellOvThreeRestoreValue.ToString();
                 tB_CellOV_ThreeTime.Text = cellOvThreeTime.ToString();
-                tB_SumOV_OneValue.Text = ((double)(batNum * (cellOvOneValue - 50) / 100) / 10.0).ToString("f1");
-                tB_SumOV_TwoValue.Text = ((double)(batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
+                tB_SumOV_OneValue.Text = ((batNum * (cellOvOneValue - 50) / 100) / 10.0).ToString("f1");
+                tB_SumOV_TwoValue.Text = ((batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
                 // For L2/L3 both pack restore values come from the level-two trip value (cellOvTwoValue),
                 // not from cellOvTwoRestoreValue or cellOvThreeRestoreValue. Level-two restore sits 1000 below the trip and
                 // level-three restore 500 below, before scaling. Example: batNum 8, cellOvTwoValue 3600
                 // gives 8*3550 = 28400. Less 1000 is 27400, shown as "27.4" against a trip of
                 // "28.4".
-                tB_SumOV_TwoRestoreValue.Text = ((double)((batNum * (cellOvTwoValue - 50) - 1000) / 100) / 10.0).ToString("f1");
+                tB_SumOV_TwoRestoreValue.Text = (((batNum * (cellOvTwoValue - 50) - 1000) / 100) / 10.0).ToString("f1");
                 tB_SumOV_TwoTime.Text = sumOvTwoTime.ToString();
                 // L2/L3 level-three pack over-voltage reuses cellOvTwoValue, so it equals the level-two
                 // value, and cellOvThreeValue is not used here.
-                tB_SumOV_ThreeValue.Text = ((double)(batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
-                tB_SumOV_ThreeRestoreValue.Text = ((double)((batNum * (cellOvTwoValue - 50) - 500) / 100) / 10.0).ToString("f1");
+                tB_SumOV_ThreeValue.Text = ((batNum * (cellOvTwoValue - 50) / 100) / 10.0).ToString("f1");
+                tB_SumOV_ThreeRestoreValue.Text = (((batNum * (cellOvTwoValue - 50) - 500) / 100) / 10.0).ToString("f1");
                 tB_SumOV_ThreeTime.Text = sumOvThreeTime.ToString();
                 tB_CellUV_OneValue.Text = cellUvOneValue.ToString();
                 tB_CellUV_TwoValue.Text = cellUvTwoValue.ToString();
@@ -629,27 +629,27 @@ namespace PCMaster
                 tB_CellUV_ThreeValue.Text = cellUvThreeValue.ToString();
                 tB_CellUV_ThreeRestoreValue.Text = cellUvThreeRestoreValue.ToString();
                 tB_CellUV_ThreeTime.Text = cellUvThreeTime.ToString();
-                tB_SumUV_OneValue.Text = ((double)(batNum * (cellUvOneValue + 50) / 100) / 10.0).ToString("f1");
-                tB_SumUV_TwoValue.Text = ((double)(batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
+                tB_SumUV_OneValue.Text = ((batNum * (cellUvOneValue + 50) / 100) / 10.0).ToString("f1");
+                tB_SumUV_TwoValue.Text = ((batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
                 // L2/L3 pack under-voltage restores sit 500 above the level-two under-voltage trip
                 // (cellUvTwoValue). Example: batNum 8, cellUvTwoValue 2700 gives 8*2750 = 22000. Plus 500 is 22500,
                 // shown as "22.5" against "22.0".
-                tB_SumUV_TwoRestoreValue.Text = ((double)((batNum * (cellUvTwoValue + 50) + 500) / 100) / 10.0).ToString("f1");
+                tB_SumUV_TwoRestoreValue.Text = (((batNum * (cellUvTwoValue + 50) + 500) / 100) / 10.0).ToString("f1");
                 tB_SumUV_TwoTime.Text = sumUvTwoTime.ToString();
                 // L2/L3 level-three pack under-voltage reuses cellUvTwoValue and ignores cellUvThreeValue.
-                tB_SumUV_ThreeValue.Text = ((double)(batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
-                tB_SumUV_ThreeRestoreValue.Text = ((double)((batNum * (cellUvTwoValue + 50) + 500) / 100) / 10.0).ToString("f1");
+                tB_SumUV_ThreeValue.Text = ((batNum * (cellUvTwoValue + 50) / 100) / 10.0).ToString("f1");
+                tB_SumUV_ThreeRestoreValue.Text = (((batNum * (cellUvTwoValue + 50) + 500) / 100) / 10.0).ToString("f1");
                 tB_SumUV_ThreeTime.Text = sumUvThreeTime.ToString();
                 // Example: ratedCurrent 100 gives 105, 110 and 150 for both charge and discharge.
-                tB_ChgOC_OneValue.Text = ((double)ratedCurrent * 1.05).ToString();
-                tB_ChgOC_TwoValue.Text = ((double)ratedCurrent * 1.1).ToString();
+                tB_ChgOC_OneValue.Text = (ratedCurrent * 1.05).ToString();
+                tB_ChgOC_TwoValue.Text = (ratedCurrent * 1.1).ToString();
                 tB_ChgOC_TwoTime.Text = chgOcTwoTime.ToString();
-                tB_ChgOC_ThreeValue.Text = ((double)ratedCurrent * 1.5).ToString();
+                tB_ChgOC_ThreeValue.Text = (ratedCurrent * 1.5).ToString();
                 tB_ChgOC_ThreeTime.Text = chgOcThreeTime.ToString();
-                tB_DisOC_OneValue.Text = ((double)ratedCurrent * 1.05).ToString();
-                tB_DisOC_TwoValue.Text = ((double)ratedCurrent * 1.1).ToString();
+                tB_DisOC_OneValue.Text = (ratedCurrent * 1.05).ToString();
+                tB_DisOC_TwoValue.Text = (ratedCurrent * 1.1).ToString();
                 tB_DisOC_TwoTime.Text = disOcTwoTime.ToString();
-                tB_DisOC_ThreeValue.Text = ((double)ratedCurrent * 1.5).ToString();
+                tB_DisOC_ThreeValue.Text = (ratedCurrent * 1.5).ToString();
                 tB_DisOC_ThreeTime.Text = disOcThreeTime.ToString();
                 tB_ChgOT_OneValue.Text = 55.ToString();
                 tB_ChgOT_TwoValue.Text = 60.ToString();
