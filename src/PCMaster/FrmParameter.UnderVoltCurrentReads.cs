@@ -13,7 +13,7 @@ namespace PCMaster
 			// true. Parameter requests therefore never interleave with an upgrade sequence.
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_TwoValue.Text = "";
 				// The two generations use different request schemes. Type 01 gives each parameter
 				// its own frame ID and sends 4 with a zero payload. Type 02 shares one frame ID
@@ -24,7 +24,7 @@ namespace PCMaster
 					// is still cleared.
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414777472u, 4, num);
+						SendCanData_ProcSignal(414777472u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
@@ -32,8 +32,8 @@ namespace PCMaster
 					// The same payload values recur across groups (for example in SendMessage_TUV2
 					// and SendMessage_OCC2). Only the frame ID passed with them separates the
 					// groups.
-					num = 16712225u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -54,45 +54,45 @@ namespace PCMaster
 			}
 			// The high byte of mLParam is discarded. The upper nibble of the low byte selects the
 			// level (1 to 3) and the lower nibble selects the item: 1 value, 2 time, 3 restore.
-			// Example: 0x0023 gives b = 2 and b2 = 3, the level-two restore label. Any other
+			// Example: 0x0023 gives level = 2 and item = 3, the level-two restore label. Any other
 			// combination changes no label.
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			// Level one has only a value (b2 == 1). A time or restore code for level one is
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			// Level one has only a value (item == 1). A time or restore code for level one is
 			// ignored.
-			if (b == 1)
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffV_OneValue.Text = SerialUpgrade.m_strOverDiffVOne;
 				}
 			}
-			else if (b == 2)
+			else if (level == 2)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffV_TwoValue.Text = SerialUpgrade.m_strOverDiffVTwo;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_DiffV_TwoTime.Text = SerialUpgrade.m_strOverDiffVTwoTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_DiffV_TwoRestoreValue.Text = SerialUpgrade.m_strOverDiffVTwoRestore;
 				}
 			}
-			else if (b == 3)
+			else if (level == 3)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffV_ThreeValue.Text = SerialUpgrade.m_strOverDiffVThree;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_DiffV_ThreeTime.Text = SerialUpgrade.m_strOverDiffVThreeTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_DiffV_ThreeRestoreValue.Text = SerialUpgrade.m_strOverDiffVThreeRestore;
 				}
@@ -103,19 +103,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_TwoRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414843008u, 4, num);
+						SendCanData_ProcSignal(414843008u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712227u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712227u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -131,41 +131,41 @@ namespace PCMaster
 				lbl_CellUV_TwoTime.Text = SerialUpgrade.m_strLessVoltTwoTime;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffT_OneValue.Text = SerialUpgrade.m_strOverDiffTOne;
 				}
 			}
-			else if (b == 2)
+			else if (level == 2)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffT_TwoValue.Text = SerialUpgrade.m_strOverDiffTtwo;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_DiffT_TwoTime.Text = SerialUpgrade.m_strOverDiffTtwoTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_DiffT_TwoRestoreValue.Text = SerialUpgrade.m_strOverDiffTtwoRestore;
 				}
 			}
-			else if (b == 3)
+			else if (level == 3)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_DiffT_ThreeValue.Text = SerialUpgrade.m_strOverDiffTthree;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_DiffT_ThreeTime.Text = SerialUpgrade.m_strOverDiffTthreeTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_DiffT_ThreeRestoreValue.Text = SerialUpgrade.m_strOverDiffTthreeRestore;
 				}
@@ -180,19 +180,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_TwoTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414908544u, 4, num);
+						SendCanData_ProcSignal(414908544u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712226u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712226u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -205,7 +205,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_ThreeValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -215,8 +215,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712241u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712241u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -225,7 +225,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_ThreeRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -235,8 +235,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712243u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712243u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -245,7 +245,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_CellUV_ThreeTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -255,8 +255,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712242u;
-					SendCanData_ProcSignal(380764288u, 3, num);
+					CAN_Send_Data = 16712242u;
+					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -272,41 +272,41 @@ namespace PCMaster
 				lbl_SumUV_OneValue.Text = SerialUpgrade.m_strLessSumVoltOne;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_SocLowOne.Text = SerialUpgrade.m_strLessSocOne;
 				}
 			}
-			else if (b == 2)
+			else if (level == 2)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_SocLowTwo.Text = SerialUpgrade.m_strLessSocTwo;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_SocLowTwoTime.Text = SerialUpgrade.m_strLessSocTwoTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_SocLowTwoRestore.Text = SerialUpgrade.m_strLessSocTwoRestore;
 				}
 			}
-			else if (b == 3)
+			else if (level == 3)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_SocLowThree.Text = SerialUpgrade.m_strLessSocThree;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_SocLowThreeTime.Text = SerialUpgrade.m_strLessSocThreeTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_SocLowThreeRestore.Text = SerialUpgrade.m_strLessSocThreeRestore;
 				}
@@ -317,19 +317,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_OneValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414974080u, 4, num);
+						SendCanData_ProcSignal(414974080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712209u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712209u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -345,41 +345,41 @@ namespace PCMaster
 				lbl_SumUV_TwoValue.Text = SerialUpgrade.m_strLessSumVoltTwo;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_MosTempHighOne.Text = SerialUpgrade.m_strOverMosTOne;
 				}
 			}
-			else if (b == 2)
+			else if (level == 2)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_MosTempHighTwo.Text = SerialUpgrade.m_strOverMosTtwo;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_MosTempHighTwoTime.Text = SerialUpgrade.m_strOverMosTtwoTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_MosTempHighTwoRestore.Text = SerialUpgrade.m_strOverMosTtwoRestore;
 				}
 			}
-			else if (b == 3)
+			else if (level == 3)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_MosTempHighThree.Text = SerialUpgrade.m_strOverMosTthree;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_MosTempHighThreeTime.Text = SerialUpgrade.m_strOverMosTthreeTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_MosTempHighThreeRestore.Text = SerialUpgrade.m_strOverMosTthreeRestore;
 				}
@@ -390,19 +390,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_TwoValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415039616u, 4, num);
+						SendCanData_ProcSignal(415039616u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712225u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -418,41 +418,41 @@ namespace PCMaster
 				lbl_SumUV_TwoRestoreValue.Text = SerialUpgrade.m_strLessSumVoltTwoRestore;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_BoardTempHighOne.Text = SerialUpgrade.m_strOverBoardTOne;
 				}
 			}
-			else if (b == 2)
+			else if (level == 2)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_BoardTempHighTwo.Text = SerialUpgrade.m_strOverBoardTtwo;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_BoardTempHighTwoTime.Text = SerialUpgrade.m_strOverBoardTtwoTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_BoardTempHighTwoRestore.Text = SerialUpgrade.m_strOverBoardTtwoRestore;
 				}
 			}
-			else if (b == 3)
+			else if (level == 3)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_BoardTempHighThree.Text = SerialUpgrade.m_strOverBoardTthree;
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_BoardTempHighThreeTime.Text = SerialUpgrade.m_strOverBoardTthreeTime;
 				}
-				else if (b2 == 3)
+				else if (item == 3)
 				{
 					lbl_BoardTempHighThreeRestore.Text = SerialUpgrade.m_strOverBoardTthreeRestore;
 				}
@@ -463,19 +463,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_TwoRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415105152u, 4, num);
+						SendCanData_ProcSignal(415105152u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712227u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712227u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -491,9 +491,9 @@ namespace PCMaster
 				lbl_SumUV_TwoTime.Text = SerialUpgrade.m_strLessSumVoltTwoTime;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1 && b2 == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1 && item == 1)
 			{
 				lbl_BalanceStartV.Text = SerialUpgrade.m_strBalOpenVolt;
 			}
@@ -503,19 +503,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_TwoTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415170688u, 4, num);
+						SendCanData_ProcSignal(415170688u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712226u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712226u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -524,7 +524,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_ThreeValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -534,8 +534,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712241u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712241u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -544,7 +544,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_ThreeRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -554,8 +554,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712243u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712243u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -564,7 +564,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_SumUV_ThreeTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -574,8 +574,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712242u;
-					SendCanData_ProcSignal(380829824u, 3, num);
+					CAN_Send_Data = 16712242u;
+					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -590,9 +590,9 @@ namespace PCMaster
 				lbl_ChgOC_OneValue.Text = SerialUpgrade.m_strOverChgCurOne;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1 && b2 == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1 && item == 1)
 			{
 				lbl_BalanceStartDiffV.Text = SerialUpgrade.m_strBalOpenDiffV;
 			}
@@ -602,19 +602,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOC_OneValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415236224u, 4, num);
+						SendCanData_ProcSignal(415236224u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712209u;
-					SendCanData_ProcSignal(380895360u, 3, num);
+					CAN_Send_Data = 16712209u;
+					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -631,18 +631,18 @@ namespace PCMaster
 				lbl_ChgOC_TwoValue.Text = SerialUpgrade.m_strOverChgCurTwo;
 				return;
 			}
-			byte b = (byte)((mLParam & 0xFF) >> 4);
-			byte b2 = (byte)(mLParam & 0xF);
-			if (b == 1)
+			byte level = (byte)((mLParam & 0xFF) >> 4);
+			byte item = (byte)(mLParam & 0xF);
+			if (level == 1)
 			{
-				if (b2 == 1)
+				if (item == 1)
 				{
 					lbl_ShortCurrValue.Text = SerialUpgrade.m_strShortCirCurr;
 					// This mirrors the reply onto m_EngineeringFrm. Removing it would leave that
 					// form showing a stale short-circuit value.
 					m_EngineeringFrm.Setlbl_ShortCurrValue(SerialUpgrade.m_strShortCirCurr);
 				}
-				else if (b2 == 2)
+				else if (item == 2)
 				{
 					lbl_ShortCurrTime.Text = SerialUpgrade.m_strShortCirTime;
 					m_EngineeringFrm.Setlbl_ShortCurrTime(SerialUpgrade.m_strShortCirTime);
@@ -654,19 +654,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOC_TwoValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415301760u, 4, num);
+						SendCanData_ProcSignal(415301760u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712225u;
-					SendCanData_ProcSignal(380895360u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -684,19 +684,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOC_TwoTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415367296u, 4, num);
+						SendCanData_ProcSignal(415367296u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712226u;
-					SendCanData_ProcSignal(380895360u, 3, num);
+					CAN_Send_Data = 16712226u;
+					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -710,19 +710,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOC_ThreeValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415432832u, 4, num);
+						SendCanData_ProcSignal(415432832u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712241u;
-					SendCanData_ProcSignal(380895360u, 3, num);
+					CAN_Send_Data = 16712241u;
+					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -736,19 +736,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOC_ThreeTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415498368u, 4, num);
+						SendCanData_ProcSignal(415498368u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712242u;
-					SendCanData_ProcSignal(380895360u, 3, num);
+					CAN_Send_Data = 16712242u;
+					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -762,19 +762,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOC_OneValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415563904u, 4, num);
+						SendCanData_ProcSignal(415563904u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712209u;
-					SendCanData_ProcSignal(380960896u, 3, num);
+					CAN_Send_Data = 16712209u;
+					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -788,19 +788,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOC_TwoValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415629440u, 4, num);
+						SendCanData_ProcSignal(415629440u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712225u;
-					SendCanData_ProcSignal(380960896u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -814,19 +814,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOC_TwoTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415694976u, 4, num);
+						SendCanData_ProcSignal(415694976u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712226u;
-					SendCanData_ProcSignal(380960896u, 3, num);
+					CAN_Send_Data = 16712226u;
+					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -840,19 +840,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOC_ThreeValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415760512u, 4, num);
+						SendCanData_ProcSignal(415760512u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712241u;
-					SendCanData_ProcSignal(380960896u, 3, num);
+					CAN_Send_Data = 16712241u;
+					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -866,19 +866,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOC_ThreeTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415826048u, 4, num);
+						SendCanData_ProcSignal(415826048u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712242u;
-					SendCanData_ProcSignal(380960896u, 3, num);
+					CAN_Send_Data = 16712242u;
+					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -892,19 +892,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_OneValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415891584u, 4, num);
+						SendCanData_ProcSignal(415891584u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712209u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712209u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -918,19 +918,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_TwoValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415957120u, 4, num);
+						SendCanData_ProcSignal(415957120u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712225u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -944,19 +944,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_TwoRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416022656u, 4, num);
+						SendCanData_ProcSignal(416022656u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712227u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712227u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -970,19 +970,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_TwoTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416088192u, 4, num);
+						SendCanData_ProcSignal(416088192u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712226u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712226u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -995,7 +995,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_ThreeValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -1005,8 +1005,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712241u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712241u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1015,7 +1015,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_ThreeRestoreValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -1025,8 +1025,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712243u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712243u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1035,7 +1035,7 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_ChgOT_ThreeTime.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
@@ -1045,8 +1045,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712242u;
-					SendCanData_ProcSignal(381026432u, 3, num);
+					CAN_Send_Data = 16712242u;
+					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1060,19 +1060,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOT_OneValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416153728u, 4, num);
+						SendCanData_ProcSignal(416153728u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712209u;
-					SendCanData_ProcSignal(381091968u, 3, num);
+					CAN_Send_Data = 16712209u;
+					SendCanData_ProcSignal(381091968u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1086,19 +1086,19 @@ namespace PCMaster
 		{
 			if (m_FatherFrm.IsUpgradeStepNull())
 			{
-				uint num = 0u;
+				uint CAN_Send_Data = 0u;
 				lbl_DisOT_TwoValue.Text = "";
 				if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416219264u, 4, num);
+						SendCanData_ProcSignal(416219264u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					num = 16712225u;
-					SendCanData_ProcSignal(381091968u, 3, num);
+					CAN_Send_Data = 16712225u;
+					SendCanData_ProcSignal(381091968u, 3, CAN_Send_Data);
 				}
 			}
 		}
