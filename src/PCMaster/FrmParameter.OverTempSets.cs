@@ -500,20 +500,20 @@ namespace PCMaster
 
             if (tB_ChgOT_TwoTime.Text != "" && m_FatherFrm.IsUpgradeStepNull())
             {
-                double fMotTemperature = 0;
-                if (double.TryParse(tB_ChgOT_TwoTime.Text, out fMotTemperature))
+                double delay = 0;
+                if (double.TryParse(tB_ChgOT_TwoTime.Text, out delay))
                 {
                     Btn_Set_OTCT2.BackColor = btnDefaultColor;
                 }
                 else
                 {
-                    fMotTemperature = -1;
+                    delay = -1;
                 }
 
                 // The delay range is 100..65535, stricter than the lower bound of 10 used for the
                 // overcurrent delays. Fractions pass the check and are truncated, so 150.9 is sent
                 // as 150.
-                if ((fMotTemperature < 100) || (fMotTemperature > 65535))
+                if ((delay < 100) || (delay > 65535))
                 {
                     Btn_Set_OTCT2.BackColor = Color.Red;
                 }
@@ -523,12 +523,12 @@ namespace PCMaster
                     {
                         if (FrmMain.CommStus == 2)
                         {
-                            SendCanData_ProcSignal(0x187D0080, 0x02, (uint)fMotTemperature);
+                            SendCanData_ProcSignal(0x187D0080, 0x02, (uint)delay);
                         }
                         else if (FrmMain.CommStus == 1)
                         {
                             setItem0x06.RegAddr = 0x14D;
-                            setItem0x06.u16Val = (ushort)fMotTemperature;
+                            setItem0x06.u16Val = (ushort)delay;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x14D_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
                         }
@@ -537,12 +537,12 @@ namespace PCMaster
                     {
                         if (FrmMain.CommStus == 2)
                         {
-                            SendCanData_SpecialProtectParam(0x16860080, eAlarmLevel.Lv2, eAlarmType.ProtectDelay, 0x02, (uint)fMotTemperature);
+                            SendCanData_SpecialProtectParam(0x16860080, eAlarmLevel.Lv2, eAlarmType.ProtectDelay, 0x02, (uint)delay);
                         }
                         else if (FrmMain.CommStus == 1)
                         {
                             setItem0x06.RegAddr = 0x14D;
-                            setItem0x06.u16Val = (ushort)fMotTemperature;
+                            setItem0x06.u16Val = (ushort)delay;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x14D_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
                         }
@@ -950,17 +950,17 @@ namespace PCMaster
 
             if (tB_DisOT_TwoTime.Text != "" && m_FatherFrm.IsUpgradeStepNull())
             {
-                double fMotTemperature = 0;
-                if (double.TryParse(tB_DisOT_TwoTime.Text, out fMotTemperature))
+                double delay = 0;
+                if (double.TryParse(tB_DisOT_TwoTime.Text, out delay))
                 {
                     Btn_Set_OTDT2.BackColor = btnDefaultColor;
                 }
                 else
                 {
-                    fMotTemperature = -1;
+                    delay = -1;
                 }
 
-                if ((fMotTemperature < 100) || (fMotTemperature > 65535))
+                if ((delay < 100) || (delay > 65535))
                 {
                     Btn_Set_OTDT2.BackColor = Color.Red;
                 }
@@ -970,12 +970,12 @@ namespace PCMaster
                     {
                         if (FrmMain.CommStus == 2)
                         {
-                            SendCanData_ProcSignal(0x18810080, 0x02, (uint)fMotTemperature);
+                            SendCanData_ProcSignal(0x18810080, 0x02, (uint)delay);
                         }
                         else if (FrmMain.CommStus == 1)
                         {
                             setItem0x06.RegAddr = 0x155;
-                            setItem0x06.u16Val = (ushort)fMotTemperature;
+                            setItem0x06.u16Val = (ushort)delay;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x155_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
                         }
@@ -984,12 +984,12 @@ namespace PCMaster
                     {
                         if (FrmMain.CommStus == 2)
                         {
-                            SendCanData_SpecialProtectParam(0x16870080, eAlarmLevel.Lv2, eAlarmType.ProtectDelay, 0x02, (uint)fMotTemperature);
+                            SendCanData_SpecialProtectParam(0x16870080, eAlarmLevel.Lv2, eAlarmType.ProtectDelay, 0x02, (uint)delay);
                         }
                         else if (FrmMain.CommStus == 1)
                         {
                             setItem0x06.RegAddr = 0x155;
-                            setItem0x06.u16Val = (ushort)fMotTemperature;
+                            setItem0x06.u16Val = (ushort)delay;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x155_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
                         }
