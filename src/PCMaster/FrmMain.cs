@@ -36,7 +36,7 @@ namespace PCMaster
         public static int RowCount = 2;
 
         public static int CloseCan_Enable = 0;
-        public static string importExcelPath = null;
+        public static string realDataLogPath = null;
         public static ushort Msg_BoardNum = 1;
         public static bool saveFileFlag = false;
         public static bool loadFileFlag = false;
@@ -2650,7 +2650,7 @@ namespace PCMaster
 
         private void menu_RealDataLogSaveAs_Click(object sender, EventArgs e)
         {
-            FileTool.CopyFileWithSaveDialog(importExcelPath, m_lang);
+            FileTool.CopyFileWithSaveDialog(realDataLogPath, m_lang);
 
         }
 
@@ -2849,9 +2849,9 @@ namespace PCMaster
                             var fileName = ("SaveData/" + strDate + "-" + strHour + "_" + strMinute + "_" + strSecond + "(" + SerialUpgrade.m_strSwVer + ")" + ".csv");
                             //防止中文故障事件写入历史事件导致数据保存失败
                             fileName = fileName.Replace("\0", "");
-                            // importExcelPath is also what "Log Save As" copies, so it must point
+                            // realDataLogPath is also what "Log Save As" copies, so it must point
                             // at the file being written.
-                            importExcelPath = fileName;
+                            realDataLogPath = fileName;
                             NewCsvFile(fileName);
                             Newfile = 1;
                             #endregion
@@ -2875,7 +2875,7 @@ namespace PCMaster
                                         output += ("," + "Temp_" + TempNum + "");
                                     }
                                     output += ",MOS温度,板子温度,均衡位置,均衡电流" + "\r\n";
-                                    WriteTxtFile(importExcelPath, output);
+                                    WriteTxtFile(realDataLogPath, output);
                                     SetColumnHead = 1;
                                 }
                                 else
@@ -2893,7 +2893,7 @@ namespace PCMaster
                                         output += ("," + "Temp_" + TempNum + "");
                                     }
                                     output += ",MOS Temp,Board Temp,Balanced position,Balanced current" + "\r\n";
-                                    WriteTxtFile(importExcelPath, output);
+                                    WriteTxtFile(realDataLogPath, output);
                                     SetColumnHead = 1;
                                 }
                             }
@@ -3048,7 +3048,7 @@ namespace PCMaster
                                 bmsInfo = bmsInfo + BalancePosi + ",";
                                 bmsInfo = bmsInfo + (UpgradeProtrol.m_s40AData.BalCur.ToString()) + ",";
                                 bmsInfo += "\r\n";
-                                WriteTxtFile(importExcelPath, bmsInfo);
+                                WriteTxtFile(realDataLogPath, bmsInfo);
                             }
                             // The last seen Life is stored even when the file is not open, so the
                             // row is only written when Life changes again.
@@ -3058,7 +3058,7 @@ namespace PCMaster
                             //防止1个文件过大
                             if (UpgradeProtrol.m_s402Data[i].Life > 250)
                             {
-                                FileInfo fs = new FileInfo(importExcelPath);
+                                FileInfo fs = new FileInfo(realDataLogPath);
                                 if (fs.Exists)
                                 {
                                     if (fs.Length > 52428800)

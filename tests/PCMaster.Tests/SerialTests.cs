@@ -142,11 +142,11 @@ namespace PCMaster.Tests
                 cs.Serialport.queueSet0x06.Enqueue(new ParaSet0x06 { RegAddr = 0x130, u16Val = 3655, step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x130_ACK });
                 Assert.True(Pump(() => SerialUpgrade.m_strOverVoltOne == "3655", 8000));
 
-                Func<int> rows = () => FrmMain.importExcelPath != null && File.Exists(FrmMain.importExcelPath) ? File.ReadAllLines(FrmMain.importExcelPath).Length : 0;
+                Func<int> rows = () => FrmMain.realDataLogPath != null && File.Exists(FrmMain.realDataLogPath) ? File.ReadAllLines(FrmMain.realDataLogPath).Length : 0;
                 Assert.True(Pump(() => rows() >= 2, 5000));
                 int before = rows();
                 Assert.True(Pump(() => rows() >= before + 2, 10000));
-                Assert.Equal("SaveData", Path.GetFileName(Path.GetDirectoryName(Path.GetFullPath(FrmMain.importExcelPath))));
+                Assert.Equal("SaveData", Path.GetFileName(Path.GetDirectoryName(Path.GetFullPath(FrmMain.realDataLogPath))));
                 Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
             }
         }
