@@ -16,7 +16,7 @@ namespace PCMaster
     public partial class FrmAndMore : Form
     {
         /// <summary>Last runtime log written by this page (decoded text, or the raw file when no dictionary was found).</summary>
-        public static string importExcelPath1 = null;
+        public static string runtimeLogPath = null;
 
         /// <summary>Start of the application header in a firmware image: version (4 bytes) here, "APPINTEG" 16 bytes on.</summary>
         private const int AppInfoAddr = 0x100;
@@ -239,7 +239,7 @@ namespace PCMaster
                 Tip("请先连接串口", "Connect a serial link first");
                 return;
             }
-            string folder = FolderSelector.SelectFolder(FrmMain.m_lang, importExcelPath1 == null ? null : Path.GetDirectoryName(importExcelPath1));
+            string folder = FolderSelector.SelectFolder(FrmMain.m_lang, runtimeLogPath == null ? null : Path.GetDirectoryName(runtimeLogPath));
             if (folder == null)
                 return;
             logRawPath = Path.Combine(folder, "RuntimeLog_" + FrmMain.Msg_BoardNum + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".bin");
@@ -286,15 +286,15 @@ namespace PCMaster
             string txt = Path.ChangeExtension(raw, ".txt");
             if (dict != null && LogDecode.Decode(raw, dict, txt) == LogDecode.LOG_CODE_e.LOG_SUCCESS && File.Exists(txt))
             {
-                importExcelPath1 = txt;
+                runtimeLogPath = txt;
                 tB_Log.Text = File.ReadAllText(txt);
             }
             else
             {
-                importExcelPath1 = raw;
+                runtimeLogPath = raw;
                 tB_Log.Text = FileTool.BytesToHexAndAscii(FileTool.ReadAllBytesFromFile(raw));
             }
-            lbl_LogState.Text = PageRows.T("读取完成", "Done") + ": " + importExcelPath1;
+            lbl_LogState.Text = PageRows.T("读取完成", "Done") + ": " + runtimeLogPath;
         }
     }
 }

@@ -2656,7 +2656,7 @@ namespace PCMaster
 
         private void menu_HistoryEventSaveAs_Click(object sender, EventArgs e)
         {
-            FileTool.CopyFileWithSaveDialog(FrmAndMore.importExcelPath1, m_lang);
+            FileTool.CopyFileWithSaveDialog(FrmAndMore.runtimeLogPath, m_lang);
         }
 
 
