@@ -495,10 +495,10 @@ namespace PCMaster
                 case 7:
                     common.modbusBuf[common.modbusBufCnt] = common.tempbuf[common.Uartwrite + cnt];
                     common.modbusBufCnt++;
-                    byte[] abc = new byte[2];
-                    abc = PCMaster.Common.FileDialog.ToModbus(common.modbusBuf, common.modbusBufCnt - 2);
-                    if (common.modbusBuf[common.modbusBufCnt - 2] == abc[0] &&
-                       common.modbusBuf[common.modbusBufCnt - 1] == abc[1])
+                    byte[] crc = new byte[2];
+                    crc = PCMaster.Common.FileDialog.ToModbus(common.modbusBuf, common.modbusBufCnt - 2);
+                    if (common.modbusBuf[common.modbusBufCnt - 2] == crc[0] &&
+                       common.modbusBuf[common.modbusBufCnt - 1] == crc[1])
                     {
                         byte[] procBuf = new byte[common.modbusBufCnt];
                         for (int i = 0; i < common.modbusBufCnt; ++i)
