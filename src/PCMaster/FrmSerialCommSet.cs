@@ -495,8 +495,7 @@ namespace PCMaster
                 case 7:
                     common.modbusBuf[common.modbusBufCnt] = common.tempbuf[common.Uartwrite + cnt];
                     common.modbusBufCnt++;
-                    byte[] crc = new byte[2];
-                    crc = PCMaster.Common.FileDialog.ToModbus(common.modbusBuf, common.modbusBufCnt - 2);
+                    byte[] crc = PCMaster.Common.FileDialog.ToModbus(common.modbusBuf, common.modbusBufCnt - 2);
                     if (common.modbusBuf[common.modbusBufCnt - 2] == crc[0] &&
                        common.modbusBuf[common.modbusBufCnt - 1] == crc[1])
                     {

@@ -13,7 +13,6 @@ namespace PCMaster
         public void SendModbusData_Func0x10(ushort RegAddr, Byte[] data, ushort len, E_REAL_SEARCH_STEP step)
         {
             String WriteModbusCmd = String.Empty;
-            Byte[] ModbusCRC = new byte[2];
 
             // Byte 1, the function code, is not written here, so it is taken from whatever
             // ModbusWriteMultiBaseAry already holds.
@@ -32,11 +31,10 @@ namespace PCMaster
             {
                 UpgradeProtrol.ModbusWriteMultiBaseAry[6 + i] = data[i];
             }
-            ModbusCRC = new byte[2];
             // The CRC covers the address, function code, register address, count and data, which
             // is everything before the two CRC bytes. It is stored low byte first at 6 + len and 7
             // + len.
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 6 + len);
+            Byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 6 + len);
             UpgradeProtrol.ModbusWriteMultiBaseAry[6 + len] = ModbusCRC[0];
             UpgradeProtrol.ModbusWriteMultiBaseAry[7 + len] = ModbusCRC[1];
 
@@ -66,10 +64,9 @@ namespace PCMaster
             // registers.
             UpgradeProtrol.ModbusReadBaseAry[4] = (byte)((len / 2 >> 8) & 0xFF);
             UpgradeProtrol.ModbusReadBaseAry[5] = (byte)((len / 2) & 0xFF);
-            byte[] ModbusCRC = new byte[2];
             // ModbusReadBaseAry is an 8-byte frame, so the CRC covers its first 6 bytes and goes
             // into indexes 6 and 7.
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
+            byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
             UpgradeProtrol.ModbusReadBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusReadBaseAry[7] = ModbusCRC[1];
             string cmd_buf = BitConverter.ToString(UpgradeProtrol.ModbusReadBaseAry, 0, UpgradeProtrol.ModbusReadBaseAry.Length);
@@ -95,8 +92,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[3] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)((fault_no >> 8) & 0xFF);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(fault_no & 0xFF);
-            byte[] ModbusCRC = new byte[2];
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = ModbusCRC[1];
 
@@ -137,8 +133,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusReadBaseAry[3] = (byte)(addr & 0xFF);
             UpgradeProtrol.ModbusReadBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusReadBaseAry[5] = 0x01;
-            byte[] ModbusCRC = new byte[2];
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
+            byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
             UpgradeProtrol.ModbusReadBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusReadBaseAry[7] = ModbusCRC[1];
             if (FrmUdpCommSet != null && FrmUdpCommSet.FatherFrm.GetCommUdpStatus() == 1)
@@ -161,8 +156,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[3] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)((log_no >> 8) & 0xFF);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(log_no & 0xFF);
-            byte[] ModbusCRC = new byte[2];
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = ModbusCRC[1];
 
@@ -193,8 +187,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusReadBaseAry[4] = 0x00;
             // This asks for 0x41 registers, which is 65 registers or 130 data bytes.
             UpgradeProtrol.ModbusReadBaseAry[5] = (byte)(0x41);
-            byte[] ModbusCRC = new byte[2];
-            ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
+            byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
             UpgradeProtrol.ModbusReadBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusReadBaseAry[7] = ModbusCRC[1];
             if (FrmUdpCommSet != null && FrmUdpCommSet.FatherFrm.GetCommUdpStatus() == 1)

@@ -143,8 +143,7 @@ namespace PCMaster
                         // The check code covers every byte except the last two and lands in bytes
                         // 6 and 7. It must be computed after all header bytes are final, because
                         // any later change to bytes 0 to 5 would leave a stale check code.
-                        byte[] CheckCodeAry = new byte[2];
-                        CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
+                        byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
                         UpgradeProtrol.ModbusReadBaseAry[6] = CheckCodeAry[0];
                         UpgradeProtrol.ModbusReadBaseAry[7] = CheckCodeAry[1];
                         //对串口发送数据做延时
@@ -261,11 +260,10 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteMultiBaseAry[8] = (Byte)(current>>8);
             UpgradeProtrol.ModbusWriteMultiBaseAry[9] = (Byte)current;
 
-            byte[] CheckCodeAry = new byte[2];
             // The check code covers exactly the first 10 bytes and fills bytes 10 and 11, giving a
             // 12-byte frame. The buffer may be longer than that, so the fixed lengths are used
             // instead of Length.
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 10);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 10);
             UpgradeProtrol.ModbusWriteMultiBaseAry[10] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteMultiBaseAry[11] = CheckCodeAry[1];
             //串口方式
@@ -292,8 +290,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[5] = flag;
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -318,8 +315,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[5] = flag;
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -345,8 +341,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[5] = flag;
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -371,8 +366,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = 0x00;
             UpgradeProtrol.ModbusWriteBaseAry[5] = flag;
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -397,8 +391,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)(flag / 256);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(flag % 256);
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -422,8 +415,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)(u16Val >> 8);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(u16Val);
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -447,8 +439,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)(u16Val >> 8);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(u16Val);
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
@@ -481,10 +472,9 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteMultiBaseAry[10] = (byte)(sendTime.Minute);
             UpgradeProtrol.ModbusWriteMultiBaseAry[11] = (byte)(sendTime.Second);
 
-            byte[] CheckCodeAry = new byte[2];
             // The check code covers the first 12 bytes and fills bytes 12 and 13, giving a 14-byte
             // frame.
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 12);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteMultiBaseAry, 12);
             UpgradeProtrol.ModbusWriteMultiBaseAry[12] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteMultiBaseAry[13] = CheckCodeAry[1];
             //串口方式
@@ -510,8 +500,7 @@ namespace PCMaster
             UpgradeProtrol.ModbusWriteBaseAry[4] = (byte)(u16Val >> 8);
             UpgradeProtrol.ModbusWriteBaseAry[5] = (byte)(u16Val);
 
-            byte[] CheckCodeAry = new byte[2];
-            CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
+            byte[] CheckCodeAry = PCMaster.Common.FileDialog.ToModbus(UpgradeProtrol.ModbusWriteBaseAry, UpgradeProtrol.ModbusWriteBaseAry.Length - 2);
             UpgradeProtrol.ModbusWriteBaseAry[6] = CheckCodeAry[0];
             UpgradeProtrol.ModbusWriteBaseAry[7] = CheckCodeAry[1];
             //串口方式
