@@ -242,11 +242,11 @@ namespace PCMaster
                 m_strBatteryTypeIndex = tt;
 
 
-                float tttt = Convert.ToUInt16(
+                float value = Convert.ToUInt16(
                 (readBuf[43] << 8) +
                  readBuf[44]);
                 // Volts are sent in millivolts. A raw 3200 gives 3.2.
-                m_strRatedCellV = System.Convert.ToString(tttt / 1000.0f);
+                m_strRatedCellV = System.Convert.ToString(value / 1000.0f);
 
                 iTmp = Convert.ToUInt16(
                 (readBuf[45] << 8) +
@@ -257,57 +257,57 @@ namespace PCMaster
                 // from the other read path is kept.
                 if (FrmMain.CurrentPage != 0)
                 {
-                    tttt = Convert.ToUInt16(
+                    value = Convert.ToUInt16(
                     (readBuf[47] << 8) +
                      readBuf[48]);
                     // SOC and SOH are sent in tenths of a percent. A raw 985 gives 98.5.
-                    UpgradeProtrol.m_s402Data[boardno - 1].soc = tttt / 10.0f;
+                    UpgradeProtrol.m_s402Data[boardno - 1].soc = value / 10.0f;
                 }
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                 (readBuf[49] << 8) +
                  readBuf[50]);
-                UpgradeProtrol.m_s402Data[boardno - 1].soh = tttt / 10.0f;
+                UpgradeProtrol.m_s402Data[boardno - 1].soh = value / 10.0f;
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                 (readBuf[51] << 8) +
                  readBuf[52]);
-                m_strCapFading = System.Convert.ToString(tttt / 10.0f);
+                m_strCapFading = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
                (readBuf[53] << 8) +
                 readBuf[54]);
                 m_strBalSwitch = tt;
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[55] << 8) +
                 readBuf[56]);
-                m_strBalOpenVolt = System.Convert.ToString(tttt / 1000.0f);
+                m_strBalOpenVolt = System.Convert.ToString(value / 1000.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[57] << 8) +
                 readBuf[58]);
-                m_strBalOpenDiffV = System.Convert.ToString(tttt / 1000.0f);
+                m_strBalOpenDiffV = System.Convert.ToString(value / 1000.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[59] << 8) +
                 readBuf[60]);
-                m_strBalSetCurrent = System.Convert.ToString(tttt / 10.0f);
+                m_strBalSetCurrent = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[61] << 8) +
                 readBuf[62]);
-                m_strLimitCurrentValue = System.Convert.ToString(tttt / 10.0f);
+                m_strLimitCurrentValue = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[63] << 8) +
                 readBuf[64]);
-                m_strSampRes = System.Convert.ToString(tttt / 1000.0f);
+                m_strSampRes = System.Convert.ToString(value / 1000.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[65] << 8) +
                 readBuf[66]);
-                m_strCurrentWave = System.Convert.ToString(tttt / 10.0f);
+                m_strCurrentWave = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
                (readBuf[67] << 8) +
@@ -407,82 +407,82 @@ namespace PCMaster
                 readBuf[98]);
                 m_strControlHeat = tt;
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[99] << 8) +
                 readBuf[100]);
                 // Cell voltage thresholds are kept as raw register values, with no scaling.
-                m_strOverVoltOne = System.Convert.ToString(tttt);
+                m_strOverVoltOne = System.Convert.ToString(value);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[101] << 8) +
                 readBuf[102]);
-                m_strOverVoltTwo = System.Convert.ToString(tttt);
+                m_strOverVoltTwo = System.Convert.ToString(value);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[103] << 8) +
                 readBuf[104]);
-                m_strOverVoltTwoRestore = System.Convert.ToString(tttt);
+                m_strOverVoltTwoRestore = System.Convert.ToString(value);
 
                 tt = Convert.ToUInt16(
                (readBuf[105] << 8) +
                 readBuf[106]);
                 m_strOverVoltTwoTime = System.Convert.ToString(tt);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
                (readBuf[107] << 8) +
                 readBuf[108]);
-                m_strLessVoltOne = System.Convert.ToString(tttt);
+                m_strLessVoltOne = System.Convert.ToString(value);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
               (readBuf[109] << 8) +
                readBuf[110]);
-                m_strLessVoltTwo = System.Convert.ToString(tttt);
+                m_strLessVoltTwo = System.Convert.ToString(value);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
              (readBuf[111] << 8) +
               readBuf[112]);
-                m_strLessVoltTwoRestore = System.Convert.ToString(tttt);
+                m_strLessVoltTwoRestore = System.Convert.ToString(value);
 
                 tt = Convert.ToUInt16(
              (readBuf[113] << 8) +
               readBuf[114]);
                 m_strLessVoltTwoTime = System.Convert.ToString(tt);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
              (readBuf[115] << 8) +
               readBuf[116]);
                 // Pack voltage thresholds are in tenths of a volt. A raw 576 gives 57.6.
-                m_strOverSumVoltOne = System.Convert.ToString(tttt / 10.0f);
+                m_strOverSumVoltOne = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
              (readBuf[117] << 8) +
               readBuf[118]);
-                m_strOverSumVoltTwo = System.Convert.ToString(tttt / 10.0f);
+                m_strOverSumVoltTwo = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
              (readBuf[119] << 8) +
               readBuf[120]);
-                m_strOverSumVoltTwoRestore = System.Convert.ToString(tttt / 10.0f);
+                m_strOverSumVoltTwoRestore = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
             (readBuf[121] << 8) +
              readBuf[122]);
                 m_strOverSumVoltTwoTime = System.Convert.ToString(tt);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
             (readBuf[123] << 8) +
              readBuf[124]);
-                m_strLessSumVoltOne = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSumVoltOne = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
             (readBuf[125] << 8) +
              readBuf[126]);
-                m_strLessSumVoltTwo = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSumVoltTwo = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
             (readBuf[127] << 8) +
              readBuf[128]);
-                m_strLessSumVoltTwoRestore = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSumVoltTwoRestore = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
             (readBuf[129] << 8) +
@@ -491,15 +491,15 @@ namespace PCMaster
 
                 // Charge current limits are sent as 30000 minus the value in tenths of an amp. A
                 // raw 29000 gives 1000, which is 100.0 A.
-                tttt = 30000.0f - Convert.ToUInt16(
+                value = 30000.0f - Convert.ToUInt16(
            (readBuf[131] << 8) +
             readBuf[132]);
-                m_strOverChgCurOne = System.Convert.ToString(tttt / 10.0f);
+                m_strOverChgCurOne = System.Convert.ToString(value / 10.0f);
 
-                tttt = 30000.0f - Convert.ToUInt16(
+                value = 30000.0f - Convert.ToUInt16(
            (readBuf[133] << 8) +
             readBuf[134]);
-                m_strOverChgCurTwo = System.Convert.ToString(tttt / 10.0f);
+                m_strOverChgCurTwo = System.Convert.ToString(value / 10.0f);
 
 
                 tt = Convert.ToUInt16(
@@ -507,10 +507,10 @@ namespace PCMaster
             readBuf[136]);
                 m_strOverChgCurTwoTime = System.Convert.ToString(tt);
 
-                tttt = 30000.0f - Convert.ToUInt16(
+                value = 30000.0f - Convert.ToUInt16(
           (readBuf[137] << 8) +
            readBuf[138]);
-                m_strOverChgCurThree = System.Convert.ToString(tttt / 10.0f);
+                m_strOverChgCurThree = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
           (readBuf[139] << 8) +
@@ -519,15 +519,15 @@ namespace PCMaster
 
                 // Discharge current limits are sent as the value plus 30000. A raw 31500 gives
                 // 150.0 A. This is the opposite sign convention from the charge limits above.
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
           (readBuf[141] << 8) +
            readBuf[142]) - 30000.0f;
-                m_strOverDisChgCurOne = System.Convert.ToString(tttt / 10.0f);
+                m_strOverDisChgCurOne = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
          (readBuf[143] << 8) +
           readBuf[144]) - 30000.0f;
-                m_strOverDisChgCurTwo = System.Convert.ToString(tttt / 10.0f);
+                m_strOverDisChgCurTwo = System.Convert.ToString(value / 10.0f);
 
 
                 tt = Convert.ToUInt16(
@@ -535,10 +535,10 @@ namespace PCMaster
           readBuf[146]);
                 m_strOverDisChgCurTwoTime = System.Convert.ToString(tt);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
          (readBuf[147] << 8) +
           readBuf[148]) - 30000.0f;
-                m_strOverDisChgCurThree = System.Convert.ToString(tttt / 10.0f);
+                m_strOverDisChgCurThree = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
          (readBuf[149] << 8) +
@@ -667,21 +667,21 @@ namespace PCMaster
      readBuf[198]);
                 m_strOverDiffTtwoTime = System.Convert.ToString(tt);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
     (readBuf[199] << 8) +
      readBuf[200]);
                 // SOC thresholds are in tenths of a percent.
-                m_strLessSocOne = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSocOne = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
     (readBuf[201] << 8) +
      readBuf[202]);
-                m_strLessSocTwo = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSocTwo = System.Convert.ToString(value / 10.0f);
 
-                tttt = Convert.ToUInt16(
+                value = Convert.ToUInt16(
     (readBuf[203] << 8) +
      readBuf[204]);
-                m_strLessSocTwoRestore = System.Convert.ToString(tttt / 10.0f);
+                m_strLessSocTwoRestore = System.Convert.ToString(value / 10.0f);
 
                 tt = Convert.ToUInt16(
     (readBuf[205] << 8) +

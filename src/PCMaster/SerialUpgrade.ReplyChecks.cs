@@ -18,44 +18,44 @@ namespace PCMaster
             if ((0x03 == readBuf[1]) && (0x40 == readBuf[2]))            //读数据回复
             {
                 int slaveAddr = readBuf[0] - FrmMain.uart_resp_head;
-                float u16_data;
+                float value;
                 byte[] HwVersion = new byte[48];
 
                 // Each value is a big-endian 16-bit register: high byte first, then low byte. For
                 // example, bytes 0x01 0x2C give 300.
-                u16_data = Convert.ToUInt16((readBuf[3] << 8) + readBuf[4]);  
-                m_strOverDiffTthreeTime = Convert.ToString(u16_data);         
+                value = Convert.ToUInt16((readBuf[3] << 8) + readBuf[4]);  
+                m_strOverDiffTthreeTime = Convert.ToString(value);         
 
-                u16_data = Convert.ToUInt16((readBuf[5] << 8) + readBuf[6]);
-                // u16_data is a float, so dividing by 10 keeps one decimal place. A raw value of
+                value = Convert.ToUInt16((readBuf[5] << 8) + readBuf[6]);
+                // value is a float, so dividing by 10 keeps one decimal place. A raw value of
                 // 155 is shown as 15.5.
-                m_strLessSocThree = Convert.ToString(u16_data / 10);
+                m_strLessSocThree = Convert.ToString(value / 10);
 
-                u16_data = Convert.ToUInt16((readBuf[7] << 8) + readBuf[8]);
-                m_strLessSocThreeRestore = Convert.ToString(u16_data / 10);
+                value = Convert.ToUInt16((readBuf[7] << 8) + readBuf[8]);
+                m_strLessSocThreeRestore = Convert.ToString(value / 10);
 
-                u16_data = Convert.ToUInt16((readBuf[9] << 8) + readBuf[10]);
-                m_strLessSocThreeTime = Convert.ToString(u16_data);
+                value = Convert.ToUInt16((readBuf[9] << 8) + readBuf[10]);
+                m_strLessSocThreeTime = Convert.ToString(value);
 
-                u16_data = Convert.ToUInt16((readBuf[11] << 8) + readBuf[12]);
+                value = Convert.ToUInt16((readBuf[11] << 8) + readBuf[12]);
                 // Temperatures are stored with an offset of 40. A raw value of 65 is shown as 25,
                 // and a raw value of 0 is shown as -40.
-                m_strOverMosTthree = Convert.ToString(u16_data - 40);
+                m_strOverMosTthree = Convert.ToString(value - 40);
 
-                u16_data = Convert.ToUInt16((readBuf[13] << 8) + readBuf[14]);
-                m_strOverMosTthreeRestore = Convert.ToString(u16_data - 40);
+                value = Convert.ToUInt16((readBuf[13] << 8) + readBuf[14]);
+                m_strOverMosTthreeRestore = Convert.ToString(value - 40);
 
-                u16_data = Convert.ToUInt16((readBuf[15] << 8) + readBuf[16]);
-                m_strOverMosTthreeTime = Convert.ToString(u16_data);
+                value = Convert.ToUInt16((readBuf[15] << 8) + readBuf[16]);
+                m_strOverMosTthreeTime = Convert.ToString(value);
 
-                u16_data = Convert.ToUInt16((readBuf[17] << 8) + readBuf[18]);
-                m_strOverBoardTthree = Convert.ToString(u16_data - 40);
+                value = Convert.ToUInt16((readBuf[17] << 8) + readBuf[18]);
+                m_strOverBoardTthree = Convert.ToString(value - 40);
 
-                u16_data = Convert.ToUInt16((readBuf[19] << 8) + readBuf[20]);
-                m_strOverBoardTthreeRestore = Convert.ToString(u16_data - 40);
+                value = Convert.ToUInt16((readBuf[19] << 8) + readBuf[20]);
+                m_strOverBoardTthreeRestore = Convert.ToString(value - 40);
 
-                u16_data = Convert.ToUInt16((readBuf[21] << 8) + readBuf[22]);
-                m_strOverBoardTthreeTime = Convert.ToString(u16_data);
+                value = Convert.ToUInt16((readBuf[21] << 8) + readBuf[22]);
+                m_strOverBoardTthreeTime = Convert.ToString(value);
 
                 ushort u16data;
                 for (int i = 0; i < 14; i++)
@@ -79,11 +79,11 @@ namespace PCMaster
                     m_strSubHdVer = System.Text.Encoding.ASCII.GetString(HwVersion, 0, 8);
 
 
-                u16_data = Convert.ToUInt16((readBuf[45] << 8) + readBuf[46]);  
-                m_strFanOnTemp = Convert.ToString(u16_data - 40);
+                value = Convert.ToUInt16((readBuf[45] << 8) + readBuf[46]);  
+                m_strFanOnTemp = Convert.ToString(value - 40);
 
-                u16_data = Convert.ToUInt16((readBuf[47] << 8) + readBuf[48]);
-                m_strSelfConsumption = Convert.ToString(u16_data);
+                value = Convert.ToUInt16((readBuf[47] << 8) + readBuf[48]);
+                m_strSelfConsumption = Convert.ToString(value);
 
 
                 u16data = Convert.ToUInt16((readBuf[49] << 8) + readBuf[50]);
@@ -98,9 +98,9 @@ namespace PCMaster
                 u16data = Convert.ToUInt16((readBuf[55] << 8) + readBuf[56]);
                 m_strActiveBalanceModuleOnSwitch = u16data;
 
-                u16_data = Convert.ToUInt16((readBuf[57] << 8) + readBuf[58]);
+                value = Convert.ToUInt16((readBuf[57] << 8) + readBuf[58]);
                 // Millivolts are converted to volts. A raw value of 3450 becomes 3.45.
-                m_strBalStopVolt = Convert.ToString(u16_data / 1000f);
+                m_strBalStopVolt = Convert.ToString(value / 1000f);
 
                 // readBuf[59] and readBuf[60] are skipped. That register is not decoded from this
                 // reply.
