@@ -201,18 +201,18 @@ namespace PCMaster
             }
             for (; i < lbox_AdditionalBT.Items.Count; i++)
             {
-                string nn = lbox_AdditionalBT.Items[i].ToString();
+                string filterName = lbox_AdditionalBT.Items[i].ToString();
                 // An entry containing "*" matches as a prefix: only the text before the first "*"
                 // is compared. For example, "DL-*" accepts "DL-100". Other entries must match the
                 // whole name exactly.
-                if (nn.Contains("*"))
+                if (filterName.Contains("*"))
                 {
-                    if (name.StartsWith(nn.Split('*')[0]))
+                    if (name.StartsWith(filterName.Split('*')[0]))
                     {
                         return true;
                     }
                 }
-                else if (nn.Equals(name))
+                else if (filterName.Equals(name))
                     return true;
 
             }
