@@ -48,8 +48,8 @@ namespace PCMaster
         public static byte uart_resp_head = 0x50;
         public static bool startRuntimeLog = false;
         private static int m_CommStus = (int)UpgradeProtrol.CommunicationType.COMM_DISCONNECT;
-        private static int m_CommBtStus = (int)UpgradeProtrol.BT_DISCONNECT;
-        private static int m_CommUdpStus = (int)UpgradeProtrol.UDP_DISCONNECT;
+        private static int m_CommBtStus = UpgradeProtrol.BT_DISCONNECT;
+        private static int m_CommUdpStus = UpgradeProtrol.UDP_DISCONNECT;
         private static bool m_OffLine = false;
         private static int m_FileTransferIntervalTime = 0;
         private static int m_UpgradeVersion = 1; //1-normal version, 2-bidirectional communication, 0-old version
@@ -120,13 +120,13 @@ namespace PCMaster
             get { return m_CommUdpStus; }
             set { m_CommUdpStus = value; }
         }
-        private int m_BtConnectStatus = (int)UpgradeProtrol.BT_DISCONNECT;
+        private int m_BtConnectStatus = UpgradeProtrol.BT_DISCONNECT;
         public int BtConnectStatus
         {
             get { return m_BtConnectStatus; }
             set { m_BtConnectStatus = value; }
         }
-        private int m_UdpConnectStatus = (int)UpgradeProtrol.UDP_DISCONNECT;
+        private int m_UdpConnectStatus = UpgradeProtrol.UDP_DISCONNECT;
         public int UdpConnectStatus
         {
             get { return m_UdpConnectStatus; }
@@ -492,7 +492,7 @@ namespace PCMaster
                     // succeeded or after 3 passes without a reply, which count as a failure and
                     // are retried. For UpgradeVersion 0 and 2, a frame is sent on every pass
                     // without waiting.
-                    if (m_CommUdpStus == (int)UpgradeProtrol.UDP_CONNECT)
+                    if (m_CommUdpStus == UpgradeProtrol.UDP_CONNECT)
                     {
                         m_FrmUdpCommSet.UpgradeTimeCount++;
                         if (m_FrmUdpCommSet.UpgradeTimeCount >= 3)
@@ -507,7 +507,7 @@ namespace PCMaster
                             m_FrmCommSet.UpgradeProc();
                         }
                     }
-                    else if (m_CommBtStus == (int)UpgradeProtrol.BT_CONNECT)
+                    else if (m_CommBtStus == UpgradeProtrol.BT_CONNECT)
                     {
                         m_FrmBtCommSet.UpgradeTimeCount++;
                         if (m_FrmBtCommSet.UpgradeTimeCount >= 3)
@@ -539,9 +539,9 @@ namespace PCMaster
                 // The pause per pass depends on the link: 150 ms UDP, 250 ms Bluetooth (300 ms
                 // when BLE fragmenting), 15 ms serial, 20 ms CAN. With UDP, 3 passes give about
                 // 450 ms before the retry.
-                if (m_CommUdpStus == (int)UpgradeProtrol.UDP_CONNECT)
+                if (m_CommUdpStus == UpgradeProtrol.UDP_CONNECT)
                     Thread.Sleep(150);
-                else if (m_CommBtStus == (int)UpgradeProtrol.BT_CONNECT)
+                else if (m_CommBtStus == UpgradeProtrol.BT_CONNECT)
                 {
                     if (m_FrmBtCommSet.m_BleTools.IsFragment)
                         Thread.Sleep(300);
@@ -587,13 +587,13 @@ namespace PCMaster
         {
             if (IsSerialPortConnected())
             {
-                if (GetCommUdpStatus() == (int)UpgradeProtrol.UDP_CONNECT)
+                if (GetCommUdpStatus() == UpgradeProtrol.UDP_CONNECT)
                 {
                     menu_comset.BackColor = Color.FromArgb(200, 200, 200);
                     menu_bluetooth.BackColor = Color.FromArgb(200, 200, 200);
                     menu_udp.BackColor = Color.Lime;
                 }
-                else if (GetCommBtStatus() == (int)UpgradeProtrol.BT_CONNECT)
+                else if (GetCommBtStatus() == UpgradeProtrol.BT_CONNECT)
                 {
                     menu_udp.BackColor = Color.FromArgb(200, 200, 200);
                     menu_comset.BackColor = Color.FromArgb(200, 200, 200);
@@ -655,7 +655,7 @@ namespace PCMaster
         /// </summary>
         private void timer_inner_Tick(Object sender, EventArgs e)
         {
-            if (GetCommUdpStatus() == (int)UpgradeProtrol.UDP_CONNECT)
+            if (GetCommUdpStatus() == UpgradeProtrol.UDP_CONNECT)
             {
                 m_FrmUdpCommSet.SendTimeCount++;
                 if (m_FrmUdpCommSet.SendTimeCount >= 10)
@@ -671,7 +671,7 @@ namespace PCMaster
                 if (m_FrmUdpCommSet.SendReceiveStatus == (ushort)UpgradeProtrol.SendRecvStatus.DATA_TRANSFER_SUCCESS)
                     m_FrmCommSet.SendMsgProc();
             }
-            else if (GetCommBtStatus() == (int)UpgradeProtrol.BT_CONNECT)
+            else if (GetCommBtStatus() == UpgradeProtrol.BT_CONNECT)
             {
                 m_FrmBtCommSet.SendTimeCount++;
                 if (m_FrmBtCommSet.SendTimeCount >= 10)
@@ -828,11 +828,11 @@ namespace PCMaster
                     else if (UpgradeProtrol.serial_port_type == (int)UpgradeProtrol.Serial_port_type.UART_232)
                     {
                         // For UART_232 with Bluetooth connected, the text is left as it was.
-                        if (GetCommUdpStatus() == (int)UpgradeProtrol.UDP_CONNECT)
+                        if (GetCommUdpStatus() == UpgradeProtrol.UDP_CONNECT)
                         {
                             lbl_CommState.Text = "UDP Offline";
                         }
-                        else if (GetCommBtStatus() != (int)UpgradeProtrol.BT_CONNECT)
+                        else if (GetCommBtStatus() != UpgradeProtrol.BT_CONNECT)
                         {
                             lbl_CommState.Text = "UART Offline";
                         }
@@ -1117,12 +1117,12 @@ namespace PCMaster
                     }
                     else if (CommStus == 1)
                     {
-                        if (GetCommUdpStatus() == (int)UpgradeProtrol.UDP_CONNECT)
+                        if (GetCommUdpStatus() == UpgradeProtrol.UDP_CONNECT)
                         {
                             lbl_CommState.Text = "UDP";
                             uart_type_display_delay = false;
                         }
-                        else if (GetCommBtStatus() == (int)UpgradeProtrol.BT_CONNECT)
+                        else if (GetCommBtStatus() == UpgradeProtrol.BT_CONNECT)
                         {
                             lbl_CommState.Text = "Bluetooth";
                             uart_type_display_delay = false;

@@ -5,7 +5,7 @@ namespace PCMaster
 {
     public partial class FrmParallel : Form
     {
-		public static bool[] parallel_ONline_state = new bool[(int)UpgradeProtrol.BoardMaxNumber];
+		public static bool[] parallel_ONline_state = new bool[UpgradeProtrol.BoardMaxNumber];
 
 		/// <summary>
 		/// Fixed at 32 entries, not sized by BoardMaxNumber like the other per-board arrays.
@@ -20,6 +20,6 @@ namespace PCMaster
 
 		public static int ParalleSendSearchCount = 0;
 
-		public static int[] parallelCanConnTimeOut = new int[(int)UpgradeProtrol.BoardMaxNumber];
+		public static int[] parallelCanConnTimeOut = new int[UpgradeProtrol.BoardMaxNumber];
     }
 }
