@@ -37,10 +37,9 @@ namespace PCMaster
             // dropped.
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
-                UInt16 HVertoapptimes = 0;//v2app跳转次数 
                 // The window receives message 5920 with the first data byte as wParam and the jump
                 // count, always 0 here, as lParam.
-                Win32API.PostMessage(UpgradeProtrol.m_hwnd, 5920, (int)msg.Data[0], (int)HVertoapptimes);
+                Win32API.PostMessage(UpgradeProtrol.m_hwnd, 5920, (int)msg.Data[0], 0);
 
             }
         }
