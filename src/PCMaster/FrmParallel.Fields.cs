@@ -7,14 +7,11 @@ namespace PCMaster
     {
 		public static bool[] parallel_ONline_state = new bool[UpgradeProtrol.BoardMaxNumber];
 
-		/// <summary>
-		/// Fixed at 32 entries, not sized by BoardMaxNumber like the other per-board arrays.
-		/// </summary>
-		public static int[] parallelOnlineState = new int[32];
+		public static int[] parallelOnlineState = new int[UpgradeProtrol.BoardMaxNumber];
 
 		public static int ParalleConnectedCount = 0;
 
-		public static int LastIndex = 32;
+		public static int LastIndex = UpgradeProtrol.BoardMaxNumber;
 
 		public static int ParalleOnlineMaxCount = 0;
 

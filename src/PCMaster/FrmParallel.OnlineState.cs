@@ -19,8 +19,8 @@ namespace PCMaster
         {
             // Both counters are set to the full 32 units rather than to the number of units
             // actually found.
-            UpgradeProtrol.PC_StatisticsOnLineNum = 32;
-            UpgradeProtrol.PC_StatisticsMaxNum = 32;
+            UpgradeProtrol.PC_StatisticsOnLineNum = UpgradeProtrol.BoardMaxNumber;
+            UpgradeProtrol.PC_StatisticsMaxNum = UpgradeProtrol.BoardMaxNumber;
 
             // The state labels must be emptied here. An empty state label is the condition
             // `SetParallelState` uses to leave a unit untouched.
@@ -816,7 +816,7 @@ namespace PCMaster
                 MaxNum = 20;
             }
             // A pack whose counter reaches MaxNum without a reply (Show0x402/406/409Data reset it) goes offline.
-            for (int i = 0; i < 32; i++)
+            for (int i = 0; i < UpgradeProtrol.BoardMaxNumber; i++)
             {
                 if (++parallelConnTimeOut[i] >= MaxNum)
                 {

@@ -423,7 +423,7 @@ namespace PCMaster
                     // The online display is refreshed only once ParalleSendSearchCount reaches
                     // this threshold. The threshold is 2 while PC_StatisticsMaxNum is still 32 and
                     // 5 otherwise, so the first pass over all boards is evaluated sooner.
-                    if (UpgradeProtrol.PC_StatisticsMaxNum == 32) Count = 2; else Count = 5;
+                    if (UpgradeProtrol.PC_StatisticsMaxNum == UpgradeProtrol.BoardMaxNumber) Count = 2; else Count = 5;
                     if (ParalleSendSearchCount >= Count)
                     {
                         ParalleSendSearchCount = 0;
@@ -446,7 +446,7 @@ namespace PCMaster
                         // While the maximum is still 32, it is replaced by the highest board
                         // number seen online. With boards 1, 2 and 5 replying it becomes 5. With
                         // none replying it becomes 0.
-                        if (UpgradeProtrol.PC_StatisticsMaxNum == 32) UpgradeProtrol.PC_StatisticsMaxNum = (byte)RadioCount;
+                        if (UpgradeProtrol.PC_StatisticsMaxNum == UpgradeProtrol.BoardMaxNumber) UpgradeProtrol.PC_StatisticsMaxNum = (byte)RadioCount;
 
                         // A count above 1 reported in m_s412Data.OnlineNum takes priority.
                         // Otherwise the number of boards that replied during this pass is used.

@@ -682,7 +682,7 @@ namespace PCMaster
             // Board numbers from 0 to 32 are accepted. A text that fails to parse is forced to -1
             // so it fails this check. Fractions are truncated by the casts, so 3.7 is written as 3
             // both in the CAN byte and in the Modbus register value.
-            if ((result < 0) || (result > 32))
+            if ((result < 0) || (result > UpgradeProtrol.BoardMaxNumber))
             {
                 Btn_0x1800Data.BackColor = btnFailedColor;
             }

@@ -59,8 +59,8 @@ namespace PCMaster
         public static byte[] ModbusUpgradeBaseAry = new byte[1100];
 
         public static byte PercentAddr;
-        public static byte PC_StatisticsMaxNum = 32;
-        public static byte PC_StatisticsOnLineNum = 32;
+        public static byte PC_StatisticsMaxNum = BoardMaxNumber;
+        public static byte PC_StatisticsOnLineNum = BoardMaxNumber;
 
         public static int serial_port_type;
         public static int m_timeoutTime;
