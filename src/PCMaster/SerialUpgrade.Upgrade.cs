@@ -69,7 +69,7 @@ namespace PCMaster
                         else if (RecvF02TimeOutCnt > 0 && ++RecvF02TimeOutCnt > UpgradeAckTimeOut)
                         {
                             if (++lineErrCount > UpgradeMaxRetry)
-                                UpgradeFail(0x05A4);
+                                UpgradeFail((int)UpgradeProtrol.uartIndicator.UPGRADE_WRITE_FLASH_ACK);
                             else
                                 SendModbusBinFileData();
                         }
@@ -84,7 +84,7 @@ namespace PCMaster
                             Thread.Sleep(FrmMain.FileTransferIntervalTime);
                     }
                     else if (++m_UpragdeFinishRecvTimeOutCnt > UpgradeAckTimeOut * (UpgradeMaxRetry + 1))
-                        UpgradeFail(0x05A4);
+                        UpgradeFail((int)UpgradeProtrol.uartIndicator.UPGRADE_WRITE_FLASH_ACK);
                     break;
 
                 case E_UPGRADE_STEP.BIN_SEND_FILE_CMD_ACK:
