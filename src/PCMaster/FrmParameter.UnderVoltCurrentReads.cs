@@ -24,7 +24,7 @@ namespace PCMaster
 					// is still cleared.
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414777472u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18B90080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
@@ -32,8 +32,8 @@ namespace PCMaster
 					// The same payload values recur across groups (for example in SendMessage_TUV2
 					// and SendMessage_OCC2). Only the frame ID passed with them separates the
 					// groups.
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -109,13 +109,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414843008u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BA0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712227u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0223u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -186,13 +186,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414908544u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BB0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712226u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0222u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -215,8 +215,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712241u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0231u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -235,8 +235,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712243u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0233u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -255,8 +255,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712242u;
-					SendCanData_ProcSignal(380764288u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0232u;
+					SendCanData_ProcSignal(0x16B20080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -323,13 +323,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(414974080u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BC0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712209u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0211u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -396,13 +396,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415039616u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BD0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -469,13 +469,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415105152u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BE0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712227u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0223u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -509,13 +509,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415170688u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18BF0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712226u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0222u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -534,8 +534,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712241u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0231u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -554,8 +554,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712243u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0233u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -574,8 +574,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712242u;
-					SendCanData_ProcSignal(380829824u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0232u;
+					SendCanData_ProcSignal(0x16B30080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -608,13 +608,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415236224u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C00080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712209u;
-					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0211u;
+					SendCanData_ProcSignal(0x16B40080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -660,13 +660,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415301760u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C10080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B40080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -690,13 +690,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415367296u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C20080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712226u;
-					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0222u;
+					SendCanData_ProcSignal(0x16B40080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -716,13 +716,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415432832u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C30080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712241u;
-					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0231u;
+					SendCanData_ProcSignal(0x16B40080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -742,13 +742,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415498368u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C40080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712242u;
-					SendCanData_ProcSignal(380895360u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0232u;
+					SendCanData_ProcSignal(0x16B40080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -768,13 +768,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415563904u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C50080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712209u;
-					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0211u;
+					SendCanData_ProcSignal(0x16B50080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -794,13 +794,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415629440u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C60080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B50080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -820,13 +820,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415694976u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C70080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712226u;
-					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0222u;
+					SendCanData_ProcSignal(0x16B50080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -846,13 +846,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415760512u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C80080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712241u;
-					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0231u;
+					SendCanData_ProcSignal(0x16B50080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -872,13 +872,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415826048u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18C90080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712242u;
-					SendCanData_ProcSignal(380960896u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0232u;
+					SendCanData_ProcSignal(0x16B50080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -898,13 +898,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415891584u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CA0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712209u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0211u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -924,13 +924,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(415957120u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CB0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -950,13 +950,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416022656u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CC0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712227u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0223u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -976,13 +976,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416088192u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CD0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712226u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0222u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1005,8 +1005,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712241u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0231u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1025,8 +1025,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712243u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0233u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1045,8 +1045,8 @@ namespace PCMaster
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712242u;
-					SendCanData_ProcSignal(381026432u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0232u;
+					SendCanData_ProcSignal(0x16B60080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1066,13 +1066,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416153728u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CE0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712209u;
-					SendCanData_ProcSignal(381091968u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0211u;
+					SendCanData_ProcSignal(0x16B70080u, 3, CAN_Send_Data);
 				}
 			}
 		}
@@ -1092,13 +1092,13 @@ namespace PCMaster
 				{
 					if (FrmMain.CommStus == 2)
 					{
-						SendCanData_ProcSignal(416219264u, 4, CAN_Send_Data);
+						SendCanData_ProcSignal(0x18CF0080u, 4, CAN_Send_Data);
 					}
 				}
 				else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02 && FrmMain.CommStus == 2)
 				{
-					CAN_Send_Data = 16712225u;
-					SendCanData_ProcSignal(381091968u, 3, CAN_Send_Data);
+					CAN_Send_Data = 0xFF0221u;
+					SendCanData_ProcSignal(0x16B70080u, 3, CAN_Send_Data);
 				}
 			}
 		}

@@ -50,9 +50,9 @@ namespace PCMaster
                     // Both BMS types get the same payload under different CAN IDs. Any other type
                     // sends nothing.
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403046528, sendData, 4);
+                        CAN_SendMsgFunc(0x18060080, sendData, 4);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369492096, sendData, 4);
+                        CAN_SendMsgFunc(0x16060080, sendData, 4);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -85,9 +85,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403112064, null, 0);
+                        CAN_SendMsgFunc(0x18070080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369557632, null, 0);
+                        CAN_SendMsgFunc(0x16070080, null, 0);
                     
                 }
             }
@@ -119,9 +119,9 @@ namespace PCMaster
                 if (tB_ActCap.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403177600, sendData, 4);
+                        CAN_SendMsgFunc(0x18080080, sendData, 4);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369623168, sendData, 4);
+                        CAN_SendMsgFunc(0x16080080, sendData, 4);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -152,9 +152,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403243136, null, 0);
+                        CAN_SendMsgFunc(0x18090080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369688704, null, 0);
+                        CAN_SendMsgFunc(0x16090080, null, 0);
                 }
             }
         }
@@ -186,9 +186,9 @@ namespace PCMaster
                 if (tB_ChgTotalAh.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403308672, sendData, 4);
+                        CAN_SendMsgFunc(0x180A0080, sendData, 4);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369754240, sendData, 4);                    
+                        CAN_SendMsgFunc(0x160A0080, sendData, 4);                    
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -219,9 +219,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403374208, null, 0);
+                        CAN_SendMsgFunc(0x180B0080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369819776, null, 0);
+                        CAN_SendMsgFunc(0x160B0080, null, 0);
                 }
             }
         }
@@ -253,9 +253,9 @@ namespace PCMaster
                 if (tB_DisTotalAh.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403439744, sendData, 4);
+                        CAN_SendMsgFunc(0x180C0080, sendData, 4);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369885312, sendData, 4);
+                        CAN_SendMsgFunc(0x160C0080, sendData, 4);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -286,9 +286,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403505280, null, 0);
+                        CAN_SendMsgFunc(0x180D0080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(369950848, null, 0);
+                        CAN_SendMsgFunc(0x160D0080, null, 0);
                 }
             }
         }
@@ -321,9 +321,9 @@ namespace PCMaster
                 if (tB_HeatStartTemp.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403570816, sendData , 1);
+                        CAN_SendMsgFunc(0x180E0080, sendData , 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370016384, sendData, 1);
+                        CAN_SendMsgFunc(0x160E0080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -355,9 +355,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403636352, null, 0);
+                        CAN_SendMsgFunc(0x180F0080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370081920, null, 0);
+                        CAN_SendMsgFunc(0x160F0080, null, 0);
                 }
             }
         }
@@ -388,9 +388,9 @@ namespace PCMaster
                 if (tB_HeatEndTemp.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403701888, sendData, 1);
+                        CAN_SendMsgFunc(0x18100080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370147456, sendData, 1);
+                        CAN_SendMsgFunc(0x16100080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -420,9 +420,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403767424, null, 0);
+                        CAN_SendMsgFunc(0x18110080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370212992, null, 0);
+                        CAN_SendMsgFunc(0x16110080, null, 0);
                 }
             }
         }
@@ -456,9 +456,9 @@ namespace PCMaster
                 if (tB_SampleResistor.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(403964032, sendData, 2);
+                        CAN_SendMsgFunc(0x18140080, sendData, 2);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370409600, sendData, 2);
+                        CAN_SendMsgFunc(0x16140080, sendData, 2);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -490,9 +490,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404029568, null, 0);
+                        CAN_SendMsgFunc(0x18150080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370475136, null, 0);
+                        CAN_SendMsgFunc(0x16150080, null, 0);
                 }
             }
         }
@@ -535,9 +535,9 @@ namespace PCMaster
                 if (cB_SleepTime.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404095104, sendData, 2);
+                        CAN_SendMsgFunc(0x18160080, sendData, 2);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370540672, sendData, 2);
+                        CAN_SendMsgFunc(0x16160080, sendData, 2);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -570,9 +570,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404095104, sendData, 2);
+                        CAN_SendMsgFunc(0x18160080, sendData, 2);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370540672, sendData, 2);
+                        CAN_SendMsgFunc(0x16160080, sendData, 2);
                 }
 
             }
@@ -600,9 +600,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404160640, null, 0);
+                        CAN_SendMsgFunc(0x18170080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370606208, null, 0);
+                        CAN_SendMsgFunc(0x16170080, null, 0);
                 }
             }
         }
@@ -633,9 +633,9 @@ namespace PCMaster
                 if (tB_WaveCurrent.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404226176, sendData, 1);
+                        CAN_SendMsgFunc(0x18180080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370671744, sendData, 1);
+                        CAN_SendMsgFunc(0x16180080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -665,9 +665,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404291712, null, 0);
+                        CAN_SendMsgFunc(0x18190080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370737280, null, 0);
+                        CAN_SendMsgFunc(0x16190080, null, 0);
                 }
             }
         }
@@ -690,9 +690,9 @@ namespace PCMaster
                 if (cB_BatteryType.SelectedIndex >= 0 && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404488320, sendData, 1);
+                        CAN_SendMsgFunc(0x181C0080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370933888, sendData, 1);
+                        CAN_SendMsgFunc(0x161C0080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -722,9 +722,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404553856, null, 0);
+                        CAN_SendMsgFunc(0x181D0080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(370999424, null, 0);
+                        CAN_SendMsgFunc(0x161D0080, null, 0);
                 }
             }
         }
@@ -753,9 +753,9 @@ namespace PCMaster
                 if (cB_KeyControl.SelectedIndex >= 0 && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404750464, sendData, 1);
+                        CAN_SendMsgFunc(0x18200080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371196032, sendData, 1);
+                        CAN_SendMsgFunc(0x16200080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -786,9 +786,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404816000, null, 0);
+                        CAN_SendMsgFunc(0x18210080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371261568, null, 0);
+                        CAN_SendMsgFunc(0x16210080, null, 0);
                 }
             }
         }
@@ -831,9 +831,9 @@ namespace PCMaster
                 if (tB_SOC.Text != "" && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404619392, sendData, 2);
+                        CAN_SendMsgFunc(0x181E0080, sendData, 2);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371064960, sendData, 2);
+                        CAN_SendMsgFunc(0x161E0080, sendData, 2);
                     
 
                 }
@@ -878,9 +878,9 @@ namespace PCMaster
                 if (cB_InverterBrand.SelectedIndex >= 0 && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404881536, sendData, 1);
+                        CAN_SendMsgFunc(0x18220080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371327104, sendData, 1);
+                        CAN_SendMsgFunc(0x16220080, sendData, 1);
                 }
 
             }
@@ -912,9 +912,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(404947072, null, 0);
+                        CAN_SendMsgFunc(0x18230080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371392640, null, 0);
+                        CAN_SendMsgFunc(0x16230080, null, 0);
                 }
             }
         }
@@ -937,9 +937,9 @@ namespace PCMaster
                 if (cB_InverterProtocol.SelectedIndex >= 0 && this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(405012608, sendData, 1);
+                        CAN_SendMsgFunc(0x18240080, sendData, 1);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371458176, sendData, 1);
+                        CAN_SendMsgFunc(0x16240080, sendData, 1);
                 }
             }
             else if (FrmMain.CommStus == 1)
@@ -969,9 +969,9 @@ namespace PCMaster
                 if (this.m_FatherFrm.IsUpgradeStepNull() == true)
                 {
                     if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_01)//BMS配置
-                        CAN_SendMsgFunc(405078144, null, 0);
+                        CAN_SendMsgFunc(0x18250080, null, 0);
                     else if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)//BMS配置
-                        CAN_SendMsgFunc(371523712, null, 0);
+                        CAN_SendMsgFunc(0x16250080, null, 0);
                 }
             }
         }
