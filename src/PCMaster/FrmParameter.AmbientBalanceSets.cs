@@ -57,9 +57,9 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            // Register 360 is 0x168, which is the address the ack step name
-                            // carries. Address and step must be changed together.
-                            setItem0x06.RegAddr = 360;
+                            // The address is the one the ack step name carries. Address and step
+                            // must be changed together.
+                            setItem0x06.RegAddr = 0x0168;
                             // The cast truncates any fractional part. For example, 85.6 degrees
                             // becomes 125.6 and is sent as 125. The range check keeps the result
                             // within UInt16.
@@ -83,7 +83,7 @@ namespace PCMaster
                         {
                             // Both BMS types use the same Modbus register for this parameter. Only
                             // the CAN encoding differs.
-                            setItem0x06.RegAddr = 360;
+                            setItem0x06.RegAddr = 0x0168;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x168_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -138,7 +138,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 361;
+                            setItem0x06.RegAddr = 0x0169;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x169_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -154,7 +154,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 361;
+                            setItem0x06.RegAddr = 0x0169;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x169_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -206,7 +206,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 362;
+                            setItem0x06.RegAddr = 0x016A;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16A_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -223,7 +223,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 362;
+                            setItem0x06.RegAddr = 0x016A;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16A_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -276,7 +276,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 363;
+                            setItem0x06.RegAddr = 0x016B;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16B_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -292,7 +292,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 363;
+                            setItem0x06.RegAddr = 0x016B;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16B_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -344,7 +344,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 364;
+                            setItem0x06.RegAddr = 0x016C;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16C_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -360,7 +360,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 364;
+                            setItem0x06.RegAddr = 0x016C;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16C_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -410,7 +410,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 365;
+                            setItem0x06.RegAddr = 0x016D;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16D_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -424,7 +424,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 365;
+                            setItem0x06.RegAddr = 0x016D;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16D_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -482,7 +482,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 282;
+                            setItem0x06.RegAddr = 0x011A;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x11A_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -496,7 +496,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 282;
+                            setItem0x06.RegAddr = 0x011A;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x11A_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -553,7 +553,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 283;
+                            setItem0x06.RegAddr = 0x011B;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x11B_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -567,7 +567,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 283;
+                            setItem0x06.RegAddr = 0x011B;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x11B_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -618,7 +618,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 366;
+                            setItem0x06.RegAddr = 0x016E;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16E_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -632,7 +632,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 366;
+                            setItem0x06.RegAddr = 0x016E;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16E_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -684,7 +684,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 367;
+                            setItem0x06.RegAddr = 0x016F;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16F_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -698,7 +698,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 367;
+                            setItem0x06.RegAddr = 0x016F;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x16F_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -751,9 +751,9 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            // Register 451 is 0x1C3, which matches the ack step. Registers
-                            // 451..453 hold value, release and delay.
-                            setItem0x06.RegAddr = 451;
+                            // The address matches the ack step. Registers 0x1C3..0x1C5 hold
+                            // value, release and delay.
+                            setItem0x06.RegAddr = 0x01C3;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C3_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -792,7 +792,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 452;
+                            setItem0x06.RegAddr = 0x01C4;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C4_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -830,7 +830,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 453;
+                            setItem0x06.RegAddr = 0x01C5;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C5_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -875,7 +875,7 @@ namespace PCMaster
                         {
                             // Pack over-voltage uses registers 457..459 (0x1C9..0x1CB), not the
                             // ones right after the cell values.
-                            setItem0x06.RegAddr = 457;
+                            setItem0x06.RegAddr = 0x01C9;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C9_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -915,7 +915,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 458;
+                            setItem0x06.RegAddr = 0x01CA;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1CA_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -954,7 +954,7 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            setItem0x06.RegAddr = 459;
+                            setItem0x06.RegAddr = 0x01CB;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1CB_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -995,9 +995,9 @@ namespace PCMaster
                         }
                         else if (FrmMain.CommStus == 1)
                         {
-                            // Register 454 (0x1C6) sits between the cell over-voltage block and
+                            // Register 0x1C6 sits between the cell over-voltage block and
                             // the pack over-voltage block.
-                            setItem0x06.RegAddr = 454;
+                            setItem0x06.RegAddr = 0x01C6;
                             setItem0x06.u16Val = (UInt16)value;
                             setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C6_ACK;
                             m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);

@@ -59,7 +59,7 @@ namespace PCMaster
                         // RegAddr and the step name must name the same register, because 455
                         // decimal is 0x1C7. If one is changed without the other, the write and the
                         // acknowledgement it waits for no longer match.
-                        this.setItem0x06.RegAddr = 455;
+                        this.setItem0x06.RegAddr = 0x01C7;
                         // Values inside 1200..5000 fit in 16 bits, so this cast only drops the
                         // fraction.
                         this.setItem0x06.u16Val = (ushort)num;
@@ -104,7 +104,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 456 = 0x1C8.
-                        this.setItem0x06.RegAddr = 456;
+                        this.setItem0x06.RegAddr = 0x01C8;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1C8_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -150,7 +150,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 460 = 0x1CC.
-                        this.setItem0x06.RegAddr = 460;
+                        this.setItem0x06.RegAddr = 0x01CC;
                         // The fraction is dropped after scaling, so 48.57 becomes 485.7 and is
                         // sent as 485.
                         this.setItem0x06.u16Val = (ushort)num;
@@ -194,7 +194,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 461 = 0x1CD.
-                        this.setItem0x06.RegAddr = 461;
+                        this.setItem0x06.RegAddr = 0x01CD;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1CD_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -233,7 +233,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 462 = 0x1CE.
-                        this.setItem0x06.RegAddr = 462;
+                        this.setItem0x06.RegAddr = 0x01CE;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1CE_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -280,7 +280,7 @@ namespace PCMaster
                     {
                         // 463 = 0x1CF. In this block the release register (464) sits between the
                         // value and the delay (465), unlike the button order.
-                        this.setItem0x06.RegAddr = 463;
+                        this.setItem0x06.RegAddr = 0x01CF;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1CF_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -319,7 +319,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 465 = 0x1D1, the delay register, one above the release register.
-                        this.setItem0x06.RegAddr = 465;
+                        this.setItem0x06.RegAddr = 0x01D1;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D1_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -361,7 +361,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 464 = 0x1D0.
-                        this.setItem0x06.RegAddr = 464;
+                        this.setItem0x06.RegAddr = 0x01D0;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D0_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -406,7 +406,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 466 = 0x1D2. Release is 467 and delay is 468.
-                        this.setItem0x06.RegAddr = 466;
+                        this.setItem0x06.RegAddr = 0x01D2;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D2_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -446,7 +446,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 468 = 0x1D4.
-                        this.setItem0x06.RegAddr = 468;
+                        this.setItem0x06.RegAddr = 0x01D4;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D4_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -487,7 +487,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 467 = 0x1D3.
-                        this.setItem0x06.RegAddr = 467;
+                        this.setItem0x06.RegAddr = 0x01D3;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D3_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -531,7 +531,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 469 = 0x1D5. Release is 470 and delay is 471.
-                        this.setItem0x06.RegAddr = 469;
+                        this.setItem0x06.RegAddr = 0x01D5;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D5_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -570,7 +570,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 471 = 0x1D7.
-                        this.setItem0x06.RegAddr = 471;
+                        this.setItem0x06.RegAddr = 0x01D7;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D7_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -611,7 +611,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 470 = 0x1D6.
-                        this.setItem0x06.RegAddr = 470;
+                        this.setItem0x06.RegAddr = 0x01D6;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D6_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -655,7 +655,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 472 = 0x1D8. Release is 473 and delay is 474.
-                        this.setItem0x06.RegAddr = 472;
+                        this.setItem0x06.RegAddr = 0x01D8;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D8_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -694,7 +694,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 474 = 0x1DA.
-                        this.setItem0x06.RegAddr = 474;
+                        this.setItem0x06.RegAddr = 0x01DA;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1DA_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -734,7 +734,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 473 = 0x1D9.
-                        this.setItem0x06.RegAddr = 473;
+                        this.setItem0x06.RegAddr = 0x01D9;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1D9_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -776,7 +776,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 475 = 0x1DB. Release is 476 and delay is 477.
-                        this.setItem0x06.RegAddr = 475;
+                        this.setItem0x06.RegAddr = 0x01DB;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1DB_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -814,7 +814,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 477 = 0x1DD.
-                        this.setItem0x06.RegAddr = 477;
+                        this.setItem0x06.RegAddr = 0x01DD;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1DD_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -854,7 +854,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 476 = 0x1DC.
-                        this.setItem0x06.RegAddr = 476;
+                        this.setItem0x06.RegAddr = 0x01DC;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1DC_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -896,7 +896,7 @@ namespace PCMaster
                     else if (FrmMain.CommStus == (int)E_COMM_PORT.RTU)
                     {
                         // 478 = 0x1DE.
-                        this.setItem0x06.RegAddr = 478;
+                        this.setItem0x06.RegAddr = 0x01DE;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1DE_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);
@@ -936,7 +936,7 @@ namespace PCMaster
                     {
                         // 480 = 0x1E0. This register is two above the protect value, matching the
                         // other delay registers.
-                        this.setItem0x06.RegAddr = 480;
+                        this.setItem0x06.RegAddr = 0x01E0;
                         this.setItem0x06.u16Val = (ushort)num;
                         this.setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1E0_ACK;
                         this.m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(this.setItem0x06);

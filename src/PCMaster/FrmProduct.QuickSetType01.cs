@@ -503,7 +503,7 @@ namespace PCMaster
             {
                 if (!string.IsNullOrWhiteSpace(tB_SelfConsumption.Text) && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 502;//0x1F6
+                    setItem0x06.RegAddr = 0x01F6;//0x1F6
                     // The ushort cast drops any fraction. For example, 30.7 is written as 30.
                     setItem0x06.u16Val = (ushort)currValue;
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1F6_ACK;
@@ -579,7 +579,7 @@ namespace PCMaster
             {
                 if (!string.IsNullOrWhiteSpace(tB_FanStartTemp.Text) && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 501;//0x1F5
+                    setItem0x06.RegAddr = 0x01F5;//0x1F5
                     // The Modbus register also receives the offset value, not the raw temperature.
                     setItem0x06.u16Val = (ushort)currValue;
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1F5_ACK;
@@ -686,7 +686,7 @@ namespace PCMaster
                     && !string.IsNullOrWhiteSpace(tB_BattaryPDateDay.Text)
                     && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x10.RegAddr = 297;//0x129
+                    setItem0x10.RegAddr = 0x0129;//0x129
                     setItem0x10.data = value;
                     // Three date bytes are written as 4 bytes, that is two registers. The fourth
                     // byte is the array's zero padding.
@@ -758,7 +758,7 @@ namespace PCMaster
             {
                 if (cB_LimitModule.SelectedIndex >= 0 && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 505;//0x1F9
+                    setItem0x06.RegAddr = 0x01F9;//0x1F9
                     // The Modbus value is the selected index itself. The same index-to-value
                     // mapping applies to the other module and protocol setters below.
                     setItem0x06.u16Val = value[0];
@@ -890,7 +890,7 @@ namespace PCMaster
             {
                 if (cB_ActiveBalanceModule.SelectedIndex >= 0 && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 506;//0x1FA
+                    setItem0x06.RegAddr = 0x01FA;//0x1FA
                     setItem0x06.u16Val = value[0];
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1FA_ACK;
                     m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -941,7 +941,7 @@ namespace PCMaster
             {
                 if (cB_ParallelModule.SelectedIndex >= 0 && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 509;//0x1FD
+                    setItem0x06.RegAddr = 0x01FD;//0x1FD
                     setItem0x06.u16Val = value[0];
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1FD_ACK;
                     m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -991,7 +991,7 @@ namespace PCMaster
             {
                 if (cB_TCprotocol.SelectedIndex >= 0 && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 511;//0x1FF
+                    setItem0x06.RegAddr = 0x01FF;//0x1FF
                     setItem0x06.u16Val = value[0];
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1FF_ACK;
                     m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
@@ -1079,7 +1079,7 @@ namespace PCMaster
             {
                 if (cB_TTprotocol.SelectedIndex >= 0 && m_FatherFrm.IsUpgradeStepNull())
                 {
-                    setItem0x06.RegAddr = 510;//0x1FE
+                    setItem0x06.RegAddr = 0x01FE;//0x1FE
                     setItem0x06.u16Val = value[0];
                     setItem0x06.step = E_REAL_SEARCH_STEP.MODBUS_RTU_WRITE_0x1FE_ACK;
                     m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Enqueue(setItem0x06);
