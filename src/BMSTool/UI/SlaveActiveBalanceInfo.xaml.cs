@@ -158,9 +158,9 @@ namespace BMSTool.UI
             // entries for each register.
             DLC = (short)(G.db["IntraBalanceSwitchEnd"] - G.db["IntraBalanceSwitchStart"] + 1);
             StartList.Add(comm.CANRBUS_Create_Msg(destDevId, TYPE, cluster, _id_, DLC));
-            // The switch arrays are built only once; later loads and board changes reuse them at
-            // their first size.
-            if (!USER_CONTROL_LOAD)
+            // The switch arrays are built only once, by the first query list; later board changes
+            // reuse them at their first size.
+            if (balanceV20_Class.Data.balanceSwitchValue == null)
             {
                 balanceV20_Class.Data.balanceSwitchValue = new BalanceSwitch[DLC * 8];
                 for (byte i = 0; i < balanceV20_Class.Data.balanceSwitchValue.Length; i++)
@@ -174,7 +174,7 @@ namespace BMSTool.UI
             _id_ = G.db["InterBalanceSwitch"];
             DLC = 1;
             StartList.Add(comm.CANRBUS_Create_Msg(destDevId, TYPE, cluster, _id_, DLC));
-            if (!USER_CONTROL_LOAD)
+            if (balanceV20_Class.Data.interBalncSwitchValue == null)
             {
                 balanceV20_Class.Data.interBalncSwitchValue = new BalanceSwitch[DLC * 4];
                 for (byte i = 0; i < balanceV20_Class.Data.interBalncSwitchValue.Length; i++)
