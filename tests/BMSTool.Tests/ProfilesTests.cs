@@ -151,7 +151,13 @@ namespace BMSTool.Tests
             { UI_PAGES.BACK_UP_POWER_2_MAIN, () =>
                 {
                     string b = G.SOFTWARE_DIR + "WarnBitMap.ini";
-                    Assert.NotEmpty(CONFIG_FILE.BackUpPower_Config_load_MainUiParaBitMap(b, CONFIG_FILE.Master_Config_Load_MainUiWarnCatalog(b))[0]);
+                    var n = CONFIG_FILE.Master_Config_Load_MainUiWarnCatalog(b);
+                    var bits = CONFIG_FILE.BackUpPower_Config_load_MainUiParaBitMap(b, n);
+                    Assert.NotEmpty(bits[0]);
+                    // what BackUpPowerUIManifestForm.Initial_WarnRankState reads: 14 rows, each with its bit of the level-two/three
+                    // register (WarnLevel3Para), polled as one range from WarnRankLevel_2_3 to WarnRankLevel_1
+                    Assert.True(n["WarnRankRegister"] > 0 && bits[1].Count >= 14 && bits[1].Take(14).All(r => bits[2].Exists(p => p.Title == r.Title)));
+                    Assert.Equal(G.GetDbValue("WarnRankLevel_2_3") + 1, G.GetDbValue("WarnRankLevel_1"));
                 } },
         };
 
