@@ -284,7 +284,7 @@ namespace PCMaster
             }
             string dict = FileTool.FindLatestFile(Path.GetDirectoryName(raw), SerialUpgrade.m_strSwVer ?? string.Empty, "logstr");
             string txt = Path.ChangeExtension(raw, ".txt");
-            if (dict != null && LogDecode.Decode(raw, dict, txt) == LogDecode.LOG_CODE_e.LOG_SUCCESS && File.Exists(txt))
+            if (dict != null && LogDecode.Decode(raw, dict, txt) is LogDecode.LOG_CODE_e.LOG_SUCCESS or LogDecode.LOG_CODE_e.LOG_END && File.Exists(txt))
             {
                 runtimeLogPath = txt;
                 tB_Log.Text = File.ReadAllText(txt);

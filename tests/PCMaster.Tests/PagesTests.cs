@@ -99,6 +99,36 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void Read_log_ending_in_erased_flash_shows_the_lines_decoded_with_its_dictionary()
+        {
+            string saved = SerialUpgrade.m_strSwVer;
+            string dir = StandIn.TempFile("runtime-log");
+            try
+            {
+                var more = Get<FrmAndMore>(main, "frmAndMore");
+                SerialUpgrade.m_strSwVer = "V1.02.03.0.001";
+                Directory.CreateDirectory(dir);
+                // One INFO record (type 12, no arguments, dictionary offset 0; 14-byte header, padded to 16), then erased flash.
+                byte[] log = Enumerable.Repeat((byte)0xFF, 32).ToArray();
+                new byte[] { 0, 0, 1, 12, 2, 0, 0, 5, 4, 12, 3, 6, 26, 0, 0, 0 }.CopyTo(log, 0);
+                string raw = Path.Combine(dir, "RuntimeLog_1.bin");
+                File.WriteAllBytes(raw, log);
+                File.WriteAllBytes(Path.Combine(dir, "V1.02.03.0.001.logstr"), System.Text.Encoding.ASCII.GetBytes("Log started\0"));
+                typeof(FrmAndMore).GetField("logRawPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(more, raw);
+                UpgradeProtrol.runtimeLogData = Enumerable.Repeat((byte)0xFF, 132).ToArray();
+
+                more.Show0xF000Data(130, 0);
+                Assert.Equal(Path.ChangeExtension(raw, ".txt"), FrmAndMore.runtimeLogPath);
+                Assert.Contains("2026-06-12 03:04:05 [01][INFO]Log started", Find<TextBox>(more, "tB_Log").Text);
+            }
+            finally
+            {
+                SerialUpgrade.m_strSwVer = saved;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void Data_monitor_shows_the_value_after_its_message()
         {
             {
