@@ -265,12 +265,13 @@ namespace PCMaster
             // the pending state. A failed send also clears SendReceiveStatus, which allows an
             // immediate retry.
             m_WriteSucessStatus = 0;
+            // Marked pending before the send: the reply can arrive before the await returns.
+            m_SendReceiveStatus = 1;
             // 使用UDPClientTool发送数据
             bool result = await m_UDPClientTool.SendUdpData(buffer);
 
             if (result)
             {
-                m_SendReceiveStatus = 1;
                 m_WriteSucessStatus = 1;
             }
             else
@@ -347,8 +348,8 @@ namespace PCMaster
                 uint BytesRead = (uint)e.Len;
                 string strHex = BitConverter.ToString(readBuff);
                 Console.WriteLine(DateTime.Now.TimeOfDay.ToString() + " Nemo: Receiving a usart packet " + BytesRead.ToString() + ":" + strHex);
-                // Clearing this lets WriteDataAsync send again. Each successful send sets it to 1
-                // until a reply arrives.
+                // Clearing this lets WriteDataAsync send again. Each send sets it to 1 until a
+                // reply arrives.
                 SendReceiveStatus = 0;
 
                 //判断是不是为系统升级的应答 01 10 0F 05 55 55   这个为跳转到boot中
