@@ -29,8 +29,8 @@ namespace PCMaster.Common
         }
 
         /// <summary>
-        /// Size = 8 fixes the marshalled size, but the fields add up to 12 bytes (2+1+1+1+1+1+6
-        /// with padding), so Marshal.SizeOf returns the larger of the two; Decode uses that value
+        /// Size = 8 fixes the marshalled size, but the fields add up to 14 bytes (2+1+1+1+1+1+6,
+        /// padded to the ushort's 2), so Marshal.SizeOf returns the larger of the two; Decode uses that value
         /// as the header stride.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Size = 8)]
