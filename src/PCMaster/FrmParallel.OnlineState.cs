@@ -21,6 +21,7 @@ namespace PCMaster
             // actually found.
             UpgradeProtrol.PC_StatisticsOnLineNum = UpgradeProtrol.BoardMaxNumber;
             UpgradeProtrol.PC_StatisticsMaxNum = UpgradeProtrol.BoardMaxNumber;
+            ParalleSendSearchCount = 0;
 
             // The state labels must be emptied here. An empty state label is the condition
             // `SetParallelState` uses to leave a unit untouched.
