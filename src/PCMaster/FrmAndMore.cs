@@ -261,10 +261,13 @@ namespace PCMaster
             if (logRawPath == null)
                 return;
             byte[] data = UpgradeProtrol.runtimeLogData;
-            bool end = wParam == 0 || data.Take(wParam).All(b => b == 0xFF) || data.Take(wParam).All(b => b == 0);
+            bool erased = wParam > 0 && data.Take(wParam).All(b => b == 0xFF);
+            bool end = wParam == 0 || erased || data.Take(wParam).All(b => b == 0);
+            // The erased block that ends a log is kept too, so the decoder always meets its end marker.
+            if (!end || erased && File.Exists(logRawPath))
+                FileTool.AppendBinaryLog(logRawPath, string.Empty, data.Take(wParam + 2).ToArray(), 0);
             if (!end)
             {
-                FileTool.AppendBinaryLog(logRawPath, string.Empty, data.Take(wParam + 2).ToArray(), 0);
                 logBlock++;
                 lbl_LogState.Text = (logBlock * wParam) + " Bytes";
             }

@@ -65,17 +65,19 @@ namespace PCMaster
 
         // One runtime-log block: its data bytes (and the 2 CRC bytes after them) go to
         // UpgradeProtrol.runtimeLogData and msg 0xF000 carries the data byte count to the More page.
+        // Only a function-3 reply of 0x82 bytes (the 0x41 registers asked for) is a block; any other
+        // reply, such as a late poll reply, leaves the step waiting for it.
         private void CheckModbusRead0xF000Data(byte[] readBuf)
         {
-            if (readBuf[1] == 0x03)
+            if (readBuf[1] == 0x03 && readBuf[2] == 0x82)
             {
                 int n = readBuf[2];
                 if (UpgradeProtrol.runtimeLogData.Length < n + 2)
                     UpgradeProtrol.runtimeLogData = new byte[n + 2];
                 Array.Copy(readBuf, 3, UpgradeProtrol.runtimeLogData, 0, n + 2);
                 Win32API.PostMessage(m_hwnd, 0xF000, n, 0);
+                m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
             }
-            m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
         }
 
         private void CheckModbusWrite0xF000Data(byte[] readBuf)

@@ -98,8 +98,11 @@ namespace PCMaster.Tests
             }
         }
 
-        [Fact]
-        public void Read_log_ending_in_erased_flash_shows_the_lines_decoded_with_its_dictionary()
+        [Theory]
+        [InlineData(1)]
+        // Seven records and a one-character text record: a 127-byte log, its 130-byte block ends in 3 erased bytes.
+        [InlineData(7)]
+        public void Read_log_ending_in_erased_flash_shows_the_lines_decoded_with_its_dictionary(int records)
         {
             string saved = SerialUpgrade.m_strSwVer;
             string dir = StandIn.TempFile("runtime-log");
@@ -108,17 +111,26 @@ namespace PCMaster.Tests
                 var more = Get<FrmAndMore>(main, "frmAndMore");
                 SerialUpgrade.m_strSwVer = "V1.02.03.0.001";
                 Directory.CreateDirectory(dir);
-                // One INFO record (type 12, no arguments, dictionary offset 0; 14-byte header, padded to 16), then erased flash.
-                byte[] log = Enumerable.Repeat((byte)0xFF, 32).ToArray();
-                new byte[] { 0, 0, 1, 12, 2, 0, 0, 5, 4, 12, 3, 6, 26, 0, 0, 0 }.CopyTo(log, 0);
-                string raw = Path.Combine(dir, "RuntimeLog_1.bin");
+                // INFO records (type 12, no arguments, dictionary offset 0; 14-byte header, padded to 16), then erased flash.
+                byte[] log = Enumerable.Repeat((byte)0xFF, records == 1 ? 32 : 130).ToArray();
+                for (int i = 0; i < records; i++)
+                    new byte[] { 0, 0, 1, 12, 2, 0, 0, 5, 4, 12, 3, 6, 26, 0, 0, 0 }.CopyTo(log, i * 16);
+                if (records == 7)
+                    new byte[] { 1, 0, 1, 13, 2, 0, 0, 5, 4, 12, 3, 6, 26, 0, (byte)'!' }.CopyTo(log, 112);
+                string raw = Path.Combine(dir, "RuntimeLog_" + records + ".bin");
                 File.WriteAllBytes(raw, log);
                 File.WriteAllBytes(Path.Combine(dir, "V1.02.03.0.001.logstr"), System.Text.Encoding.ASCII.GetBytes("Log started\0"));
                 typeof(FrmAndMore).GetField("logRawPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(more, raw);
-                UpgradeProtrol.runtimeLogData = Enumerable.Repeat((byte)0xFF, 132).ToArray();
 
-                more.Show0xF000Data(130, 0);
-                Assert.Equal(Path.ChangeExtension(raw, ".txt"), FrmAndMore.runtimeLogPath);
+                // The next block is asked for; a late poll reply (0x100-0x177, 0xF0 bytes) comes first and is no log block.
+                SerialUpgrade port = main.FrmCommSet.Serialport;
+                FieldInfo step = typeof(SerialUpgrade).GetField("m_RealSearchStep", BindingFlags.Instance | BindingFlags.NonPublic);
+                step.SetValue(port, E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0xF000_ACK);
+                port.ProcessRcvMsg(new byte[] { 0x51, 3, 0xF0 }.Concat(new byte[0xF2]).ToArray());
+                Assert.Equal(E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0xF000_ACK, step.GetValue(port));
+                port.ProcessRcvMsg(new byte[] { 0x51, 3, 0x82 }.Concat(Enumerable.Repeat((byte)0xFF, 0x84)).ToArray());
+
+                Assert.True(Pump(() => FrmAndMore.runtimeLogPath == Path.ChangeExtension(raw, ".txt"), 3000));
                 Assert.Contains("2026-06-12 03:04:05 [01][INFO]Log started", Find<TextBox>(more, "tB_Log").Text);
             }
             finally
