@@ -190,12 +190,13 @@ namespace PCMaster
             byte[] ModbusCRC = FileDialog.ToModbus(UpgradeProtrol.ModbusReadBaseAry, UpgradeProtrol.ModbusReadBaseAry.Length - 2);
             UpgradeProtrol.ModbusReadBaseAry[6] = ModbusCRC[0];
             UpgradeProtrol.ModbusReadBaseAry[7] = ModbusCRC[1];
-            // A poll reply still pending on UDP must not drop the log request; when that reply
-            // comes, CheckModbusRead0xF000Data passes over it.
-            if (FrmUdpCommSet != null)
-                FrmUdpCommSet.SendReceiveStatus = 0;
             if (FrmUdpCommSet != null && FrmUdpCommSet.FatherFrm.GetCommUdpStatus() == 1)
+            {
+                // A poll reply still pending on UDP must not drop the log request; when that reply
+                // comes, CheckModbusRead0xF000Data passes over it.
+                FrmUdpCommSet.SendReceiveStatus = 0;
                 FrmUdpCommSet.WriteDataAsync(UpgradeProtrol.ModbusReadBaseAry, 0, UpgradeProtrol.ModbusReadBaseAry.Length);
+            }
             else if (m_FrmBtCommSet != null && m_FrmBtCommSet.FatherFrm.GetCommBtStatus() == 1)
                 m_FrmBtCommSet.WriteDataAsync(UpgradeProtrol.ModbusReadBaseAry, 0, UpgradeProtrol.ModbusReadBaseAry.Length);
             else
