@@ -75,8 +75,10 @@ namespace PCMaster
                 if (UpgradeProtrol.runtimeLogData.Length < n + 2)
                     UpgradeProtrol.runtimeLogData = new byte[n + 2];
                 Array.Copy(readBuf, 3, UpgradeProtrol.runtimeLogData, 0, n + 2);
-                Win32API.PostMessage(m_hwnd, 0xF000, n, 0);
+                // The step moves on before the post: over serial this runs on the receive thread, and the
+                // page may ask for the next block (setting the log step) before PostMessage returns.
                 m_RealSearchStep = E_REAL_SEARCH_STEP.MODBUS_RTU_READ_0x100to0x177;
+                Win32API.PostMessage(m_hwnd, 0xF000, n, 0);
             }
         }
 
