@@ -241,12 +241,13 @@ namespace BMSTool.Tests
                 Assert.Equal(WORKING_FLOW.WORK_START, box.TTE_SE_CURRENT_CALIBRATION_COMPARING(ref loop).Flag);
                 Assert.Equal(WORKING_FLOW.WORK_SETTING, box.TTE_SE_CURRENT_FIRST(ref loop).Flag);
                 Assert.Equal(WORKING_FLOW.WORK_WAITING, box.TTE_SE_CURRENT_SETTING(ref loop).Flag);
+                // the two diverter points (0x7FD) and the calibration command (0x01080000) went out on the bus; the
+                // next reading is written after them, as a record appended to the bus file at the same time may be lost
+                Assert.True(WaitFor(() => { lock (peer.SeenIds) return peer.SeenIds.FindAll(x => x == 0x7FD).Count == 2 && peer.SeenIds.Contains(0x01080000); }));
                 loop = 101;
                 Assert.Equal(WORKING_FLOW.WORK_COMPARING, box.TTE_SE_CURRENT_WAITTING(ref loop).Flag);
                 current(12);
                 Assert.Equal(WORKING_FLOW.WORK_PASS, box.TTE_SE_CURRENT_COMPARING(ref loop).Flag);
-                // the diverter points (0x7FD) and the calibration command (0x01080000) went out on the bus
-                Assert.True(WaitFor(() => { lock (peer.SeenIds) return peer.SeenIds.Contains(0x7FD) && peer.SeenIds.Contains(0x01080000); }));
                 // a second run needs two clean calibration readings again
                 current(3);
                 box.TTE_SE_CURRENT_CALIBRATION(ref loop);
