@@ -455,12 +455,20 @@ namespace BMSTool.UI
             }
             else if (flashData.flashReadMode == READ_MODE.INDEX_MODE)
             { 
-                flashData.readIndex = Convert.ToUInt16(Start_Index.Text);
-                startIndex = flashData.readIndex;
-                endIndex = Convert.ToUInt16(End_Index.Text);
+                try
+                {
+                    flashData.readIndex = Convert.ToUInt16(Start_Index.Text);
+                    startIndex = flashData.readIndex;
+                    endIndex = Convert.ToUInt16(End_Index.Text);
+                }
+                catch
+                {
+                    System.Windows.MessageBox.Show("请根据正确索引格式输入");
+                    return;
+                }
                 // Indices are 0..FLASH_MAX_INDEX_NUM inclusive, matching the receive-flag array of
-                // FLASH_MAX_INDEX_NUM+1 entries. Convert.ToUInt16 throws on non-numeric or
-                // negative text before this check runs.
+                // FLASH_MAX_INDEX_NUM+1 entries. Empty, non-numeric or negative text is refused
+                // above, before this check runs.
                 if (startIndex > FLASH_MAX_INDEX_NUM || endIndex > FLASH_MAX_INDEX_NUM)
                 {
                     System.Windows.MessageBox.Show("读取最大索引值为"+ FLASH_MAX_INDEX_NUM.ToString() + "！");
@@ -756,11 +764,17 @@ namespace BMSTool.UI
             if (flashData.flashReadMode == READ_MODE.INDEX_MODE)
                 FileOutName = LogDir + Start_Index.Text + "--" + End_Index.Text + ".bin";
             else
+            {
+                // A time box that does not parse (edited during the read, or refused when the
+                // read started) gives 00010101_0000 in the name, so the data read is still saved.
+                DateTime.TryParse(Start_Time.Text, out DateTime start_time);
+                DateTime.TryParse(End_Time.Text, out DateTime end_time);
                 FileOutName = LogDir
-                + DateTime.Parse(Start_Time.Text).ToString("yyyyMMdd_HHmm")
+                + start_time.ToString("yyyyMMdd_HHmm")
                 + "--"
-                + DateTime.Parse(End_Time.Text).ToString("yyyyMMdd_HHmm")
+                + end_time.ToString("yyyyMMdd_HHmm")
                 + ".bin";
+            }
             // OpenOrCreate does not truncate, so rewriting an existing name with shorter data
             // leaves old trailing bytes. The file name comes from the current UI text, not from
             // the values the read used.
