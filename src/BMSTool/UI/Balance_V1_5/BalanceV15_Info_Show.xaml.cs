@@ -442,10 +442,6 @@ namespace BMSTool.UI.Balance_V1_5
 
         private void cbx_module_select_Loaded(object sender, RoutedEventArgs e)
         {
-            // SLAVE_GLOBAL_INFO.balance_DevId is one-based and the combo index is zero-based,
-            // which is why 1 is subtracted.
-            cbx_module_select.SelectedIndex = SLAVE_GLOBAL_INFO.balance_DevId - 1;
-
             if (cbx_module_select.Items.Count == 0)
             {
                 for (byte i = 0; i < MODULE_NUMBER; i++)
@@ -453,6 +449,11 @@ namespace BMSTool.UI.Balance_V1_5
                     cbx_module_select.Items.Add("模组" + i.ToString());
                 }
             }
+
+            // The selection can only be applied once the items exist.
+            // SLAVE_GLOBAL_INFO.balance_DevId is one-based and the combo index is zero-based,
+            // which is why 1 is subtracted.
+            cbx_module_select.SelectedIndex = SLAVE_GLOBAL_INFO.balance_DevId - 1;
         }
 
         private void cbx_module_select_SelectionChanged(object sender, SelectionChangedEventArgs e)
