@@ -110,6 +110,9 @@ namespace BMSTool.UI.Balance_V1_5
                         SLAVE_GLOBAL_INFO.slaveBoard[i].cellNumber = 1;
                     }
                 }
+                // Refresh reads the shown module's entry (SELECTED_MODULE_ID, 0 until a module is
+                // picked) once CAN is open, so the entry exists before the first tick.
+                DataApi.Create_Bmu_Data(SELECTED_MODULE_ID + 1);
                 one = new BalanceInfoMap();
                 // Must run before any AddMsg_To_CanTxCfgFifo call from the timers or handlers
                 // below.
