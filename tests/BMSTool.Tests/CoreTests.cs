@@ -475,6 +475,38 @@ namespace BMSTool.Tests
         }
 
         [Fact]
+        public void DebugChannel_Empty_Reply_And_Uart_Flash_Reply_Over_255_Bytes()
+        {
+            Comm comm = Comm.GetInstance;
+            // device 9 answers with an empty debug reply (header length 0, CRC of nothing) while a data frame
+            // of an earlier reply that failed its check is still stored at the next index
+            Action<uint, byte[]> rx = (idx, d) => comm.CANRBUS_RxMsgProcess(new CAN_MSG(comm.CanRBus_Can_ID(9, 7, idx), 0, 1, (byte)d.Length, d));
+            Exception error = null;
+            var t = new Thread(() =>
+            {
+                try { rx(0x2001, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }); rx(0x1000, new byte[] { 0, 0, 0xFF, 0xFF }); }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            t.Start();
+            Assert.True(t.Join(5000));
+            Assert.Null(error);
+            Assert.Empty(comm.debugdata);
+
+            // a flash read by index over the UART: 259 bytes, header + [logo 1, index LE(4), 240 data, 2], the header CRC over all
+            FlashDataClass.Data = new FlashDataClass { comPortType = COMM_PORT_TYPE.UART_TYPE, flashReadState = FLASH_STATE.READ_BY_INDEX,
+                readIndex = 0, receiveOneFlashDataFlag = new bool[4] };
+            byte[] r = new byte[259];
+            r[0] = r[1] = 0xFF; r[4] = 2; r[6] = 0x03; r[7] = 0x01;
+            r[12] = 1;
+            for (int i = 17; i < r.Length; i++) r[i] = (byte)i;
+            ushort c = CRC.CRC_XOR_U16(r, (uint)r.Length);
+            r[2] = (byte)(c >> 8); r[3] = (byte)c;
+            comm.ReceiveFlashInfoProcess(r);
+            Assert.True(FlashDataClass.Data.receiveOneFlashDataFlag[0]);
+            Assert.Equal(17, FlashDataClass.Data.flashData[4]);
+        }
+
+        [Fact]
         public void Uart_ModbusFrame_HasModbusCrc()
         {
             Comm comm = Comm.GetInstance;

@@ -331,7 +331,10 @@ namespace BMSTool.Communication
                         }
                         //消息变长
                         if (count > pack_count)
+                        {
                             flag = true;
+                            break;
+                        }
 
                     } while (flag);
                 }
@@ -390,7 +393,7 @@ namespace BMSTool.Communication
 
             Dictionary<UInt32, CAN_RBUS_DEBUS_RECV> dict = debugRxFrames[dev_id];
 
-            byte[] Data = null;
+            byte[] Data = new byte[0];
 
             // The header key must exist, which holds when headerIndex came from
             // R_Get_CompletedInfoIndex.
@@ -883,7 +886,7 @@ namespace BMSTool.Communication
 
             // The reply is dropped only when both the header check and the body check fail.
             // Passing either one is enough.
-            if ((receiveMsg.header.msgCrc != Reverse.Reverse16(CRC.CRC_XOR_U16(debug_data, (byte)debug_data.Length))) 
+            if ((receiveMsg.header.msgCrc != Reverse.Reverse16(CRC.CRC_XOR_U16(debug_data, (uint)debug_data.Length))) 
                 && (crcNumber2 != Reverse.Reverse16(CRC.CRC_XOR_U16(receiveMsg.msgBuffer, (byte)(receiveMsg.msgBuffer.Length - 2)))))
             {
                 return;
