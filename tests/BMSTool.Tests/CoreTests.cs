@@ -507,6 +507,41 @@ namespace BMSTool.Tests
         }
 
         [Fact]
+        public void Tte_Isolation_Setting_Carries_Its_Sign_And_Both_Checking_Threads_Count()
+        {
+            lock (busLock)
+            {
+                var peer = new FileBusPeer();
+                byte[] sent = null;
+                peer.Frame = (id, d) => { if (id == CAN_ID.DIAGNOSISSTANDARDTXID) sent = d; };
+                Comm comm = OpenBus(peer);
+                TTEClass tte = TTEClass.GetInstance;
+                var kept = tte.checkDict;
+                try
+                {
+                    comm.SendIsolationSetting(5, 1);
+                    Assert.True(WaitFor(() => sent != null));
+                    Assert.Equal(new byte[] { (byte)PARAMETER.DIGNOSIS_ISOLATION, 0x85 }, sent);
+                    // two script threads both wait for that frame, one on its id, one on its first byte: the runner stops on more than one
+                    tte.checkDict = new Dictionary<byte, CHECK_MSG_CONTENT[]>
+                    {
+                        { 1, new[] { new CHECK_MSG_CONTENT { rxMsgId = CAN_ID.DIAGNOSISSTANDARDTXID } } },
+                        { 2, new[] { new CHECK_MSG_CONTENT { rxMsgId = CAN_ID.DIAGNOSISSTANDARDTXID, byteData = new byte[] { sent[0] } } } },
+                    };
+                    comm.TTE_testMsgReceive(new CAN_MSG(CAN_ID.DIAGNOSISSTANDARDTXID, 0, 0, 2, sent));
+                    Assert.Equal(2u, tte.sameMsgThreadNum);
+                }
+                finally
+                {
+                    tte.checkDict = kept;
+                    tte.sameMsgThreadNum = 0;
+                    comm.CloseCan();
+                    peer.Stop();
+                }
+            }
+        }
+
+        [Fact]
         public void Uart_ModbusFrame_HasModbusCrc()
         {
             Comm comm = Comm.GetInstance;

@@ -436,7 +436,7 @@ namespace BMSTool.Communication
             try
             {
                 // Counted again from zero on every frame. A thread that matched adds one when the
-                // loop moves on to the next thread.
+                // loop moves on to the next thread, the last one after the loop.
                 TTEClass.Data.sameMsgThreadNum = 0;
                 bool sameMsgNumStatisticFlag = false;
                 CHECK_MSG_CONTENT[] singleMsgCont;
@@ -489,6 +489,8 @@ namespace BMSTool.Communication
                         }
                     }
                 }
+                if (sameMsgNumStatisticFlag)
+                    TTEClass.Data.sameMsgThreadNum++;
             }
             catch
             {
@@ -667,7 +669,7 @@ namespace BMSTool.Communication
         {
             byte[] DataBuffer1 = new byte[]{
                 (byte)PARAMETER.DIGNOSIS_ISOLATION,
-                (byte)(value + (singFlag << 8)),
+                (byte)(value + (singFlag << 7)),
                 (byte)0,
                 (byte)0,
                 (byte)0,
