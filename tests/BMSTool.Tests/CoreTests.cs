@@ -562,6 +562,12 @@ namespace BMSTool.Tests
             Assert.True((bool)check.Invoke(comm, new object[] { reply, id, (byte)3, (ushort)2 }));
             reply[8] ^= 1;
             Assert.False((bool)check.Invoke(comm, new object[] { reply, id, (byte)3, (ushort)2 }));
+
+            // a poll pass with no main query list (the balance list still set) ends as failed instead of throwing
+            List<UART_TX_MSG_INFO> main = DataApiClass.DataApi.uartQueryMainInfoList;
+            DataApiClass.DataApi.uartQueryMainInfoList = null;
+            try { Assert.False((bool)typeof(Comm).GetMethod("Uart_Auto_Query_Process", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(comm, null)); }
+            finally { DataApiClass.DataApi.uartQueryMainInfoList = main; }
         }
 
         [Fact]

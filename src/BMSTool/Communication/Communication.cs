@@ -302,9 +302,8 @@ namespace BMSTool.Communication
             UInt16 registerAmount;
             bool ok = true;
             List<UART_TX_MSG_INFO> queryInfoList;
-            // With both query lists null there is nothing to poll; only the main list is used, so
-            // a null main list with a balance list set would throw.
-            if (DataApiClass.DataApi.uartQueryMainInfoList == null && DataApiClass.DataApi.uartQueryBalncInfoList == null) { return false; }
+            // Only the main list is polled, so without it there is nothing to poll.
+            if (DataApiClass.DataApi.uartQueryMainInfoList == null) { return false; }
 
             queryInfoList = DataApiClass.DataApi.uartQueryMainInfoList;
 
