@@ -665,7 +665,7 @@ namespace BMSTool.Communication
                 {
                     uds_send_phys_sf(temp_left);
 
-                    if (UDS_TIMEOUT_TEST(ref BLOCK_DOWNLOAD_FLAG, temp_left[2], BLOCK_DOWNLOAD_TIMEOUT, "Block" + temp_left[2].ToString() + "程序下载")) return false;
+                    if (UDS_TIMEOUT_TEST(ref BLOCK_DOWNLOAD_FLAG, temp_left[1], BLOCK_DOWNLOAD_TIMEOUT, "Block" + temp_left[1].ToString() + "程序下载")) return false;
                 }
             }
 
