@@ -264,7 +264,7 @@ namespace BMSTool.Communication
         {
             Byte moduleId = (Byte)(msg.ByteData[0] & 0xFF);
             UI.Balance_V1_5.BalanceV15_Info_Show.MODULE_RECV_STATUS_FLAG[moduleId] = true;
-            if (!UI.Balance_V1_5.BalanceV15_Info_Show.MODULE_IDS.Contains(moduleId.ToString()))
+            if (!UI.Balance_V1_5.BalanceV15_Info_Show.MODULE_IDS.Split('#').Contains(moduleId.ToString()))
             {
                 // Module IDs accumulate as a '#'-separated string.
                 UI.Balance_V1_5.BalanceV15_Info_Show.MODULE_IDS += '#' + moduleId.ToString();
