@@ -25,8 +25,8 @@ namespace BMSTool.Communication
             /// </summary>
             public ushort crc16;   //自定义故障日志：采用CRC16对故障日志的数据内容进行一位反码的CRC16校验》
             public ushort resevered;   //预留字段
-            public uint resetTimes;
             public uint sysTime;
+            public uint resetTimes;
         }
         /// <summary>
         /// Packed alarm record, 50 bytes in all; inserting, reordering or resizing a field shifts
