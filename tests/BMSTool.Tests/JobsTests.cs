@@ -262,5 +262,40 @@ namespace BMSTool.Tests
                 peer.Stop();
             }
         }
+
+        [Fact]
+        public void Tte_HighLowSide_And_Out_Gpio_Steps_Without_Their_Configuration()
+        {
+            Comm comm = Comm.GetInstance;
+            Parameter[] vital = DataApiClass.DataApi.Bcu_vitalData;
+            try
+            {
+                // high/low side with no sample channel list: nothing is queried and nothing compared
+                var side = new TTE_HighLowSideClass();
+                int loop = 0;
+                side.TTE_START(ref loop);
+                side.TTE_SETTING(ref loop);
+                loop = 101;
+                Assert.Equal(WORKING_FLOW.WORK_COMPARING, side.TTE_WAITTING(ref loop).Flag);
+                Assert.Equal(WORKING_FLOW.WORK_SETTING, side.TTE_COMPARING(ref loop).Flag);
+                // whole output GPIO over records a missing CanQuery file leaves blank (dbAmount only): a configuration failure
+                DataApiClass.DataApi.Bcu_vitalData = new Parameter[] { new Parameter() };
+                var gpio = new TTE_WHOLE_OUT_GPIO_Class { TTE_GpioFlag = new bool[] { true }, TTE_GpioRange = 1 };
+                loop = 0;
+                gpio.TTE_OUT_GPIO_START(ref loop);
+                gpio.TTE_OUT_GPIO_SETTING(ref loop);
+                loop = 201;
+                Assert.Equal(WORKING_FLOW.WORK_COMPARING, gpio.TTE_OUT_GPIO_WAITTING(ref loop).Flag);
+                loop = 101;
+                WORKING_FLOW_RET ret = gpio.TTE_OUT_GPIO_COMPARING(ref loop);
+                Assert.Equal(WORKING_FLOW.WORK_FAIL, ret.Flag);
+                Assert.Equal("请配置CanQuery主控寄存器信息访问配置文件", ret.ResultString);
+            }
+            finally
+            {
+                DataApiClass.DataApi.Bcu_vitalData = vital;
+                comm.CloseCan();   // drops the setting frames the steps queued
+            }
+        }
     }
 }

@@ -119,6 +119,7 @@ namespace BMSTool.UI
         public string TTE_HighLowSideComparingCommand()
         {
             byte[] InputIndexNum = SampleNumTransferToIndexNum();
+            if (InputIndexNum == null) return "";
             for (byte i = 0; i < InputIndexNum.Length; i++)
             {
                 // Returns the first channel out of range only; other faults appear on later ticks.
@@ -131,8 +132,8 @@ namespace BMSTool.UI
         }
         /// <summary>
         /// Channels 1 to 8 map to odd input indexes 27 to 41, and channels 9 to 16 to even indexes
-        /// 28 to 42 (9 gives 28). A zero entry stays at index 0; if sampleNumber is null, the
-        /// compare loop throws.
+        /// 28 to 42 (9 gives 28). A zero entry stays at index 0; if sampleNumber is null, null is
+        /// returned and the compare, like the query, has no channel to check.
         /// </summary>
         private byte[] SampleNumTransferToIndexNum()
         {

@@ -141,10 +141,10 @@ namespace BMSTool.UI
             for(int i = TTE_GpioDbStartId; i < TTE_GpioFlag.Length + TTE_GpioDbStartId; i++)
             {
                 // Unit is parsed as the expected HV value and Title as the expected LV value. A
-                // bad parse here throws outside the try block.
-                value = SettingValue == HV ? decimal.Parse(DataApi.Bcu_vitalData[i].Unit) : decimal.Parse(DataApi.Bcu_vitalData[i].Title) ;
+                // bad parse here is caught below as a configuration error.
                 try
                 {
+                    value = SettingValue == HV ? decimal.Parse(DataApi.Bcu_vitalData[i].Unit) : decimal.Parse(DataApi.Bcu_vitalData[i].Title) ;
                     // Channels whose flag is false are skipped.
                     if (TTE_GpioFlag[i - TTE_GpioDbStartId])
                         if (Math.Abs(decimal.Parse(DataApi.Bcu_vitalData[i].Data.Value) - value) > TTE_GpioRange)
