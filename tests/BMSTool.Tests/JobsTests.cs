@@ -297,5 +297,65 @@ namespace BMSTool.Tests
                 comm.CloseCan();   // drops the setting frames the steps queued
             }
         }
+
+        delegate WORKING_FLOW RousingFlow(ref int loop_count);
+
+        [Fact]
+        public void Tte_Rousing_Flows_Reach_Their_Checks_And_Keep_A_Quick_Mcu_Reply()
+        {
+            var peer = new FileBusPeer();
+            byte[] mcu = Encoding.ASCII.GetBytes("MCU12345");
+            var sent = new List<string>();
+            peer.Answer = req => Encoding.UTF8.GetString(req).Contains("GetMcuUniqueId") ? mcu : null;
+            peer.Frame = (id, d) => { if (id == 0x7FD) lock (sent) sent.Add(BitConverter.ToString(d)); };
+            G.RUN_MODE = RUN_MODE_TYPE.DEBUG_FILE_TYPE;
+            uint interval = G.ONE_ORDER_QUERY_INTERVAL;
+            G.ONE_ORDER_QUERY_INTERVAL = 1;   // the BOOT profile's pace: the queued ID query is on the bus within the flows' 20 ms of sleeps
+            Comm comm = Comm.GetInstance;
+            comm.EnableTunnel(false, 1);
+            peer.Start();
+            // one call per timer tick (10 ms in the tool, about 1 ms here) until the flow ends
+            Func<RousingFlow, WORKING_FLOW> run = flow =>
+            {
+                int loop = 0;
+                WORKING_FLOW r = WORKING_FLOW.WORK_START;
+                for (int i = 0; i < 5000 && r == WORKING_FLOW.WORK_START; i++) { r = flow(ref loop); Thread.Sleep(1); }
+                return r;
+            };
+            try
+            {
+                Assert.True(comm.OpenCan(4, 0, 0, (uint)CAN_INFO.CAN_BAUDRATE_500K));
+                // the board answers a first ID query (the first reply of a run is later than the ones after it)
+                Assert.NotNull(comm.Send_DebugCmd("0x002FFFFF GetMcuUniqueId \r\n", COMM_PORT_TYPE.CAN_TYPE, true));
+                // CAN wake: with the board up (link bit of the open) the setting state releases the wake signal after tick 200
+                var can = new TTE_ROUSING_Class(TTE_ROUSING_Class.TTE_ROUSING_ON);
+                can.Start(TTE_ROUSING_Class.TTE_ROUSING_ON);
+                int ticks = 0;
+                for (int i = 0; i < 1100; i++) can.TTE_CAN_ROUSING_POWER_OFF_AND_ON_FLOW(ref ticks);
+                Assert.True(WaitFor(() => { lock (sent) return sent.Contains("1B-01") && sent.Contains("1B-00"); }));
+                // ACC wake of a board that is already on: still up (link bit) when the flow ends at tick 10000
+                var off = new TTE_ROUSING_Class(TTE_ROUSING_Class.TTE_ROUSING_ACC);
+                off.Start(TTE_ROUSING_Class.TTE_ROUSING_OFF);
+                WORKING_FLOW end = WORKING_FLOW.WORK_START;
+                ticks = 0;
+                for (int i = 0; i < 10100 && end == WORKING_FLOW.WORK_START; i++) end = off.TTE_ACC_CP_ROUSING_POWER_OFF_FLOW(ref ticks);
+                Assert.Equal(WORKING_FLOW.WORK_PASS, end);
+                // ACC wake of a board that is off, and off-then-on: the MCU's ID reply comes within the sleeps after the query
+                var acc = new TTE_ROUSING_Class(TTE_ROUSING_Class.TTE_ROUSING_ACC);
+                acc.Start(TTE_ROUSING_Class.TTE_ROUSING_ON);
+                Assert.Equal(WORKING_FLOW.WORK_PASS, run(acc.TTE_ACC_CP_ROUSING_POWER_ON_FLOW));
+                Assert.Equal("MCU12345", acc.TTE_RousingMcuId);
+                acc = new TTE_ROUSING_Class(TTE_ROUSING_Class.TTE_ROUSING_ACC);
+                acc.Start(TTE_ROUSING_Class.TTE_ROUSING_ON);
+                Assert.Equal(WORKING_FLOW.WORK_PASS, run(acc.TTE_ACC_CP_ROUSING_POWER_OFF_AND_ON_FLOW));
+                Assert.Equal("7767854950515253", acc.TTE_RousingMcuId);
+            }
+            finally
+            {
+                comm.CloseCan();
+                peer.Stop();
+                G.ONE_ORDER_QUERY_INTERVAL = interval;
+            }
+        }
     }
 }

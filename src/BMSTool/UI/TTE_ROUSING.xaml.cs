@@ -149,7 +149,7 @@ namespace BMSTool.UI
           }
           ++loop_count;
           // The query is sent once, at tick 100 of 1000. The response buffer is cleared right
-          // after sending, so only a reply arriving after the query counts as a pass.
+          // before the ID query is sent, so only a reply arriving after the query counts as a pass.
           if (loop_count == m_loop_number / 10)//1s读消息 TTE唤醒是否成功 MCU
           {
             string par1 = "0x002FFFFF" + " " + "SetDebugPara" + " " + "0x12345678" + " " + "0" + " " + "0x12345678" + " " + "\r\n";
@@ -159,10 +159,10 @@ namespace BMSTool.UI
             // These sleeps block the timer thread for about 20 ms in total. That thread is the one
             // calling this flow.
             Thread.Sleep(10);
+            comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
             byte1 = System.Text.Encoding.UTF8.GetBytes(par2);
             comm.CANRBUS_FawardDebugMsg(byte1, (uint)DebugTo.SE);
             Thread.Sleep(10);
-            comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
           }
           if (loop_count > m_loop_number)
           {
@@ -213,22 +213,21 @@ namespace BMSTool.UI
           if (tte_step.flag == false)
           {
             tte_step.flag = true;
-            // The fixed 10000 ticks is about 100 s. This state never increments loop_count itself,
-            // so the tick count depends entirely on the caller.
+            // The fixed 10000 ticks is about 100 s.
             this.m_loop_number = (int)(i_TTE_RousingtTimeout * 1000 / TIME.INTERVAL);    //不希望改变WORK_STATUS 继而让GUI读xml
             this.m_loop_number = 10000;
             this.m_pass_number = 200;
           }
+          ++loop_count;
           if (loop_count == m_loop_number / 3)
           { 
             // The main board is switched off a third of the way in. The step passes only if, at
-            // the end, ConnectionStatus is exactly MainBoardId, which is an equality test and not
-            // a bit test.
+            // the end, the MainBoardId bit of ConnectionStatus is still set.
             this.TurnOffMainBoard();
           }
           if (loop_count > m_loop_number)//TTE_ACC_CP_ROUSING_POWER_OFF_FLOW/等待
           {
-            if (comm.ConnectionStatus.Value == MainBoardId)
+            if ((comm.ConnectionStatus.Value & MainBoardId) == MainBoardId)
             this.Switch_Step(STEP.TTE_ROUSING_RESULT_PASS, ref loop_count);
             else
             this.Switch_Step(STEP.TTE_ROUSING_RESULT_FAIL, ref loop_count);
@@ -371,10 +370,10 @@ namespace BMSTool.UI
               byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(par1);
               comm.CANRBUS_FawardDebugMsg(byte1, (uint)DebugTo.SE);
               Thread.Sleep(10);
+              comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
               byte1 = System.Text.Encoding.UTF8.GetBytes(par2);
               comm.CANRBUS_FawardDebugMsg(byte1, (uint)DebugTo.SE);
               Thread.Sleep(10);
-              comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
             }
             if (loop_count > m_loop_number)
             {
@@ -442,9 +441,10 @@ namespace BMSTool.UI
             this.m_loop_number = (int)(i_TTE_RousingtTimeout * 1000 / TIME.INTERVAL);    //不希望改变WORK_STATUS 继而让GUI读xml
             this.m_loop_number = 1000;//10s
           }
+          ++loop_count;
           if (loop_count > m_loop_number / 5)
           {
-            // Unlike the power-off flow, this is a bit test, so other connected nodes do not
+            // As in the power-off flow, this is a bit test, so other connected nodes do not
             // affect the result.
             if ((comm.ConnectionStatus.Value & MainBoardId) == MainBoardId)
             {
@@ -506,10 +506,10 @@ namespace BMSTool.UI
             byte[] byte1 = System.Text.Encoding.UTF8.GetBytes(par1);
             comm.CANRBUS_FawardDebugMsg(byte1, (uint)DebugTo.SE);
             Thread.Sleep(10);
+            comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
             byte1 = System.Text.Encoding.UTF8.GetBytes(par2);
             comm.CANRBUS_FawardDebugMsg(byte1, (uint)DebugTo.SE);
             Thread.Sleep(10);
-            comm.tte_se_info_byte = null;//检查之前确认此判定依据值为null，从而下次检查可以继续检查
           }
           if (loop_count > m_loop_number)
           {
