@@ -9,36 +9,46 @@ namespace PCMaster
     public partial class FrmParameter : Form
     {
 
+        // True while a Set All pass runs; a second press clears it and so stops the pass.
+        private bool setAllRunning;
+
         private void Btn_SetAll_Click(object sender, EventArgs e)
         {
-            // Pressing Set All while either write queue still holds requests cancels the batch:
-            // both queues are emptied and nothing new is sent. A second press therefore acts as a
-            // stop, and only a press with both queues empty starts a fresh write.
-            if (m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Count > 0 || m_FatherFrm.FrmCommSet.Serialport.queueSet0x10.Count > 0) 
+            // Pressing Set All while a pass runs or either write queue still holds requests cancels
+            // the batch: both queues are emptied and nothing new is sent. A second press therefore
+            // acts as a stop, and only a press with no pass running and both queues empty starts a
+            // fresh write.
+            if (setAllRunning || m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Count > 0 || m_FatherFrm.FrmCommSet.Serialport.queueSet0x10.Count > 0) 
             {
                 m_FatherFrm.FrmCommSet.Serialport.queueSet0x06.Clear();
                 m_FatherFrm.FrmCommSet.Serialport.queueSet0x10.Clear();
+                setAllRunning = false;
                 return;
             }
 
             // Everything below runs on the UI thread, so each Sleep blocks the form. The DoEvents
             // calls let pending messages run between writes. While DoEvents runs, a second click
-            // on Set All can re-enter this handler and clear the queues filled so far.
+            // on Set All can re-enter this handler: it clears the queues and setAllRunning, and the
+            // check after that DoEvents ends this pass.
+            setAllRunning = true;
             System.Threading.Thread.Sleep(500);
             // The 0x181A block is written first, before any threshold. Each PerformClick runs that
             // button's own Click handler as if the user had pressed it. Any checks or conversions
             // in that handler apply here too.
             Btn_0x181AData.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             // Each write is followed by a 140 ms pause to space out the queued requests. A full
             // pass sleeps about 500 ms plus 140 ms per button: roughly 91 pauses on a BMS_TYPE_02
             // pack, about 13 seconds. Other pack types take about 58 pauses, about 8.6 seconds.
             System.Threading.Thread.Sleep(140);
             Btn_Set_OV1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OV2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             // No DoEvents follows this restore-value write or the other restore-value writes, so
             // the UI does not refresh between them and the next step. Only the sleep separates
@@ -47,6 +57,7 @@ namespace PCMaster
             System.Threading.Thread.Sleep(140);
             Btn_Set_OVT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             // Third-level thresholds (value, restore and time) are written only when the pack type
             // is BMS_TYPE_02. On other types the level-3 fields are never sent by Set All, even
@@ -55,143 +66,178 @@ namespace PCMaster
             {
                 Btn_Set_OV3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_OVR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_OVT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_TOV1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_TOV2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_TOVR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_TOVT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_TOV3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_TOVR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_TOVT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_UV1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_UV2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_UVR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_UVT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_UV3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UVR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UVT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_TUV1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_TUV2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_TUVR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_TUVT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_TUV3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_TUVR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_TUVT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             // Charge and discharge over-current have no restore-value step. Their level-3 writes
             // also sit outside the BMS_TYPE_02 check, so they are sent for every pack type.
             Btn_Set_OCC1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCC2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCCT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCC3.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCCT3.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCD1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCD2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCDT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCD3.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OCDT3.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTC1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTC2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTCR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTCT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_OTC3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_OTCR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_OTCT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_OTD1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTD2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTDR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_OTDT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
@@ -202,158 +248,193 @@ namespace PCMaster
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_OTDT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_UTC1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_UTC2.PerformClick();
             Btn_Set_UTCR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_UTCT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_UTC3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UTCR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UTCT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_UTD1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_UTD2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_UTDR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_UTDT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_UTD3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UTDR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_UTDT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_DiffV1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffV2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffVR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffVT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_DiffV3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_DiffVR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_DiffVT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_DiffT1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffTR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_DiffTT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_DiffT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_DiffTR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_DiffTT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_SocLow1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_SocLow2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_SocLowR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_SocLowT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_SocLow3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_SocLowR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_SocLowT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_MosTHigh1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_MosTHigh2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_MosTHighR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_MosTHighT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_MosTHigh3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_MosTHighR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_MosTHighT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             Btn_Set_AmbientTHigh1.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_AmbientTHigh2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Set_AmbientTHighR2.PerformClick();
             System.Threading.Thread.Sleep(140);
             Btn_Set_AmbientTHighT2.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             if (FrmMain.m_bmsType == FrmMain.BMS_TYPE_02)
             {
                 Btn_Set_AmbientTHigh3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_AmbientTHighR3.PerformClick();
                 System.Threading.Thread.Sleep(140);
                 Btn_Set_AmbientTHighT3.PerformClick();
                 Application.DoEvents();
+                if (!setAllRunning) return;
                 System.Threading.Thread.Sleep(140);
             }
             // These writes cover the 0x189E and 0x189F blocks and the SOC 0 % and 100 %
@@ -361,22 +442,28 @@ namespace PCMaster
             // same 140 ms spacing.
             Btn_0x189EData.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_0x189FData.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Soc0Volt.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Soc0Time.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Soc100Volt.PerformClick();
             Application.DoEvents();
+            if (!setAllRunning) return;
             System.Threading.Thread.Sleep(140);
             Btn_Soc100Time.PerformClick();
             Application.DoEvents();
             System.Threading.Thread.Sleep(140);
+            setAllRunning = false;
         }
         /// <summary>
         ///     Sends all the Parameter messages.

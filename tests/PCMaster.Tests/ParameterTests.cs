@@ -106,6 +106,25 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void Set_all_pressed_again_during_its_pass_stops_it()
+        {
+            using (var main = Open())
+            using (Closes(main))
+            {
+                // The page on screen, so the pass's PerformClick reaches its buttons.
+                Call(main, "buttonPage4_Click", null, EventArgs.Empty);
+                var page = Get<FrmParameter>(main, "frmParameter");
+                // Red from an earlier refused value: the OV1 step, the pass's second, would reset it.
+                Get<TextBox>(page, "tB_CellOV_OneValue").Text = "3650";
+                Get<Button>(page, "Btn_Set_OV1").BackColor = System.Drawing.Color.Red;
+                // The second press runs in the DoEvents after the pass's first step.
+                page.BeginInvoke((Action)(() => Click(page, "Btn_SetAll")));
+                Click(page, "Btn_SetAll");
+                Assert.Equal(System.Drawing.Color.Red, Get<Button>(page, "Btn_Set_OV1").BackColor);
+            }
+        }
+
+        [Fact]
         public void Clock_set_over_serial_at_second_59_sends_the_next_minute()
         {
             using (var main = Open())
