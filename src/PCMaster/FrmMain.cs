@@ -183,8 +183,8 @@ namespace PCMaster
         /// <summary>
         /// Called for every open form on language change and page switch. When the user is not
         /// authenticated and auto-login is off, pages 3, 4, 5, 6, 8 and 9 stay hidden. Every call
-        /// sets m_bmsType to BMS_TYPE_02, so code that reads it after a LoadAll loop sees that
-        /// value.
+        /// sets m_bmsType to the saved type (Settings DefaultMode), so a page or language switch
+        /// keeps the type chosen in the menu.
         /// </summary>
         private void LoadAll(Form form)
         {
@@ -204,7 +204,7 @@ namespace PCMaster
                 chage_menu_product_text();
             }
 
-            m_bmsType = BMS_TYPE_02;
+            m_bmsType = Settings.Default.DefaultMode;
         }
         /// <summary>
         /// Sets the product menu text from the saved setting. An unrecognized code leaves the text
@@ -284,8 +284,8 @@ namespace PCMaster
 
                 MultiLanguage.LanelTextInitation();
 
-                // This runs after the LoadAll loop, which forced BMS_TYPE_02, so the saved mode
-                // decides the type at startup. An unrecognized mode is handled by clicking the
+                // The LoadAll loop has set the saved mode already; here it also decides the menu
+                // text and the level-3 rows at startup. An unrecognized mode is handled by clicking the
                 // EN_BMS menu item, which also saves that mode.
                 m_bmsType = Settings.Default.DefaultMode;
                 if (m_bmsType == BMS_TYPE_02)
@@ -2191,7 +2191,7 @@ namespace PCMaster
 
         /// <summary>
         /// The language switch reapplies the text on every open form and child page, then resets
-        /// the BMS type label, because the LoadAll loop resets m_bmsType.
+        /// the BMS type label from m_bmsType, which the LoadAll loop sets to the saved type.
         /// </summary>
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -163,7 +163,7 @@ namespace PCMaster.Tests
             {
                 main.Show();
                 FrmSerialCommSet cs = OpenCan(main, 4);
-                // The page's button (BMS_TYPE_02 from here on) reads all over CAN.
+                // The page's button (the saved type, BMS_TYPE_02 by default, from here on) reads all over CAN.
                 Call(main, "buttonPage8_Click", null, EventArgs.Empty);
                 var eng = Get<FrmEngineering>(main, "frmEngineering");
                 var values = Get<System.Collections.Generic.Dictionary<string, Label>>(eng, "values");

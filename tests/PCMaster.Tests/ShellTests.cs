@@ -91,6 +91,31 @@ namespace PCMaster.Tests
         }
 
         [Fact]
+        public void EnergyStorageTypeStaysOverPageAndLanguageSwitch()
+        {
+            string saved = Settings.Default.DefaultMode;
+            using (FrmMain main = new FrmMain())
+            using (TestApp.Closes(main))
+            {
+                main.Show();
+                try
+                {
+                    Click(main, "eNBMSToolStripMenuItem1_Click");
+                    Click(main, "buttonPage2_Click");
+                    Assert.Equal(FrmMain.BMS_TYPE_01, FrmMain.m_bmsType);
+                    Click(main, "englishToolStripMenuItem_Click");
+                    Assert.Equal(FrmMain.BMS_TYPE_01, FrmMain.m_bmsType);
+                }
+                finally
+                {
+                    Click(main, "chineseToolStripMenuItem_Click");
+                    MultiLanguage.SetDefaultMode(saved);
+                    FrmMain.m_bmsType = saved;
+                }
+            }
+        }
+
+        [Fact]
         public void LanguageSwitchRelocalisesAndIsSaved()
         {
             using (Form form = new Form { Name = "FrmMain" })
