@@ -464,6 +464,14 @@ namespace BMSTool.Tests
                     string csv = File.ReadAllText(Directory.GetFiles(tmp, "*ALL.csv", SearchOption.AllDirectories)[0]);
                     Assert.Contains("100", csv);
                     Assert.Contains("101", csv);
+
+                    // closed after the upgrade, the tool reads the bus no more (its receive thread is stopped too)
+                    comm.CloseCan();
+                    FieldInfo readCount = typeof(BMSTool.Driver.CanApiClass).GetField("g_ReadCount", BindingFlags.NonPublic | BindingFlags.Instance);
+                    object before = readCount.GetValue(BMSTool.Driver.CanApiClass.GetInstance);
+                    peer.Write(0x7FD, new byte[] { 1 });
+                    Thread.Sleep(300);
+                    Assert.Equal(before, readCount.GetValue(BMSTool.Driver.CanApiClass.GetInstance));
                 }
                 finally
                 {

@@ -190,9 +190,9 @@ namespace BMSTool.Communication
                 // is set here before any traffic and is cleared by transmit failures or silence.
                 ConnectionStatus.Value |= 0x01;
                 ConnectionStatus.Value |= 0x02;
-                RxThread = new Thread(CanRxThreadFunc);//启动接收线程
-                RxThread.Priority = ThreadPriority.Highest;
-                RxThread.Start();
+                CanRxThread = new Thread(CanRxThreadFunc);//启动接收线程
+                CanRxThread.Priority = ThreadPriority.Highest;
+                CanRxThread.Start();
                 TxThread = new Thread(CanTxThreadFunc);//启动发送线程
                 TxThread.Priority = ThreadPriority.Highest;
                 TxThread.Start();
@@ -221,6 +221,8 @@ namespace BMSTool.Communication
         {
             if (RxThread != null)
                 RxThread.Abort();
+            if (CanRxThread != null)
+                CanRxThread.Abort();
             if (TxThread != null)
             {
                 // Only the transmit thread is joined, so it has stopped before its queue is

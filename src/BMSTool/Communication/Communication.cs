@@ -209,6 +209,9 @@ namespace BMSTool.Communication
         private Thread TxThread;
         private bool have_tx_msg = false;
         private Thread RxThread;
+        // The boot code runs its thread in RxThread, so the CAN receive thread has a field of its own
+        // and CloseCan stops both, also after an upgrade.
+        private Thread CanRxThread;
         private bool have_rx_msg = false;
         private Thread ProcessRxDataThread;
         private Thread TickThread;
