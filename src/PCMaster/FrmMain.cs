@@ -1581,7 +1581,7 @@ namespace PCMaster
                 case 0x04FD:
                     if (actionSourcePage == 0)
                     {
-                        frmBalance.Show0x187FData((UInt16)(IntPtr)m.WParam);
+                        frmBalance.Show0x1887Data((UInt16)(IntPtr)m.WParam);
                     }
                     else
                     {

@@ -187,6 +187,7 @@ namespace PCMaster.Tests
         public void Balance_stop_voltage_set_over_serial_goes_to_register_0x1FB_and_reads_back()
         {
             FrmSerialCommSet cs = SerialTests.OpenSerial(main);
+            string type = FrmMain.m_bmsType;
             try
             {
                 Page(main, 3);
@@ -196,9 +197,15 @@ namespace PCMaster.Tests
                 Find<Button>(balance, "Btn_BalStopV").PerformClick();
                 Assert.True(Pump(() => Find<Button>(balance, "Btn_BalStopV").BackColor == System.Drawing.Color.Green
                     && Find<Label>(balance, "lbl_BalStopV").Text == "3.3", 8000));
+                // Type 01 acknowledges register 0x157 (discharge under-temperature 2) as the 0x1887 reply.
+                FrmMain.m_bmsType = FrmMain.BMS_TYPE_01;
+                Find<TextBox>(balance, "tB_DisUT2").Text = "-10";
+                Find<Button>(balance, "Btn_DisUT2").PerformClick();
+                Assert.True(Pump(() => Find<Button>(balance, "Btn_DisUT2").BackColor == System.Drawing.Color.Green, 8000));
             }
             finally
             {
+                FrmMain.m_bmsType = type;
                 Call(cs, "btnOpenSerial_Click", null, EventArgs.Empty);
                 PCMaster.Common.IniFile.WriteValue(".\\CommSet.INI", "CommConnect", "ConnectType", "0");
             }
