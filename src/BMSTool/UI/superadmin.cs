@@ -421,8 +421,8 @@ namespace BMSTool.UI
                 foreach (string dir in total_dirs)
                 {
                     string[] path_parts = dir.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                    // The first folder with the selected name is used.
-                    if (cbx_Same_DB_Soft.SelectedItem.ToString() == path_parts[path_parts.Length - 1])
+                    // The first folder with the selected name and the selected DB version is used.
+                    if (cbx_Same_DB_Soft.SelectedItem.ToString() == path_parts[path_parts.Length - 1] && SL.load_string("DbVersion", dir + "\\Config.ini") == cbx_DB_Version.SelectedItem.ToString())
                     {
                         software_dir = dir;
                         break;
@@ -446,13 +446,13 @@ namespace BMSTool.UI
                 for (int i = 0; i < total_dirs.Count(); i++)
                 {
                     string[] path_parts = total_dirs[i].Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-                    if (cbx_Same_DB_Soft.Items.Contains(path_parts[path_parts.Length - 1]))
+                    if (cbx_Same_DB_Soft.Items.Contains(path_parts[path_parts.Length - 1]) && SL.load_string("DbVersion", total_dirs[i] + "\\Config.ini") == cbx_DB_Version.SelectedItem.ToString())
                     {
                         same_db_dirs.Add(total_dirs[i]);
                         if (cbx_Same_DB_Soft.SelectedItem.ToString() == path_parts[path_parts.Length - 1])
                         {
                             // With duplicate names the source ends up as the last matching folder,
-                            // and every folder whose name is in the list is a target.
+                            // and every folder of the selected DB version whose name is in the list is a target.
                             source_dir = total_dirs[i];
                         }
                     }
